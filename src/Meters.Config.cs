@@ -310,5 +310,10 @@ namespace MeterManager
         private System.Windows.Forms.Panel MeterLable;
         private System.Windows.Forms.Panel MeterLAlarm;
         private System.Windows.Forms.Label labelMeterLAlarm;
+    
+        // PLACEHOLDER (MetersConfig dialog issue)
+        private void InitializeComponent()
+        {
+        }
     }
 }

@@ -811,7 +811,7 @@ namespace MeterManager
         /// "250" gives 100. Parsing uses the current culture, so the decimal separator follows the
         /// Windows regional settings.
         /// </summary>
-        float CheckFloateValue(string strValue,int MinValue,int MaxValue)
+        float CheckFloateValue(string strValue,float MinValue,float MaxValue)
         {
             float value = 0;
             // TryParse writes 0 to value when parsing fails, and the return flag is ignored, so

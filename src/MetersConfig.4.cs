@@ -439,9 +439,6 @@ namespace MeterManager
             }
         }
 
-        /// <summary>
-        /// This handler stores m_MeterPanelLlarmBackColor but repaints the MeterAlarm swatch.
-        /// </summary>
         private void MeterLAlarm_Click(object sender, EventArgs e)
         {
             Color szColor = default(Color);
@@ -449,7 +446,7 @@ namespace MeterManager
             {
                 szColor = colorDialog1.Color;
                 AppCommon.m_MeterPanelLlarmBackColor = szColor.ToArgb();
-                MeterAlarm.BackColor = System.Drawing.Color.FromArgb(AppCommon.m_MeterPanelLlarmBackColor);
+                MeterLAlarm.BackColor = System.Drawing.Color.FromArgb(AppCommon.m_MeterPanelLlarmBackColor);
             }
         }
 

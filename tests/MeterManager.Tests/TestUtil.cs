@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using MeterManager;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MeterManager.Tests
+{
+    /// <summary>
+    /// Reaches the forms' private handlers and controls the way the designer wires them, and
+    /// starts each test from a fresh settings read.
+    /// </summary>
+    public static class TestUtil
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            return type.GetMethod(name, All).Invoke(target is Type ? null : target, args);
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, All).GetValue(target);
+        }
+
+        public static void Click(object form, string handler)
+        {
+            Call(form, handler, form, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Removes the settings file and reads the defaults back, as a first start does.
+        /// </summary>
+        public static void FreshSettings()
+        {
+            File.Delete(AppCommon.SettingsPath);
+            AppCommon.ReadInfo();
+            AppCommon.SetAllShowValue();
+        }
+
+        /// <summary>
+        /// Shows a form the way the program does and closes it again.
+        /// </summary>
+        public static T Shown<T>(T form) where T : Form
+        {
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+    }
+}
