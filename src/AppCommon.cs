@@ -134,6 +134,7 @@ namespace MeterManager
         /// </summary>
         public static void WriteInfo()
         {
+            SetDefaultChannels();
             StringBuilder sb = new StringBuilder();
             foreach (string name in SettingNames)
             {

@@ -42,7 +42,7 @@ namespace MeterManager
             }
             string[] tabs = cn
                 ? new string[] { "实时画面", "实时曲线", "棒图画面", "历史曲线", "历史报表", "历史文件", "记录信息" }
-                : new string[] { "Live Panels", "Live Trend", "Bar View", "History Chart", "History Report", "History Files", "Record Info" };
+                : new string[] { "Live Panels", "Live Trend", "Bar View", "History Chart", "Report", "History Files", "Record Info" };
             TabPage[] pages = { TabMeters, TabTrend, TabBarView, TabHistoryChart, TabReport, TabHistoryFile, TabHistoryInfo };
             for (int i = 0; i < pages.Length; i++)
             {
@@ -79,7 +79,6 @@ namespace MeterManager
         private void Meters_Click(object sender, EventArgs e)
         {
             new MeterAdd().ShowDialog();
-            AppCommon.SetDefaultChannels();
         }
 
         private void Connection_Click(object sender, EventArgs e)

@@ -44,6 +44,33 @@ namespace MeterManager.Tests
         }
 
         /// <summary>
+        /// Runs an action that may open modal message boxes, closing each one as it opens, and
+        /// returns how many were closed.
+        /// </summary>
+        public static int Dismissing(Action action)
+        {
+            int closed = 0;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f.Modal && f.GetType().Name.Contains("MessageBox"))
+                        {
+                            f.Close();
+                            closed++;
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return closed;
+        }
+
+        /// <summary>
         /// Shows a form the way the program does and closes it again.
         /// </summary>
         public static T Shown<T>(T form) where T : Form
