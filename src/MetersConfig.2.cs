@@ -43,6 +43,7 @@ namespace MeterManager
             this.MeterText.BackColor = Color.FromArgb(AppCommon.m_MeterPanelTextColor);
             this.MeterBack.BackColor = Color.FromArgb(AppCommon.m_MeterPanelBackColor);
             this.MeterLable.BackColor = Color.FromArgb(AppCommon.m_MeterPanellalbeColor);
+            this.MeterUnit.BackColor = Color.FromArgb(AppCommon.m_MeterPanelUnitBackColor);
             this.MeterAlarm.BackColor = Color.FromArgb(AppCommon.m_MeterPanelAlarmTextColor);
             this.MeterLAlarm.BackColor = Color.FromArgb(AppCommon.m_MeterPanelLlarmBackColor);
             // The timing, port, point count, grid and length values are shown with their default

@@ -11,7 +11,7 @@ namespace MeterManager
     {
         /// <summary>
         /// Copies the zoom factor in IndexValue1 to the zoom slots, then reloads the form. With
-        /// CheckBoxPages ticked, it writes every slot of every meter. Otherwise it writes only the
+        /// CheckBoxPages unticked, it writes every slot of every meter. Otherwise it writes only the
         /// current page of the selected meter.
         /// </summary>
         private void CopyIndex_Click(object sender, EventArgs e)
@@ -24,7 +24,7 @@ namespace MeterManager
             // way.
             if (Meter.SelectedIndex != -1)
             {
-                if (CheckBoxPages.Checked == true)
+                if (CheckBoxPages.Checked == false)
                 {
                     // Covers 512 meters × 1024 slots, which is 524,288 writes. The text is
                     // re-checked on every write, so this loop dominates the click time.
@@ -195,7 +195,6 @@ namespace MeterManager
         /// <summary>
         /// Copies the high limit from Alm1. Here an unticked CheckBoxPages selects all meters and
         /// all 1024 slots, and a ticked box selects only the current page of the selected meter.
-        /// This is the reverse of the test in CopyIndex_Click.
         /// </summary>
         private void CopyPHValue_Click(object sender, EventArgs e)
         {
