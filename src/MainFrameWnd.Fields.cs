@@ -89,6 +89,7 @@ namespace MeterManager
         public MainFrameWnd()
         {
             InitializeComponent();
+            this.KeyPreview = true;
         }
     }
 }
