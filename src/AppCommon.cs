@@ -249,7 +249,10 @@ namespace MeterManager
                     }
                     if (m_Meters[i].m_LineColor[c] == 0)
                     {
-                        m_Meters[i].m_LineColor[c] = Color.FromArgb(255, (slot * 97 + 80) % 256, (slot * 53 + 160) % 256, (slot * 151 + 40) % 256).ToArgb();
+                        double h = slot * 0.618034 % 1 * 6;
+                        int k = (int)h, up = (int)(255 * (h - k)), down = 255 - up;
+                        int[] r = { 255, down, 0, 0, up, 255 }, g = { up, 255, 255, down, 0, 0 }, b = { 0, 0, up, 255, 255, down };
+                        m_Meters[i].m_LineColor[c] = Color.FromArgb(255, r[k], g[k], b[k]).ToArgb();
                     }
                 }
             }
