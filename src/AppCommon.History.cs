@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 
 namespace MeterManager
 {
@@ -57,65 +59,187 @@ namespace MeterManager
             return values;
         }
 
-        // PLACEHOLDER (history issue): selects no records.
+        // The records OpenRecord selected (block and index in it), the span they cover, the
+        // base span GetChartTimes kept and the open file.
+        static List<KeyValuePair<HistoryBlock, int>> s_Sel = new List<KeyValuePair<HistoryBlock, int>>();
+        static string s_SelPath = "";
+        static UInt64 s_SelStart, s_SelEnd, s_BaseStart, s_BaseEnd;
+        static BinaryReader s_Reader;
+        const int MaxShowPoints = 1000;
+
+        /// <summary>
+        /// Selects the records of the chosen file whose time lies in start..end, over all blocks.
+        /// </summary>
         public static void OpenRecord(UInt64 start, UInt64 end)
         {
-            hisReCordNums = 0;
+            s_Sel.Clear();
+            s_SelPath = CurFilePath;
+            s_SelStart = start;
+            s_SelEnd = Math.Max(start, end);
+            m_DBType = 16;
+            try
+            {
+                using (FileStream fs = new FileStream(s_SelPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete, 16))
+                using (BinaryReader r = new BinaryReader(fs))
+                {
+                    foreach (HistoryBlock block in HistoryFile.ReadBlocks(s_SelPath))
+                    {
+                        for (int i = 0; i < block.Records; i++)
+                        {
+                            fs.Seek(block.DataOffset + (long)i * block.RecordSize, SeekOrigin.Begin);
+                            UInt64 t = r.ReadUInt64();
+                            if (t < start || t > end)
+                            {
+                                continue;
+                            }
+                            if (s_Sel.Count == 0 || t < s_SelStart)
+                            {
+                                s_SelStart = t;
+                            }
+                            if (s_Sel.Count == 0 || t > s_SelEnd)
+                            {
+                                s_SelEnd = t;
+                            }
+                            s_Sel.Add(new KeyValuePair<HistoryBlock, int>(block, i));
+                            // A span with 32-bit blocks is read as 32-bit: 16-bit records widen.
+                            if (block.DBType != 16)
+                            {
+                                m_DBType = block.DBType;
+                            }
+                        }
+                    }
+                }
+            }
+            catch
+            {
+            }
+            hisReCordNums = s_Sel.Count;
         }
 
-        // PLACEHOLDER (history issue)
         public static void StartRead()
         {
+            EndRead();
+            try
+            {
+                s_Reader = new BinaryReader(new FileStream(s_SelPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete));
+            }
+            catch
+            {
+            }
         }
 
-        // PLACEHOLDER (history issue)
         public static void EndRead()
         {
+            if (s_Reader != null)
+            {
+                s_Reader.Close();
+                s_Reader = null;
+            }
         }
 
-        // PLACEHOLDER (history issue)
-        public static UInt64 ReadRecordByPage(UInt64 n, short[] data)
-        {
-            return 0;
-        }
-
-        // PLACEHOLDER (history issue)
+        /// <summary>
+        /// Reads the n-th selected record's values and returns its time.
+        /// </summary>
         public static UInt64 ReadRecordByPage32(UInt64 n, int[] data)
         {
-            return 0;
+            KeyValuePair<HistoryBlock, int> rec = s_Sel[(int)n];
+            return HistoryFile.ReadRecord(s_Reader, rec.Key, rec.Value, data);
         }
 
-        // PLACEHOLDER (history issue)
+        public static UInt64 ReadRecordByPage(UInt64 n, short[] data)
+        {
+            int[] values = new int[1025];
+            UInt64 time = ReadRecordByPage32(n, values);
+            for (int i = 0; i < 1025; i++)
+            {
+                data[i] = (short)values[i];
+            }
+            return time;
+        }
+
         public static void SetRecordPageSize(int n)
         {
-            m_Pagesize = n;
-            m_Pages = 0;
+            m_Pagesize = Math.Max(n, 1);
+            m_Pages = (hisReCordNums + m_Pagesize - 1) / m_Pagesize;
         }
 
-        // PLACEHOLDER (history issue): an empty chart.
+        /// <summary>
+        /// Fills the chart buffers with the selected records (at most MaxShowPoints of them,
+        /// evenly picked), each value divided by 10^decimals of its slot's channel.
+        /// </summary>
         public static void LoadToChartBuffer()
         {
+            SetChartShowBuffer(MaxShowPoints);
+            DateTime origin = new DateTime(1970, 1, 1, 0, 0, 0);
+            m_HisChartStartTime = origin.AddSeconds(s_SelStart);
+            m_HisChartEndTime = origin.AddSeconds(s_SelEnd);
+            int points = s_Reader == null ? 0 : Math.Min(hisReCordNums, MaxShowPoints);
+            int slots = Math.Min(GetMaxChannel(), 1024);
+            float[] divisor = new float[slots];
+            for (int slot = 0; slot < slots; slot++)
+            {
+                MeterInfo m;
+                int c;
+                divisor[slot] = FindSlot(slot, out m, out c) && m.PValuePoint[c] > 0 ? (float)Math.Pow(10, m.PValuePoint[c]) : 1;
+            }
+            int[] values = new int[1025];
             m_HisShowEnd = 0;
+            for (int k = 0; k < points; k++)
+            {
+                long n = points == 1 ? 0 : (long)k * (hisReCordNums - 1) / (points - 1);
+                m_HisChartShowTime[k] = origin.AddSeconds(ReadRecordByPage32((UInt64)n, values));
+                for (int slot = 0; slot < slots; slot++)
+                {
+                    m_PHistoryShowValue[slot][k] = values[slot] / divisor[slot];
+                }
+                m_HisShowEnd = k + 1;
+            }
         }
 
-        // PLACEHOLDER (history issue)
+        /// <summary>
+        /// Keeps the selected span as the base of the range bar.
+        /// </summary>
         public static void GetChartTimes()
         {
+            hisQueryStartTime = s_BaseStart = s_SelStart;
+            hisQueryEndTime = s_BaseEnd = s_SelEnd;
         }
 
-        // PLACEHOLDER (history issue)
+        /// <summary>
+        /// Narrows the base span to half its length around time t, inside the current base.
+        /// </summary>
         public static void SetZoom(UInt64 t)
         {
+            UInt64 quarter = (hisQueryEndTime - hisQueryStartTime) / 4;
+            hisQueryStartTime = Math.Max(hisQueryStartTime, t > quarter ? t - quarter : 0);
+            hisQueryEndTime = Math.Min(hisQueryEndTime, t + quarter);
+            OpenRecord(hisQueryStartTime, hisQueryEndTime);
         }
 
-        // PLACEHOLDER (history issue)
+        /// <summary>
+        /// Restores the base span GetChartTimes kept and reloads the chart.
+        /// </summary>
         public static void SetDefualtZoom()
         {
+            hisQueryStartTime = s_BaseStart;
+            hisQueryEndTime = s_BaseEnd;
+            OpenRecord(s_BaseStart, s_BaseEnd);
+            StartRead();
+            LoadToChartBuffer();
+            EndRead();
         }
 
-        // PLACEHOLDER (history issue)
+        /// <summary>
+        /// Keeps at least n entries in the show buffers, so that a chart with no data paints.
+        /// </summary>
         public static void SetChartShowBuffer(int n)
         {
+            if (m_HisChartShowTime.Length < n)
+            {
+                m_HisChartShowTime = new DateTime[n];
+                m_PHistoryShowValue = NewShowValues(n);
+                m_HisShowEnd = 0;
+            }
         }
     }
 }

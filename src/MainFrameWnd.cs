@@ -205,7 +205,7 @@ namespace MeterManager
                             // Only indexes inside the 1024-slot buffer are read. Any other index
                             // leaves the cell empty.
                             if(index >=0 && index < 1024)
-                              sText = (curData[index]/ AppCommon.GetChannelDataPoint(index)).ToString();
+                              sText = (curData[index]/ AppCommon.GetChannelDataPoint(iCol + AppCommon.m_CurPos * iCols)).ToString();
                             else
                                 sText = "";
 

@@ -1,0 +1,281 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using MeterManager;
+using Xunit;
+
+namespace MeterManager.Tests
+{
+    public class HistoryTests
+    {
+        const UInt64 T0 = 1700000000;
+        static readonly DateTime Origin = new DateTime(1970, 1, 1);
+        static string Folder { get { return Path.Combine(AppCommon.m_exePath, "history"); } }
+        string m_Message;
+
+        static string At(UInt64 t)
+        {
+            return Origin.AddSeconds(t).ToString("yyyy-MM-dd HH:mm:ss");
+        }
+
+        public HistoryTests()
+        {
+            TestUtil.FreshSettings();
+            Directory.CreateDirectory(Folder);
+            foreach (string f in Directory.GetFiles(Folder))
+            {
+                File.Delete(f);
+            }
+            AppCommon.CurFilePath = "";
+            AppCommon.m_CurQueryPage = 0;
+            AppCommon.m_Meters[0].MaxChannel = 2;
+            AppCommon.m_Meters[0].PValuePoint[1] = 2;
+            AppCommon.SetDefaultChannels();
+            AppCommon.WriteInfo();
+        }
+
+        /// <summary>
+        /// Appends a block with the program's writer: record k at start + 10k, slot 0 = 100 + k,
+        /// slot 1 = big - k.
+        /// </summary>
+        static string Write(string name, int dbType, UInt64 start, int records, int big = -250)
+        {
+            string path = Path.Combine(Folder, name);
+            HistoryBlock block = HistoryFile.StartBlock(path, dbType, start, 10, 2);
+            for (int k = 0; k < records; k++)
+            {
+                int[] v = new int[1025];
+                v[0] = 100 + k;
+                v[1] = big - k;
+                HistoryFile.AppendRecord(path, block, start + (UInt64)(10 * k), v);
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog: a message box with result (its text kept), a file
+        /// dialog with fileName.
+        /// </summary>
+        void Answer(DialogResult result, string fileName = null)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.Modal)
+                    {
+                        continue;
+                    }
+                    const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                    FieldInfo text = f.GetType().GetField("msgbox_text", flags);
+                    FieldInfo owner = f.GetType().GetField("owner", flags);
+                    m_Message = text == null ? null : (string)text.GetValue(f);
+                    timer.Dispose();
+                    if (owner == null)
+                    {
+                        f.DialogResult = result;
+                        return;
+                    }
+                    object dialog = owner.GetValue(f);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = fileName;
+                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", flags).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
+        static void Cell(MainFrameWnd wnd, string grid, string handler, int col, int row)
+        {
+            TestUtil.Call(wnd, handler, TestUtil.Get<DataGridView>(wnd, grid), new DataGridViewCellEventArgs(col, row));
+        }
+
+        static string[] Names(MainFrameWnd wnd)
+        {
+            AppCommon.m_bResetList = 1;
+            TestUtil.Call(wnd, "timer2_Tick", wnd, EventArgs.Empty);
+            DataGridView grid = TestUtil.Get<DataGridView>(wnd, "HistorydataGridView");
+            string[] names = new string[grid.Rows.Count];
+            for (int i = 0; i < names.Length; i++)
+            {
+                names[i] = (string)grid.Rows[i].Cells[0].Value;
+            }
+            return names;
+        }
+
+        static void Query(UInt64 start, UInt64 end)
+        {
+            HistoryQuery query = new HistoryQuery();
+            TestUtil.Get<DateTimePicker>(query, "dt1").Value = Origin.AddSeconds(start);
+            TestUtil.Get<DateTimePicker>(query, "dt2").Value = Origin.AddSeconds(end);
+            TestUtil.Click(query, "ButtonQuery_Click");
+        }
+
+        static bool Shows(MainFrameWnd wnd, string tab)
+        {
+            return TestUtil.Get<TabControl>(wnd, "AppPage").SelectedTab == TestUtil.Get<TabPage>(wnd, tab);
+        }
+
+        [Fact]
+        public void J8_FilesListChooseRenameDelete()
+        {
+            Write("a.his", 16, T0, 3);
+            Write("b.his", 16, T0 + 500, 2);
+            using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
+            {
+                Assert.Equal(new[] { "a.his", "b.his" }, Names(wnd));
+                Cell(wnd, "HistorydataGridView", "HistorydataGridView_CellContentClick", 1, 0);
+                Assert.Equal(Path.Combine(Folder, "a.his"), AppCommon.CurFilePath);
+                Assert.True(Shows(wnd, "TabHistoryInfo"));
+                Assert.Equal(3, TestUtil.Get<DataGridView>(wnd, "dataGridView").Rows[0].Cells[3].Value);
+
+                TestUtil.Get<DataGridView>(wnd, "HistorydataGridView").Rows[0].Cells[0].Value = "c.his";
+                Cell(wnd, "HistorydataGridView", "HistorydataGridView_CellEndEdit", 0, 0);
+                Assert.Equal(Path.Combine(Folder, "c.his"), AppCommon.CurFilePath);
+                Assert.Equal(new[] { "b.his", "c.his" }, Names(wnd));
+
+                Answer(DialogResult.No);
+                Cell(wnd, "HistorydataGridView", "HistorydataGridView_CellContentClick", 2, 0);
+                Assert.Contains("b.his", m_Message);
+                Assert.Equal(new[] { "b.his", "c.his" }, Names(wnd));
+                Answer(DialogResult.Yes);
+                Cell(wnd, "HistorydataGridView", "HistorydataGridView_CellContentClick", 2, 0);
+                Assert.Equal(new[] { "c.his" }, Names(wnd));
+            }
+        }
+
+        [Fact]
+        public void J9_BlockRowShowsItsReportAndCurve()
+        {
+            Write("d.his", 16, T0, 3);
+            AppCommon.CurFilePath = Write("d.his", 16, T0 + 1000, 5);
+            using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
+            {
+                TestUtil.Call(wnd, "LoadRecordBlocks");
+                DataGridViewRow row = TestUtil.Get<DataGridView>(wnd, "dataGridView").Rows[1];
+                Assert.Equal(new object[] { 2, At(T0 + 1000), 10, 5, 2 },
+                    new[] { row.Cells[0].Value, row.Cells[1].Value, row.Cells[2].Value, row.Cells[3].Value, row.Cells[4].Value });
+                Cell(wnd, "dataGridView", "dataGridView_CellContentClick", 5, 1);
+                Assert.Equal(5, AppCommon.hisReCordNums);
+                Assert.Equal(T0 + 1040, AppCommon.hisQueryEndTime);
+                Assert.True(Shows(wnd, "TabReport"));
+                Cell(wnd, "dataGridView", "dataGridView_CellContentClick", 7, 0);
+                Assert.Equal(3, AppCommon.m_HisShowEnd);
+                Assert.True(Shows(wnd, "TabHistoryChart"));
+            }
+        }
+
+        [Fact]
+        public void J10_QuerySelectsRecordsPagesValuesAndChart()
+        {
+            AppCommon.CurFilePath = Write("e.his", 16, T0, 25);
+            Query(T0 + 30, T0 + 100);
+            Assert.Equal(8, AppCommon.hisReCordNums);
+            Assert.Equal(16, AppCommon.m_DBType);
+            Assert.Equal(new[] { T0 + 30, T0 + 100 }, new[] { AppCommon.hisQueryStartTime, AppCommon.hisQueryEndTime });
+            AppCommon.SetRecordPageSize(3);
+            Assert.Equal(3, AppCommon.m_Pages);
+            short[] data = new short[1025];
+            AppCommon.StartRead();
+            Assert.Equal(T0 + 100, AppCommon.ReadRecordByPage(7, data));
+            AppCommon.EndRead();
+            Assert.Equal(new short[] { 110, -260 }, new[] { data[0], data[1] });
+            Assert.Equal(8, AppCommon.m_HisShowEnd);
+            Assert.Equal(new[] { Origin.AddSeconds(T0 + 30), Origin.AddSeconds(T0 + 100) }, new[] { AppCommon.m_HisChartShowTime[0], AppCommon.m_HisChartEndTime });
+            Assert.Equal(new[] { 10.3f, -2.53f }, new[] { AppCommon.m_PHistoryShowValue[0][0], AppCommon.m_PHistoryShowValue[1][0] });
+        }
+
+        [Fact]
+        public void J11_ExportReportTextAndChartPng()
+        {
+            AppCommon.CurFilePath = Write("f.his", 16, T0, 2);
+            Query(T0, T0 + 10);
+            string xls = Path.Combine(Path.GetTempPath(), "5-export.xls"), png = Path.Combine(Path.GetTempPath(), "5-chart.png");
+            File.Delete(xls);
+            File.Delete(png);
+            using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
+            {
+                Answer(DialogResult.OK, xls);
+                TestUtil.Click(wnd, "ExportGrid_Click");
+                Answer(DialogResult.OK, png);
+                TestUtil.Click(wnd, "ExportChart_Click");
+            }
+            Assert.Equal(new[] { "时间\tCH01\tCH02\t", At(T0) + "\t10\t-2", At(T0 + 10) + "\t10\t-2" },
+                File.ReadAllLines(xls, Encoding.GetEncoding("gb2312")));
+            using (Bitmap bmp = new Bitmap(png))
+            {
+                Assert.Equal(new Size(1920, 1080), bmp.Size);
+            }
+        }
+
+        [Fact]
+        public void SpanEdgesEmptySpanAndNoFile()
+        {
+            Answer(DialogResult.OK);
+            Query(T0, T0 + 100);
+            Assert.StartsWith("请在历史文件里点击分析文件按钮", m_Message ?? "no message");
+
+            AppCommon.CurFilePath = Write("g.his", 16, T0, 5);
+            AppCommon.OpenRecord(T0 + 10, T0 + 30);
+            Assert.Equal(3, AppCommon.hisReCordNums);
+            Query(T0 + 11, T0 + 19);
+            Assert.Equal(0, AppCommon.hisReCordNums);
+            Assert.Equal(0, AppCommon.m_HisShowEnd);
+            AppCommon.SetChartShowBuffer(10);
+            Assert.True(AppCommon.m_HisChartShowTime.Length >= 10 && AppCommon.m_PHistoryShowValue[0].Length >= 10);
+        }
+
+        [Fact]
+        public void ReportPagesClampAndRead32BitRecords()
+        {
+            Write("h.his", 33, T0, 30, 100000);
+            AppCommon.CurFilePath = Write("h.his", 16, T0 + 300, 2);
+            Query(T0, T0 + 400);
+            Assert.Equal(33, AppCommon.m_DBType);
+            int[] data = new int[1025];
+            AppCommon.StartRead();
+            AppCommon.ReadRecordByPage32(29, data);
+            Assert.Equal(new[] { 129, 100000 - 29 }, new[] { data[0], data[1] });
+            AppCommon.ReadRecordByPage32(31, data);
+            Assert.Equal(new[] { 101, -251 }, new[] { data[0], data[1] });
+            AppCommon.EndRead();
+            using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
+            {
+                AppCommon.m_CurQueryPage = 99;
+                Control report = TestUtil.Get<Control>(wnd, "MeterReport");
+                report.DrawToBitmap(new Bitmap(report.Width, report.Height), report.ClientRectangle);
+                Assert.True(AppCommon.m_Pages > 1);
+                Assert.Equal(AppCommon.m_Pages - 1, AppCommon.m_CurQueryPage);
+            }
+        }
+
+        [Fact]
+        public void RangeBarAndTimeZoomNarrowAndRestore()
+        {
+            AppCommon.CurFilePath = Write("k.his", 16, T0, 25);
+            Query(T0, T0 + 240);
+            using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
+            {
+                const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                typeof(MainFrameWnd).GetField("m_StartValue", flags).SetValue(wnd, 250.0);
+                typeof(MainFrameWnd).GetField("m_EndValue", flags).SetValue(wnd, 500.0);
+                TestUtil.Call(wnd, "MeterHistoryChart_MouseMove", wnd, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0));
+                Assert.Equal(7, AppCommon.m_HisShowEnd);
+                Assert.Equal(T0 + 240, AppCommon.hisQueryEndTime);
+
+                AppCommon.m_bCtrl = 1;
+                AppCommon.m_CurTimeIndex = T0 + 120;
+                TestUtil.Call(wnd, "MeterHistoryChart_MouseDoubleClick", wnd, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Assert.Equal(new[] { T0 + 60, T0 + 180 }, new[] { AppCommon.hisQueryStartTime, AppCommon.hisQueryEndTime });
+                Assert.Equal(13, AppCommon.m_HisShowEnd);
+                TestUtil.Call(wnd, "MeterHistoryChart_MouseDoubleClick", wnd, new MouseEventArgs(MouseButtons.Right, 2, 0, 0, 0));
+                Assert.Equal(new[] { T0, T0 + 240 }, new[] { AppCommon.hisQueryStartTime, AppCommon.hisQueryEndTime });
+                Assert.Equal(25, AppCommon.m_HisShowEnd);
+            }
+        }
+    }
+}
