@@ -84,7 +84,7 @@ namespace MeterManager
         private System.Drawing.Size ClientSize;
 
         private int m_BarStartX, m_BarEndX, m_ButtonDown, m_DownX, m_SX, m_EX, m_EndY, m_PrintType, nMeter;
-        private double m_StartValue, m_EndValue;
+        private double m_StartValue, m_EndValue = 1000;
 
         public MainFrameWnd()
         {
