@@ -89,7 +89,6 @@ namespace MeterManager
         public MainFrameWnd()
         {
             InitializeComponent();
-            this.KeyPreview = true;
         }
     }
 }

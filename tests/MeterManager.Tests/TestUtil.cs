@@ -34,11 +34,13 @@ namespace MeterManager.Tests
         }
 
         /// <summary>
-        /// Removes the settings file and reads the defaults back, as a first start does.
+        /// Removes the settings file and puts every shared value back to its start value, as a
+        /// first start of the program has them.
         /// </summary>
         public static void FreshSettings()
         {
             File.Delete(AppCommon.SettingsPath);
+            typeof(AppCommon).TypeInitializer.Invoke(null, null);
             AppCommon.ReadInfo();
             AppCommon.SetAllShowValue();
         }
