@@ -46,7 +46,7 @@ namespace MeterManager
             m_PollMeter = -1;
             m_RecordSeconds = 0;
             System.DateTime currentTime = new System.DateTime(1970, 1, 1, 0, 0, 0).AddSeconds(AppCommon.GetNowTime());
-            m_HisPath = AppCommon.m_exePath + "\\history\\" + currentTime.ToString("yyyyMMdd") + ".his";
+            m_HisPath = System.IO.Path.Combine(HistoryFolder, currentTime.ToString("yyyyMMdd") + ".his");
             m_HisBlock = HistoryFile.StartBlock(m_HisPath, AppCommon.m_Enable32Bit == 1 ? 33 : 16, AppCommon.GetNowTime(), AppCommon.RecorderTime, AppCommon.GetMaxChannel());
             timer1.Interval = AppCommon.CommTime;
             timer1.Enabled = true;

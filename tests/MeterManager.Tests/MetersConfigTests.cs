@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using MeterManager;
 using Xunit;
@@ -38,28 +37,6 @@ namespace MeterManager.Tests
             return TestUtil.Get<T>(form, name);
         }
 
-        /// <summary>
-        /// Clicks a handler and closes each message box it shows; returns how many it showed.
-        /// </summary>
-        static int ClickClosingBoxes(MetersConfig form, string handler)
-        {
-            int boxes = 0;
-            using (Timer timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
-                    {
-                        boxes++;
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                TestUtil.Click(form, handler);
-            }
-            return boxes;
-        }
-
         [Fact]
         public void J3_ChannelEditsOnPageTwoAreSavedAndReadBack()
         {
@@ -95,11 +72,11 @@ namespace MeterManager.Tests
             {
                 C<TextBox>(form, "HardName").Text = "Pump2";
                 C<TextBox>(form, "MaxChannel").Text = "25";
-                Assert.Equal(1, ClickClosingBoxes(form, "SaveConfig_Click"));
+                Assert.Equal(1, TestUtil.Dismissing(() => TestUtil.Click(form, "SaveConfig_Click")));
                 Assert.False(File.Exists(AppCommon.SettingsPath));
                 Assert.Equal(4, AppCommon.m_Meters[0].MaxChannel);
                 C<TextBox>(form, "MaxChannel").Text = "24";
-                Assert.Equal(0, ClickClosingBoxes(form, "SaveConfig_Click"));
+                Assert.Equal(0, TestUtil.Dismissing(() => TestUtil.Click(form, "SaveConfig_Click")));
             }
             AppCommon.ReadInfo();
             Assert.Equal("Pump2", AppCommon.m_Meters[0].MeterName);
