@@ -61,10 +61,10 @@ namespace MeterManager
 
         // The records OpenRecord selected (block and index in it), the span they cover, the
         // base span GetChartTimes kept and the open file.
-        static List<KeyValuePair<HistoryBlock, int>> s_Sel = new List<KeyValuePair<HistoryBlock, int>>();
-        static string s_SelPath = "";
-        static UInt64 s_SelStart, s_SelEnd, s_BaseStart, s_BaseEnd;
-        static BinaryReader s_Reader;
+        static List<KeyValuePair<HistoryBlock, int>> m_Sel = new List<KeyValuePair<HistoryBlock, int>>();
+        static string m_SelPath = "";
+        static UInt64 m_SelStart, m_SelEnd, m_BaseStart, m_BaseEnd;
+        static BinaryReader m_Reader;
         const int MaxShowPoints = 1000;
 
         /// <summary>
@@ -72,17 +72,17 @@ namespace MeterManager
         /// </summary>
         public static void OpenRecord(UInt64 start, UInt64 end)
         {
-            s_Sel.Clear();
-            s_SelPath = CurFilePath;
-            s_SelStart = start;
-            s_SelEnd = Math.Max(start, end);
+            m_Sel.Clear();
+            m_SelPath = CurFilePath;
+            m_SelStart = start;
+            m_SelEnd = Math.Max(start, end);
             m_DBType = 16;
             try
             {
-                using (FileStream fs = new FileStream(s_SelPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete, 16))
+                using (FileStream fs = new FileStream(m_SelPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete, 16))
                 using (BinaryReader r = new BinaryReader(fs))
                 {
-                    foreach (HistoryBlock block in HistoryFile.ReadBlocks(s_SelPath))
+                    foreach (HistoryBlock block in HistoryFile.ReadBlocks(m_SelPath))
                     {
                         for (int i = 0; i < block.Records; i++)
                         {
@@ -92,15 +92,15 @@ namespace MeterManager
                             {
                                 continue;
                             }
-                            if (s_Sel.Count == 0 || t < s_SelStart)
+                            if (m_Sel.Count == 0 || t < m_SelStart)
                             {
-                                s_SelStart = t;
+                                m_SelStart = t;
                             }
-                            if (s_Sel.Count == 0 || t > s_SelEnd)
+                            if (m_Sel.Count == 0 || t > m_SelEnd)
                             {
-                                s_SelEnd = t;
+                                m_SelEnd = t;
                             }
-                            s_Sel.Add(new KeyValuePair<HistoryBlock, int>(block, i));
+                            m_Sel.Add(new KeyValuePair<HistoryBlock, int>(block, i));
                             // A span with 32-bit blocks is read as 32-bit: 16-bit records widen.
                             if (block.DBType != 16)
                             {
@@ -113,7 +113,7 @@ namespace MeterManager
             catch
             {
             }
-            hisReCordNums = s_Sel.Count;
+            hisReCordNums = m_Sel.Count;
         }
 
         public static void StartRead()
@@ -121,7 +121,7 @@ namespace MeterManager
             EndRead();
             try
             {
-                s_Reader = new BinaryReader(new FileStream(s_SelPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete));
+                m_Reader = new BinaryReader(new FileStream(m_SelPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete));
             }
             catch
             {
@@ -130,10 +130,10 @@ namespace MeterManager
 
         public static void EndRead()
         {
-            if (s_Reader != null)
+            if (m_Reader != null)
             {
-                s_Reader.Close();
-                s_Reader = null;
+                m_Reader.Close();
+                m_Reader = null;
             }
         }
 
@@ -142,8 +142,8 @@ namespace MeterManager
         /// </summary>
         public static UInt64 ReadRecordByPage32(UInt64 n, int[] data)
         {
-            KeyValuePair<HistoryBlock, int> rec = s_Sel[(int)n];
-            return HistoryFile.ReadRecord(s_Reader, rec.Key, rec.Value, data);
+            KeyValuePair<HistoryBlock, int> rec = m_Sel[(int)n];
+            return HistoryFile.ReadRecord(m_Reader, rec.Key, rec.Value, data);
         }
 
         public static UInt64 ReadRecordByPage(UInt64 n, short[] data)
@@ -171,16 +171,16 @@ namespace MeterManager
         {
             SetChartShowBuffer(MaxShowPoints);
             DateTime origin = new DateTime(1970, 1, 1, 0, 0, 0);
-            m_HisChartStartTime = origin.AddSeconds(s_SelStart);
-            m_HisChartEndTime = origin.AddSeconds(s_SelEnd);
-            int points = s_Reader == null ? 0 : Math.Min(hisReCordNums, MaxShowPoints);
+            m_HisChartStartTime = origin.AddSeconds(m_SelStart);
+            m_HisChartEndTime = origin.AddSeconds(m_SelEnd);
+            int points = m_Reader == null ? 0 : Math.Min(hisReCordNums, MaxShowPoints);
             int slots = Math.Min(GetMaxChannel(), 1024);
             float[] divisor = new float[slots];
             for (int slot = 0; slot < slots; slot++)
             {
                 MeterInfo m;
                 int c;
-                divisor[slot] = FindSlot(slot, out m, out c) && m.PValuePoint[c] > 0 ? (float)Math.Pow(10, m.PValuePoint[c]) : 1;
+                divisor[slot] = FindSlot(slot, out m, out c) ? (float)Math.Pow(10, m.PValuePoint[c]) : 1;
             }
             int[] values = new int[1025];
             m_HisShowEnd = 0;
@@ -201,8 +201,8 @@ namespace MeterManager
         /// </summary>
         public static void GetChartTimes()
         {
-            hisQueryStartTime = s_BaseStart = s_SelStart;
-            hisQueryEndTime = s_BaseEnd = s_SelEnd;
+            hisQueryStartTime = m_BaseStart = m_SelStart;
+            hisQueryEndTime = m_BaseEnd = m_SelEnd;
         }
 
         /// <summary>
@@ -221,9 +221,9 @@ namespace MeterManager
         /// </summary>
         public static void SetDefualtZoom()
         {
-            hisQueryStartTime = s_BaseStart;
-            hisQueryEndTime = s_BaseEnd;
-            OpenRecord(s_BaseStart, s_BaseEnd);
+            hisQueryStartTime = m_BaseStart;
+            hisQueryEndTime = m_BaseEnd;
+            OpenRecord(m_BaseStart, m_BaseEnd);
             StartRead();
             LoadToChartBuffer();
             EndRead();

@@ -149,9 +149,9 @@ namespace MeterManager
                 for (int c = 0; c < m.MaxChannel; c++)
                 {
                     sb.Append("Channel\t").Append(Clean(m.m_PVName[c])).Append('\t').Append(Clean(m.m_PVUnit[c])).Append('\t')
-                      .Append(F(m.PMaxValue[c])).Append('\t').Append(F(m.PMinValue[c])).Append('\t')
-                      .Append(F(m.PHValue[c])).Append('\t').Append(F(m.PLValue[c])).Append('\t')
-                      .Append(F(m.PZoomValue[c])).Append('\t').Append(m.PValuePoint[c]).Append('\t')
+                      .Append(FormatFloat(m.PMaxValue[c])).Append('\t').Append(FormatFloat(m.PMinValue[c])).Append('\t')
+                      .Append(FormatFloat(m.PHValue[c])).Append('\t').Append(FormatFloat(m.PLValue[c])).Append('\t')
+                      .Append(FormatFloat(m.PZoomValue[c])).Append('\t').Append(m.PValuePoint[c]).Append('\t')
                       .Append(m.m_LineColor[c]).Append('\t').Append(m.m_LineShow[c]).Append("\r\n");
                 }
             }
@@ -194,11 +194,11 @@ namespace MeterManager
                         MeterInfo m = m_Meters[meter];
                         m.m_PVName[channel] = f[1];
                         m.m_PVUnit[channel] = f[2];
-                        m.PMaxValue[channel] = P(f[3]);
-                        m.PMinValue[channel] = P(f[4]);
-                        m.PHValue[channel] = P(f[5]);
-                        m.PLValue[channel] = P(f[6]);
-                        m.PZoomValue[channel] = P(f[7]);
+                        m.PMaxValue[channel] = ParseFloat(f[3]);
+                        m.PMinValue[channel] = ParseFloat(f[4]);
+                        m.PHValue[channel] = ParseFloat(f[5]);
+                        m.PLValue[channel] = ParseFloat(f[6]);
+                        m.PZoomValue[channel] = ParseFloat(f[7]);
                         m.PValuePoint[channel] = int.Parse(f[8]);
                         m.m_LineColor[channel] = int.Parse(f[9]);
                         m.m_LineShow[channel] = byte.Parse(f[10]);
@@ -222,12 +222,12 @@ namespace MeterManager
             return (s ?? "").Replace('\t', ' ').Replace('\r', ' ').Replace('\n', ' ');
         }
 
-        static string F(float v)
+        static string FormatFloat(float v)
         {
             return v.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
         }
 
-        static float P(string s)
+        static float ParseFloat(string s)
         {
             return float.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
         }
@@ -363,10 +363,16 @@ namespace MeterManager
 
         public static int GetShowChannels()
         {
-            int n = 0;
-            while (GetCahnnelDataIndex(n) >= 0)
+            int n = 0, slot = 0;
+            for (int m = 0; m < 512 && m_Meters[m].MaxChannel > 0; m++)
             {
-                n++;
+                for (int c = 0; c < m_Meters[m].MaxChannel; c++, slot++)
+                {
+                    if (IsShown(m, c, slot))
+                    {
+                        n++;
+                    }
+                }
             }
             return n;
         }
@@ -419,17 +425,11 @@ namespace MeterManager
         }
 
         /// <summary>
-        /// The divisor of a recorded value, 10 to the channel's decimals (1 without decimals).
+        /// The divisor of a recorded value, 10 to the channel's decimals (0.1 for -1).
         /// </summary>
-        public static int GetChannelDataPoint(int i)
+        public static double GetChannelDataPoint(int i)
         {
-            int point = GetChannelPoint(i);
-            int divisor = 1;
-            for (int k = 0; k < point; k++)
-            {
-                divisor *= 10;
-            }
-            return divisor;
+            return Math.Pow(10, GetChannelPoint(i));
         }
 
         /// <summary>

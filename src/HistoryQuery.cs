@@ -65,6 +65,7 @@ namespace MeterManager
             AppCommon.LoadToChartBuffer();         //从记录发送到图表
             AppCommon.GetChartTimes();             //获取图表中的总数据量
             AppCommon.EndRead();                   //结束读记录
+            this.DialogResult = DialogResult.OK;
             this.Close(); //关闭搜索窗口
         }
     }

@@ -117,10 +117,8 @@ namespace MeterManager
                                 // empty cell rather than reading the wrong slot.
                                 if (index >= 0 && index < 1024)
                                 {
-                                    // Integer division by the channel's data-point divisor, so the
-                                    // fraction is dropped: 1234 / 10 writes 123. The divisor must
-                                    // not be zero, or the row throws and the empty catch silently
-                                    // ends the export, leaving a partly written file.
+                                    // Divided by the channel's data-point divisor: 1234 / 10
+                                    // writes 123.4.
                                     stritem = (data[index] / (AppCommon.GetChannelDataPoint(i))).ToString();
                                 }
                                 else
@@ -233,8 +231,6 @@ namespace MeterManager
                                 index = AppCommon.GetCahnnelDataIndex(i);
                                 if (index >= 0 && index < 1024)
                                 {
-                                    // Integer division truncates, and a zero divisor ends the
-                                    // export through the empty catch.
                                     stritem = (data[index] / (AppCommon.GetChannelDataPoint(i))).ToString();
                                 }
                                 else

@@ -115,8 +115,7 @@ namespace MeterManager
 								{
 									// The raw short is divided by the channel's
 									// GetChannelDataPoint value: raw 1234 with a divisor of 10
-									// writes 123.4. This is double division, so a divisor of 0
-									// writes Infinity or NaN instead of throwing.
+									// writes 123.4.
 									strTxt = ((Double)(recValue[TxtValue]) / AppCommon.GetChannelDataPoint(i)).ToString();
 								}
 								else

@@ -80,8 +80,6 @@ namespace MeterManager
         private System.Windows.Forms.ProgressBar Single;
         private System.Windows.Forms.TabControl AppPage;
         private System.Windows.Forms.Timer timer7;
-        private System.Drawing.SizeF AutoScaleDimensions;
-        private System.Drawing.Size ClientSize;
 
         private int m_BarStartX, m_BarEndX, m_ButtonDown, m_DownX, m_SX, m_EX, m_EndY, m_PrintType, nMeter;
         private double m_StartValue, m_EndValue = 1000;

@@ -156,11 +156,23 @@ namespace MeterManager
                 AppCommon.LoadToChartBuffer();
                 AppCommon.GetChartTimes();
                 AppCommon.EndRead();
+                ResetRangeBar();
                 AppPage.SelectedTab = e.ColumnIndex == ReQuery.Index ? TabReport : TabHistoryChart;
             }
             catch
             {
             }
+        }
+
+        /// <summary>
+        /// A new selection starts the range bar full, as a double click on the chart clears it.
+        /// </summary>
+        private void ResetRangeBar()
+        {
+            m_BarStartX = 0;
+            m_BarEndX = 0;
+            m_StartValue = 0;
+            m_EndValue = 1000;
         }
 
         /// <summary>

@@ -26,9 +26,15 @@ namespace MeterManager
                 int nChartwidth = MeterCenter.Width - nXMargin * 2;
                 int nChartheight = MeterCenter.Height - nYMargin * 2 - Single.Height;
                 // Panels are at least 160 px wide and at most 200 px high; fewer channels than fit
-                // in a row share the width.
+                // in a row share the width. Rows lower than 40 px and than the panels are wide
+                // take more columns, so that every channel's panel fits.
                 int nX = Math.Max(1, Math.Min(nShowChannel, nChartwidth / 160));
                 int ny = (nShowChannel + nX - 1) / nX;
+                while (nX < nShowChannel && nChartheight / ny < Math.Min(40, nChartwidth / nX))
+                {
+                    nX++;
+                    ny = (nShowChannel + nX - 1) / nX;
+                }
                 float xcheckwidth = nChartwidth / (float)nX;
                 float ycheckwidth = Math.Min(nChartheight / (float)ny, 200);
                 float boardWidth = xcheckwidth - 10;

@@ -243,6 +243,7 @@ namespace MeterManager
             MeterReport.Focus();
             AppCommon.m_pHistoryQuery = new HistoryQuery();
             AppCommon.m_pHistoryQuery.ShowDialog();
+            if (AppCommon.m_pHistoryQuery.DialogResult == DialogResult.OK) ResetRangeBar();
         }
 
         private void RecorderChannels_ValueChanged(object sender, EventArgs e)
@@ -301,10 +302,12 @@ namespace MeterManager
                     // Tabs 2 and 3 both open a new history query dialog and block until it closes.
                     AppCommon.m_pHistoryQuery = new HistoryQuery();
                     AppCommon.m_pHistoryQuery.ShowDialog();
+                    if (AppCommon.m_pHistoryQuery.DialogResult == DialogResult.OK) ResetRangeBar();
                     break;
                 case 3:
                     AppCommon.m_pHistoryQuery = new HistoryQuery();
                     AppCommon.m_pHistoryQuery.ShowDialog();
+                    if (AppCommon.m_pHistoryQuery.DialogResult == DialogResult.OK) ResetRangeBar();
                     break;
                 case 4:
 

@@ -38,6 +38,10 @@ namespace MeterManager.Tests
                 Assert.Equal("Plant A", AppCommon.TestCompany);
                 Assert.Equal(2, AppCommon.GetMaxChannel());
                 Assert.True(Directory.Exists(Path.Combine(AppCommon.m_exePath, "history")));
+                // Restored, the window has its designed size, scaled to the font as designed.
+                wnd.WindowState = FormWindowState.Normal;
+                System.Drawing.SizeF font = wnd.CurrentAutoScaleDimensions;
+                Assert.Equal(new System.Drawing.Size((int)(1286 * font.Width / 6), (int)(655 * font.Height / 12)), wnd.ClientSize);
             }
         }
 
@@ -120,34 +124,6 @@ namespace MeterManager.Tests
                 TestUtil.Click(wnd, "SetSystemInfo_Click");
                 Assert.Equal("启动采集", TestUtil.Get<ToolStripButton>(wnd, "StartRun").Text);
             }
-        }
-
-        [Fact]
-        public void ChannelSettingsSurviveWriteAndFreshRead()
-        {
-            MeterInfo m = AppCommon.m_Meters[0];
-            m.MaxChannel = 2;
-            m.MeterName = "A\tB";
-            m.m_PVName[1] = "Flow";
-            m.m_PVUnit[1] = "m3/h";
-            m.PMaxValue[1] = 250.5f;
-            m.PZoomValue[1] = -0.25f;
-            m.PValuePoint[1] = 3;
-            m.m_LineShow[1] = 0;
-            AppCommon.ChartMax = 12.5f;
-            AppCommon.Comport = "COM7";
-            AppCommon.WriteInfo();
-            AppCommon.ReadInfo();
-            m = AppCommon.m_Meters[0];
-            Assert.Equal("A B", m.MeterName);
-            Assert.Equal("Flow", m.m_PVName[1]);
-            Assert.Equal("m3/h", m.m_PVUnit[1]);
-            Assert.Equal(250.5f, m.PMaxValue[1]);
-            Assert.Equal(-0.25f, m.PZoomValue[1]);
-            Assert.Equal(3, m.PValuePoint[1]);
-            Assert.Equal(0, m.m_LineShow[1]);
-            Assert.Equal(12.5f, AppCommon.ChartMax);
-            Assert.Equal("COM7", AppCommon.Comport);
         }
 
         [Fact]

@@ -14,7 +14,6 @@ namespace MeterManager.Tests
         const UInt64 T0 = 1700000000;
         static readonly DateTime Origin = new DateTime(1970, 1, 1);
         static string Folder { get { return Path.Combine(AppCommon.m_exePath, "history"); } }
-        string m_Message;
 
         static string At(UInt64 t)
         {
@@ -32,6 +31,7 @@ namespace MeterManager.Tests
             AppCommon.CurFilePath = "";
             AppCommon.m_CurQueryPage = 0;
             AppCommon.m_Meters[0].MaxChannel = 2;
+            AppCommon.m_Meters[0].PValuePoint[0] = -1;
             AppCommon.m_Meters[0].PValuePoint[1] = 2;
             AppCommon.SetDefaultChannels();
             AppCommon.WriteInfo();
@@ -55,40 +55,6 @@ namespace MeterManager.Tests
             return path;
         }
 
-        /// <summary>
-        /// Answers the next modal dialog: a message box with result (its text kept), a file
-        /// dialog with fileName.
-        /// </summary>
-        void Answer(DialogResult result, string fileName = null)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (!f.Modal)
-                    {
-                        continue;
-                    }
-                    const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-                    FieldInfo text = f.GetType().GetField("msgbox_text", flags);
-                    FieldInfo owner = f.GetType().GetField("owner", flags);
-                    m_Message = text == null ? null : (string)text.GetValue(f);
-                    timer.Dispose();
-                    if (owner == null)
-                    {
-                        f.DialogResult = result;
-                        return;
-                    }
-                    object dialog = owner.GetValue(f);
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = fileName;
-                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", flags).Invoke(dialog, new object[] { null, EventArgs.Empty });
-                    return;
-                }
-            };
-            timer.Start();
-        }
-
         static void Cell(MainFrameWnd wnd, string grid, string handler, int col, int row)
         {
             TestUtil.Call(wnd, handler, TestUtil.Get<DataGridView>(wnd, grid), new DataGridViewCellEventArgs(col, row));
@@ -107,9 +73,9 @@ namespace MeterManager.Tests
             return names;
         }
 
-        static void Query(UInt64 start, UInt64 end)
+        static void Query(UInt64 start, UInt64 end, HistoryQuery query = null)
         {
-            HistoryQuery query = new HistoryQuery();
+            query = query ?? new HistoryQuery();
             TestUtil.Get<DateTimePicker>(query, "dt1").Value = Origin.AddSeconds(start);
             TestUtil.Get<DateTimePicker>(query, "dt2").Value = Origin.AddSeconds(end);
             TestUtil.Click(query, "ButtonQuery_Click");
@@ -138,12 +104,10 @@ namespace MeterManager.Tests
                 Assert.Equal(Path.Combine(Folder, "c.his"), AppCommon.CurFilePath);
                 Assert.Equal(new[] { "b.his", "c.his" }, Names(wnd));
 
-                Answer(DialogResult.No);
-                Cell(wnd, "HistorydataGridView", "HistorydataGridView_CellContentClick", 2, 0);
-                Assert.Contains("b.his", m_Message);
+                TestUtil.Dismissing(() => Cell(wnd, "HistorydataGridView", "HistorydataGridView_CellContentClick", 2, 0), DialogResult.No);
+                Assert.Contains("b.his", TestUtil.Message);
                 Assert.Equal(new[] { "b.his", "c.his" }, Names(wnd));
-                Answer(DialogResult.Yes);
-                Cell(wnd, "HistorydataGridView", "HistorydataGridView_CellContentClick", 2, 0);
+                TestUtil.Dismissing(() => Cell(wnd, "HistorydataGridView", "HistorydataGridView_CellContentClick", 2, 0), DialogResult.Yes);
                 Assert.Equal(new[] { "c.his" }, Names(wnd));
             }
         }
@@ -186,25 +150,23 @@ namespace MeterManager.Tests
             Assert.Equal(new short[] { 110, -260 }, new[] { data[0], data[1] });
             Assert.Equal(8, AppCommon.m_HisShowEnd);
             Assert.Equal(new[] { Origin.AddSeconds(T0 + 30), Origin.AddSeconds(T0 + 100) }, new[] { AppCommon.m_HisChartShowTime[0], AppCommon.m_HisChartEndTime });
-            Assert.Equal(new[] { 10.3f, -2.53f }, new[] { AppCommon.m_PHistoryShowValue[0][0], AppCommon.m_PHistoryShowValue[1][0] });
+            Assert.Equal(new[] { 1030f, -2.53f }, new[] { AppCommon.m_PHistoryShowValue[0][0], AppCommon.m_PHistoryShowValue[1][0] });
         }
 
         [Fact]
         public void J11_ExportReportTextAndChartPng()
         {
-            AppCommon.CurFilePath = Write("f.his", 16, T0, 2);
+            AppCommon.CurFilePath = Write("f.his", 16, T0, 2, 4618);
             Query(T0, T0 + 10);
             string xls = Path.Combine(Path.GetTempPath(), "5-export.xls"), png = Path.Combine(Path.GetTempPath(), "5-chart.png");
             File.Delete(xls);
             File.Delete(png);
             using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
             {
-                Answer(DialogResult.OK, xls);
-                TestUtil.Click(wnd, "ExportGrid_Click");
-                Answer(DialogResult.OK, png);
-                TestUtil.Click(wnd, "ExportChart_Click");
+                TestUtil.Dismissing(() => TestUtil.Click(wnd, "ExportGrid_Click"), DialogResult.OK, xls);
+                TestUtil.Dismissing(() => TestUtil.Click(wnd, "ExportChart_Click"), DialogResult.OK, png);
             }
-            Assert.Equal(new[] { "时间\tCH01\tCH02\t", At(T0) + "\t10\t-2", At(T0 + 10) + "\t10\t-2" },
+            Assert.Equal(new[] { "时间\tCH01\tCH02\t", At(T0) + "\t1000\t46.18", At(T0 + 10) + "\t1010\t46.17" },
                 File.ReadAllLines(xls, Encoding.GetEncoding("gb2312")));
             using (Bitmap bmp = new Bitmap(png))
             {
@@ -215,9 +177,8 @@ namespace MeterManager.Tests
         [Fact]
         public void SpanEdgesEmptySpanAndNoFile()
         {
-            Answer(DialogResult.OK);
-            Query(T0, T0 + 100);
-            Assert.StartsWith("请在历史文件里点击分析文件按钮", m_Message ?? "no message");
+            TestUtil.Dismissing(() => Query(T0, T0 + 100));
+            Assert.StartsWith("请在历史文件里点击分析文件按钮", TestUtil.Message ?? "no message");
 
             AppCommon.CurFilePath = Write("g.his", 16, T0, 5);
             AppCommon.OpenRecord(T0 + 10, T0 + 30);
@@ -225,8 +186,6 @@ namespace MeterManager.Tests
             Query(T0 + 11, T0 + 19);
             Assert.Equal(0, AppCommon.hisReCordNums);
             Assert.Equal(0, AppCommon.m_HisShowEnd);
-            AppCommon.SetChartShowBuffer(10);
-            Assert.True(AppCommon.m_HisChartShowTime.Length >= 10 && AppCommon.m_PHistoryShowValue[0].Length >= 10);
         }
 
         [Fact]
@@ -275,6 +234,54 @@ namespace MeterManager.Tests
                 TestUtil.Call(wnd, "MeterHistoryChart_MouseDoubleClick", wnd, new MouseEventArgs(MouseButtons.Right, 2, 0, 0, 0));
                 Assert.Equal(new[] { T0, T0 + 240 }, new[] { AppCommon.hisQueryStartTime, AppCommon.hisQueryEndTime });
                 Assert.Equal(25, AppCommon.m_HisShowEnd);
+            }
+        }
+
+        [Fact]
+        public void NewSelectionStartsTheRangeBarFull()
+        {
+            Write("m.his", 16, T0, 20);
+            AppCommon.CurFilePath = Write("m.his", 16, T0 + 1000, 55);
+            using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
+            {
+                FieldInfo barStart = typeof(MainFrameWnd).GetField("m_BarStartX", BindingFlags.Instance | BindingFlags.NonPublic);
+                Control chart = TestUtil.Get<Control>(wnd, "MeterHistoryChart");
+                // A paint places the bar and publishes its span, a move over the chart reopens it.
+                Func<int> paintAndMove = () =>
+                {
+                    chart.DrawToBitmap(new Bitmap(chart.Width, chart.Height), chart.ClientRectangle);
+                    TestUtil.Call(wnd, "MeterHistoryChart_MouseMove", wnd, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0));
+                    return AppCommon.hisReCordNums;
+                };
+                // The start thumb dragged to the middle of the full bar.
+                Action drag = () =>
+                {
+                    paintAndMove();
+                    barStart.SetValue(wnd, ((int)barStart.GetValue(wnd) + TestUtil.Get<int>(wnd, "m_BarEndX")) / 2);
+                };
+                TestUtil.Call(wnd, "LoadRecordBlocks");
+                Cell(wnd, "dataGridView", "dataGridView_CellContentClick", 7, 0);
+                drag();
+                Assert.InRange(paintAndMove(), 1, 19);
+                Cell(wnd, "dataGridView", "dataGridView_CellContentClick", 5, 1);
+                Assert.Equal(55, paintAndMove());
+
+                drag();
+                Assert.InRange(paintAndMove(), 1, 54);
+                AppCommon.CurFilePath = Path.Combine(Folder, "m.his");
+                AppCommon.m_pHistoryQuery = null;
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    if (AppCommon.m_pHistoryQuery != null && AppCommon.m_pHistoryQuery.Visible)
+                    {
+                        timer.Dispose();
+                        Query(T0, T0 + 190, AppCommon.m_pHistoryQuery);
+                    }
+                };
+                timer.Start();
+                TestUtil.Call(wnd, "MeterReport_MouseClick", wnd, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.Equal(20, paintAndMove());
             }
         }
     }

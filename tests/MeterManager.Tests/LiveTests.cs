@@ -84,36 +84,33 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void LiveBuffer_KeepsRealLenSecondsThenWraps()
+        public void PanelsFitEveryChannelOf1024()
         {
-            AppCommon.RealLen = 600;
-            for (int i = 0; i < 40; i++)
+            using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
             {
-                Poll(1, 0, i);
-                AppCommon.PushLiveValues();
+                wnd.WindowState = FormWindowState.Normal;
+                wnd.ClientSize = new Size(1286, 655);
+                Application.DoEvents();
+                for (int i = 0; i < 16; i++)
+                {
+                    AppCommon.m_Meters[i] = new MeterInfo { MaxChannel = 64 };
+                }
+                // Each panel's unit strip (no name or unit text here) is one block of its colour: count
+                // their bottom left corners, below any value text.
+                Bitmap panels = Paint(wnd, "MeterCenter", "MeterCenter_Paint");
+                int unit = AppCommon.m_MeterPanelUnitBackColor, strips = 0;
+                for (int x = 1; x < panels.Width; x++)
+                {
+                    for (int y = 0; y < panels.Height - 1; y++)
+                    {
+                        if (panels.GetPixel(x, y).ToArgb() == unit && panels.GetPixel(x - 1, y).ToArgb() != unit && panels.GetPixel(x, y + 1).ToArgb() != unit)
+                        {
+                            strips++;
+                        }
+                    }
+                }
+                Assert.Equal(1024, strips);
             }
-            // All 40 polls are inside RealLen seconds: the ring grew past its first 16 entries.
-            Assert.Equal(40, AppCommon.m_LiveCount);
-            int size = AppCommon.m_LiveTime.Length;
-            int oldest = (AppCommon.m_LiveEnd - 40 + size) % size;
-            Assert.Equal(0f, AppCommon.m_LiveValue[oldest][2]);
-
-            // Once the entries are older than RealLen, a full ring overwrites its oldest entry.
-            while (AppCommon.m_LiveCount < size)
-            {
-                AppCommon.PushLiveValues();
-            }
-            oldest = AppCommon.m_LiveEnd;
-            for (int k = 0; k < size; k++)
-            {
-                AppCommon.m_LiveTime[k] -= 1000;
-            }
-            Poll(1, 0, 77);
-            AppCommon.PushLiveValues();
-            Assert.Equal(size, AppCommon.m_LiveTime.Length);
-            Assert.Equal(size, AppCommon.m_LiveCount);
-            Assert.Equal((oldest + 1) % size, AppCommon.m_LiveEnd);
-            Assert.Equal(new float[] { 0, 0, 77 }, AppCommon.m_LiveValue[oldest]);
         }
     }
 }

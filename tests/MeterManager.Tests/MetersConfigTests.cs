@@ -53,6 +53,8 @@ namespace MeterManager.Tests
                 C<TextBox>(form, "MinValue2").Text = "-20";
                 C<ComboBox>(form, "Uint2").SelectedIndex = 1;
                 C<ComboBox>(form, "Point2").SelectedIndex = 3;
+                C<TextBox>(form, "IndexValue2").Text = "-0.25";
+                C<CheckBox>(form, "LineShow2").Checked = false;
                 C<TextBox>(form, "CommTime").Text = "500";
                 TestUtil.Click(form, "SaveConfig_Click");
             }
@@ -60,6 +62,7 @@ namespace MeterManager.Tests
             MeterInfo m = AppCommon.m_Meters[1];
             Assert.Equal(new object[] { "Temp10", 250f, -20f, "℃", 2, 500 },
                 new object[] { m.m_PVName[9], m.PMaxValue[9], m.PMinValue[9], m.m_PVUnit[9], m.PValuePoint[9], AppCommon.CommTime });
+            Assert.Equal(new object[] { -0.25f, (byte)0, (byte)1 }, new object[] { m.PZoomValue[9], m.m_LineShow[9], m.m_LineShow[8] });
             Assert.Equal("CH06", m.m_PVName[1]);
             Assert.Equal(4, AppCommon.m_Meters[0].MaxChannel);
         }

@@ -72,7 +72,6 @@ namespace MeterManager.Tests
                 Assert.Equal(new byte[] { 3, 4, 0, 0, 234, 0xFF, 0xF9 }, new ArraySegment<byte>(f, 3, 7));
                 Assert.Equal(new int[] { 3, 5, 3, 5 }, Array.ConvertAll(frames, x => (int)x[3]));
                 Assert.Equal(10, frames[1].Length);
-                // Needs the real CRC16Calc (acquisition issue).
                 Assert.Equal(0, Crc(f, 3));
             }
         }

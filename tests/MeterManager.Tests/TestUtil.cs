@@ -43,27 +43,45 @@ namespace MeterManager.Tests
             typeof(AppCommon).TypeInitializer.Invoke(null, null);
             AppCommon.ReadInfo();
             AppCommon.SetAllShowValue();
+            Message = null;
         }
 
         /// <summary>
-        /// Runs an action that may open modal message boxes, closing each one as it opens, and
-        /// returns how many were closed.
+        /// The text of the last message box Dismissing answered.
         /// </summary>
-        public static int Dismissing(Action action)
+        public static string Message;
+
+        /// <summary>
+        /// Runs an action that may open modal dialogs, answering each one as it opens: a message
+        /// box with result (its text kept in Message), a file dialog with fileName. Returns how
+        /// many were answered.
+        /// </summary>
+        public static int Dismissing(Action action, DialogResult result = DialogResult.OK, string fileName = null)
         {
             int closed = 0;
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
+                    const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
                     foreach (Form f in Application.OpenForms)
                     {
-                        if (f.Modal && f.GetType().Name.Contains("MessageBox"))
+                        FieldInfo owner = f.GetType().GetField("owner", flags);
+                        if (!f.Modal || (owner == null && !f.GetType().Name.Contains("MessageBox")))
                         {
-                            f.Close();
-                            closed++;
+                            continue;
+                        }
+                        closed++;
+                        if (owner == null)
+                        {
+                            Message = (string)f.GetType().GetField("msgbox_text", flags).GetValue(f);
+                            f.DialogResult = result;
                             return;
                         }
+                        object dialog = owner.GetValue(f);
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = fileName;
+                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", flags).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                        return;
                     }
                 };
                 timer.Start();
@@ -73,7 +91,8 @@ namespace MeterManager.Tests
         }
 
         /// <summary>
-        /// Shows a form the way the program does and closes it again.
+        /// Shows a form the way the program does and lets it lay itself out; the caller disposes
+        /// it.
         /// </summary>
         public static T Shown<T>(T form) where T : Form
         {
