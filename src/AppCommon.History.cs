@@ -39,7 +39,7 @@ namespace MeterManager
         public static int m_PrintRange1 = 1;
         public static int m_PrintRange2 = 1;
 
-        static int[] NewIndexList()
+        internal static int[] NewIndexList()
         {
             int[] list = new int[20];
             for (int i = 0; i < list.Length; i++)

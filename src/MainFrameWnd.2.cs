@@ -428,10 +428,10 @@ namespace MeterManager
 								graphics.FillRectangle(markerBackBrush, plotPoint.X - markerSize.Width / 2f, plotRect.Y + 10f, markerSize.Width, 20f);
 								RectangleF markerTimeRect = new RectangleF(plotPoint.X - markerSize.Width / 2f, plotRect.Y + 10f, markerSize.Width, 20f);
 								graphics.DrawString(itemtext, markerFont, markerTextBrush, markerTimeRect);
-								// Channel decimals support 0 to 5 places. Any other setting leaves
-								// itemtext holding the time string.
+								// Channel decimals support -1 to 5 places; -1 shows whole units as 0 does.
 								switch (channelPoint)
 								{
+								case -1:
 								case 0:
 									itemtext = AppCommon.m_PHistoryShowValue[cahnnelDataIndex][AppCommon.m_IndexList[marker]].ToString("0");
 									break;

@@ -9,6 +9,7 @@ namespace MeterManager
         private int m_RunMode = 0;      //0 停止, 1 串口采集, 2 硬件仿真
         private int m_PollMeter = -1;   //上次询问的仪表
         private int m_RecordSeconds = 0;
+        private bool m_AllRead = false; //本次运行每台仪表都已读过一次
         private string m_HisPath = "";
         private HistoryBlock m_HisBlock;
 
@@ -45,6 +46,7 @@ namespace MeterManager
             m_RunMode = mode;
             m_PollMeter = -1;
             m_RecordSeconds = 0;
+            m_AllRead = false;
             System.DateTime currentTime = new System.DateTime(1970, 1, 1, 0, 0, 0).AddSeconds(AppCommon.GetNowTime());
             m_HisPath = System.IO.Path.Combine(HistoryFolder, currentTime.ToString("yyyyMMdd") + ".his");
             m_HisBlock = HistoryFile.StartBlock(m_HisPath, AppCommon.m_Enable32Bit == 1 ? 33 : 16, AppCommon.GetNowTime(), AppCommon.RecorderTime, AppCommon.GetMaxChannel());
@@ -93,6 +95,7 @@ namespace MeterManager
                     }
                 }
                 Single.Value = Single.Value % Single.Maximum + 1;
+                m_AllRead = true;
             }
             else if (nMeters > 0)
             {
@@ -108,6 +111,7 @@ namespace MeterManager
                     {
                     }
                     Single.Value = ReadAnswer(AppCommon.m_Meters[m_PollMeter], answer, answer.Length) ? Single.Value % Single.Maximum + 1 : 0;
+                    m_AllRead |= m_PollMeter == nMeters - 1;
                 }
                 m_PollMeter = (m_PollMeter + 1) % nMeters;
                 MeterInfo meter = AppCommon.m_Meters[m_PollMeter];
@@ -153,12 +157,13 @@ namespace MeterManager
         }
 
         /// <summary>
-        /// Every RecorderTime seconds while running, appends one record of every channel scaled by
-        /// its decimals, and re-arms the daily Excel log.
+        /// Every RecorderTime seconds while running, once every meter has been read in this run,
+        /// appends one record of every channel scaled by its decimals to the nearest unit, and
+        /// re-arms the daily Excel log.
         /// </summary>
         private void timer4_Tick(object sender, EventArgs e)
         {
-            if (m_RunMode == 0 || ++m_RecordSeconds < AppCommon.RecorderTime)
+            if (m_RunMode == 0 || !m_AllRead || ++m_RecordSeconds < AppCommon.RecorderTime)
             {
                 return;
             }
@@ -169,7 +174,7 @@ namespace MeterManager
                 MeterInfo m = AppCommon.m_Meters[i];
                 for (int c = 0; c < m.MaxChannel && slot < 1024; c++, slot++)
                 {
-                    values[slot] = m.PValuePoint[c] < 0 ? (int)(m.PValue[c] / 10) : (int)(m.PValue[c] * (float)Math.Pow(10, m.PValuePoint[c]));
+                    values[slot] = (int)Math.Round(m.PValuePoint[c] < 0 ? m.PValue[c] / 10.0 : m.PValue[c] * Math.Pow(10, m.PValuePoint[c]));
                 }
             }
             try

@@ -165,10 +165,12 @@ namespace MeterManager
         }
 
         /// <summary>
-        /// A new selection starts the range bar full, as a double click on the chart clears it.
+        /// A new selection starts the range bar full, as a double click on the chart clears it,
+        /// and without pins, as a right click clears them.
         /// </summary>
         private void ResetRangeBar()
         {
+            AppCommon.m_IndexList = AppCommon.NewIndexList();
             m_BarStartX = 0;
             m_BarEndX = 0;
             m_StartValue = 0;

@@ -50,6 +50,19 @@ namespace MeterManager.Tests
         }
 
         /// <summary>
+        /// Serial acquisition, and the poll once round every meter with no answer on the closed
+        /// port, so the meters keep the values given.
+        /// </summary>
+        void StartPolledRound()
+        {
+            TestUtil.Call(wnd, "StartAcquire", 1);
+            for (int i = 0; i <= AppCommon.GetMeterNums(); i++)
+            {
+                TestUtil.Click(wnd, "timer1_Tick");
+            }
+        }
+
+        /// <summary>
         /// One beat of the record timer, then the last record of the file read back.
         /// </summary>
         int[] Record(out HistoryBlock block)
@@ -73,19 +86,24 @@ namespace MeterManager.Tests
             MeterInfo m = Meter(1, 7, 2);
             m.PValuePoint[1] = 2;
             m.PValue[0] = 5;
-            Assert.True(Decode(m, Answer(7, 4, 4, 0x00, 0xFB, 0x04, 0xD2)));
+            Assert.True(Decode(m, Answer(7, 4, 4, 0x00, 0xFB, 0x00, 0x69)));
             Assert.Equal(25.1f, m.PValue[0]);
-            Assert.Equal(12.34f, m.PValue[1]);
+            Assert.Equal(1.05f, m.PValue[1]);
             Assert.Equal(5f, m.PChangeValue[0]);
 
             TestUtil.Call(wnd, "StartAcquire", 1);
             Assert.False(TestUtil.Get<ToolStripButton>(wnd, "StartRun").Enabled);
+            TestUtil.Click(wnd, "timer1_Tick");
+            TestUtil.Click(wnd, "timer1_Tick");
+            TestUtil.Click(wnd, "timer4_Tick");
+            Assert.Equal(0, HistoryFile.ReadBlocks(TestUtil.Get<string>(wnd, "m_HisPath")).FindLast(b => true).Records);
+            TestUtil.Click(wnd, "timer1_Tick");
             HistoryBlock block;
             int[] values = Record(out block);
             Assert.Equal(16, block.DBType);
             Assert.Equal(1, block.Records);
             Assert.Equal(3, block.Channels);
-            Assert.Equal(new[] { 0, 251, 1234, 0 }, new[] { values[0], values[1], values[2], values[1024] });
+            Assert.Equal(new[] { 0, 251, 105, 0 }, new[] { values[0], values[1], values[2], values[1024] });
         }
 
         [Fact]
@@ -104,7 +122,7 @@ namespace MeterManager.Tests
             }
             HistoryBlock block;
             int[] values = Record(out block);
-            Assert.Equal((int)(m.PValue[2] * 10), values[2]);
+            Assert.Equal((int)Math.Round(m.PValue[2] * 10.0), values[2]);
 
             TestUtil.Click(wnd, "StopRun_Click");
             Assert.True(TestUtil.Get<ToolStripButton>(wnd, "MetersRun").Enabled);
@@ -119,7 +137,7 @@ namespace MeterManager.Tests
             Meter(0, 1, 2).PValue[1] = 3.5f;
             string path = Path.Combine(AppCommon.m_exePath, "excel", DateTime.Now.ToString("yyMMdd") + ".xls");
             File.Delete(path);
-            TestUtil.Click(wnd, "MetersRun_Click");
+            StartPolledRound();
             for (int i = 0; i < 2; i++)
             {
                 TestUtil.Click(wnd, "timer4_Tick");
@@ -163,7 +181,7 @@ namespace MeterManager.Tests
             Assert.Equal(98.5f, m.PValue[1]);
             Assert.Equal(-2f, m.PValue[2]);
 
-            TestUtil.Click(wnd, "MetersRun_Click");
+            StartPolledRound();
             HistoryBlock block;
             int[] values = Record(out block);
             Assert.Equal(33, block.DBType);
