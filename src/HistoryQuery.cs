@@ -52,12 +52,13 @@ namespace MeterManager
             }
             System.UInt64 startRow, endRow;
             // Row keys are whole seconds since the 1970 base, counted on the picker's local
-            // wall-clock time with no time-zone conversion. One day after the base gives 86400. A
+            // wall-clock time with no time-zone conversion and the fraction of a second dropped, as
+            // the pickers show whole seconds. One day after the base gives 86400. A
             // time before the base gives a negative count, which Convert.ToUInt64 rejects with an
             // OverflowException.
             TimeSpan ts = dt_begin - beginSystemTime;
-            startRow = Convert.ToUInt64(ts.TotalSeconds);
-            endRow = Convert.ToUInt64((dt_end - beginSystemTime).TotalSeconds);
+            startRow = Convert.ToUInt64(Math.Floor(ts.TotalSeconds));
+            endRow = Convert.ToUInt64(Math.Floor((dt_end - beginSystemTime).TotalSeconds));
             // The order matters: open the span, start reading, fill the chart, count its data,
             // then end the read.
             AppCommon.OpenRecord(startRow, endRow) ;       //打开记录

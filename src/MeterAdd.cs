@@ -130,8 +130,8 @@ namespace MeterManager
         }
         private void AddHard()
         {
-            // A non-numeric entry throws during parsing and is swallowed here, so nothing is added
-            // and no message is shown.
+            // A non-numeric entry throws during parsing; the catch below tells the user, and
+            // nothing is added.
             try
             {
                 int i;
@@ -171,8 +171,8 @@ namespace MeterManager
                         {
                             AppCommon.m_Meters[i].MeterName = this.HardName.Text.ToString();
                             AppCommon.m_Meters[i].ErrorNum = 0;
-                            AppCommon.m_Meters[i].MaxChannel = int.Parse(this.MaxChannel.Text.ToString());
                             AppCommon.m_Meters[i].Addr = int.Parse(this.Addr.Text.ToString());
+                            AppCommon.m_Meters[i].MaxChannel = int.Parse(this.MaxChannel.Text.ToString());
                             AppCommon.m_Meters[i].ComPort = this.ComPort.Text.ToString();
                         }
                         else
@@ -181,6 +181,7 @@ namespace MeterManager
                                 this.HardName.Text = "Instrument channel number error.";
                             else
                                 this.HardName.Text = "仪表通道数量错误!";
+                            return;
                         }
                         if (i < 511)
                         {
@@ -205,13 +206,19 @@ namespace MeterManager
                     MessageBox.Show("不能添加仪表了,已达到数量上限!");
             }
             catch
-            { }
+            {
+                if (AppCommon.m_Language == 1)
+                    MessageBox.Show("Please enter numbers for the channel number and the station number!");
+                else
+                    MessageBox.Show("最大通道和设备地址请输入数字!");
+            }
         }
         private void AddHardButton_Click(object sender, EventArgs e)
         {
             // Falls back to COM1 when probing found no port to select.
             if (this.ComPort.Text.ToString().Length == 0)
             {
+                this.ComPort.Items.Add("COM1");
                 this.ComPort.Text = "COM1";
 
             }
@@ -229,8 +236,8 @@ namespace MeterManager
                 AppCommon.StopBit = int.Parse(this.Stopbit.Text.ToString());
                 AppCommon.Comport = this.ComPort.Text.ToString();
 
-                // Frees slots 0 to 510 by zeroing MaxChannel, the marker AddHard tests.
-                for (i = 0; i < 511; i++)
+                // Frees slots 0 to 511 by zeroing MaxChannel, the marker AddHard tests.
+                for (i = 0; i < 512; i++)
                 {
 
                     AppCommon.m_Meters[i].MaxChannel = 0;
@@ -238,6 +245,7 @@ namespace MeterManager
                 }
                 // The next meter added takes address 1 again.
                 this.Addr.Text = "1";
+                AppCommon.WriteInfo();
             }
             catch
             { }

@@ -9,10 +9,9 @@ namespace MeterManager
         {
             int i = 0;
 
-            // All 512 meter slots are scanned, and only slots with a positive MaxChannel are
-            // listed. A slot with zero or negative channels is skipped, so list positions count
-            // only the listed meters.
-            for(i=0;i< 512; i++)
+            // The used slots are listed up to the first free one, as GetMeterNums counts them, so
+            // a list position is the meter's index in m_Meters.
+            for(i=0;i< AppCommon.GetMeterNums(); i++)
             {
                 if (AppCommon.m_Meters[i].MaxChannel >0)
                 {

@@ -45,9 +45,10 @@ namespace MeterManager
 			if(Meter.SelectedIndex!=-1)
 			{
 				// This is the total after the edit: the current total, minus this meter's old
-				// channel count, plus the typed count. Example: a total of 1000, this meter at 16,
+				// channel count, plus the typed count as it is stored below (1..256; empty or
+				// non-numeric text counts as 1). Example: a total of 1000, this meter at 16,
 				// and 40 typed gives 1000 + 40 - 16 = 1024, which is still accepted.
-				int uintchannle= AppCommon.GetMaxChannel()+ int.Parse( MaxChannel.Text.ToString()) - AppCommon.m_Meters[Meter.SelectedIndex].MaxChannel;
+				int uintchannle= AppCommon.GetMaxChannel()+ CheckIntValue( MaxChannel.Text.ToString(),1,256) - AppCommon.m_Meters[Meter.SelectedIndex].MaxChannel;
 				// The limit of 1024 matches the inner bound of the bulk copy loops, which write
 				// channel indexes 0..1023.
 				if(uintchannle > 1024)

@@ -65,6 +65,8 @@ namespace MeterManager.Tests
             {
                 TestUtil.Click(dlg, "ClearMeter_Click");
                 Assert.Equal(0, AppCommon.GetMaxChannel());
+                AppCommon.ReadInfo();
+                Assert.Equal(0, AppCommon.GetMaxChannel());
                 AddMeter(dlg, "Again", 2, 1);
             }
             Assert.Equal("Again", AppCommon.m_Meters[0].MeterName);
@@ -80,6 +82,12 @@ namespace MeterManager.Tests
                 Assert.Equal(1, TestUtil.Dismissing(() => AddMeter(dlg, "Over", 5, 2)));
                 Assert.Equal(1020, AppCommon.GetMaxChannel());
                 AddMeter(dlg, "Zero", 0, 2);
+                Assert.Equal(0, AppCommon.m_Meters[1].MaxChannel);
+                Assert.Equal("仪表通道数量错误!", TestUtil.Get<TextBox>(dlg, "HardName").Text);
+                Assert.Equal("2", TestUtil.Get<TextBox>(dlg, "Addr").Text);
+                TestUtil.Get<TextBox>(dlg, "MaxChannel").Text = "4";
+                TestUtil.Get<TextBox>(dlg, "Addr").Text = "x";
+                Assert.Equal(1, TestUtil.Dismissing(() => TestUtil.Click(dlg, "AddHardButton_Click")));
                 Assert.Equal(0, AppCommon.m_Meters[1].MaxChannel);
                 AddMeter(dlg, "Fits", 4, 3);
             }

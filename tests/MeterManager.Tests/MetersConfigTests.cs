@@ -78,12 +78,28 @@ namespace MeterManager.Tests
                 Assert.Equal(1, TestUtil.Dismissing(() => TestUtil.Click(form, "SaveConfig_Click")));
                 Assert.False(File.Exists(AppCommon.SettingsPath));
                 Assert.Equal(4, AppCommon.m_Meters[0].MaxChannel);
+                C<TextBox>(form, "MaxChannel").Text = "";
+                TestUtil.Click(form, "SaveConfig_Click");
+                Assert.Equal(1, AppCommon.m_Meters[0].MaxChannel);
                 C<TextBox>(form, "MaxChannel").Text = "24";
                 Assert.Equal(0, TestUtil.Dismissing(() => TestUtil.Click(form, "SaveConfig_Click")));
             }
             AppCommon.ReadInfo();
             Assert.Equal("Pump2", AppCommon.m_Meters[0].MeterName);
             Assert.Equal(1024, AppCommon.GetMaxChannel());
+        }
+
+        [Fact]
+        public void PickedMeterShowsItsOwnSlot()
+        {
+            AddMeter(1, "", 0);
+            AddMeter(2, "Tank", 3);
+            using (MetersConfig form = Open(0))
+            {
+                ComboBox meter = C<ComboBox>(form, "Meter");
+                meter.SelectedIndex = meter.Items.Count - 1;
+                Assert.Equal(meter.Text, C<TextBox>(form, "HardName").Text);
+            }
         }
 
         [Fact]
