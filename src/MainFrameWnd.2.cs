@@ -291,6 +291,7 @@ namespace MeterManager
 					legendItemRect.X = legendRect.X + (float)(item / 48) * legendColumnWidth;
 					legendItemRect.Y = legendRect.Y + (float)(item % 48) * legendItemRect.Height;
 					graphics.FillRectangle(channelBrush, legendItemRect.X + 4f, legendItemRect.Y + (legendItemRect.Height - 10f) / 2f, 10f, 10f);
+					channelBrush.Dispose();
 					legendItemRect.X = legendItemRect.X + 14f;
 					if (cursorIndex > 0)
 					{
@@ -333,6 +334,7 @@ namespace MeterManager
 				else
 				{
 					AppCommon.m_CurTimeIndex = 0uL;
+					AppCommon.m_CurIndex = 0;
 				}
 				PointF plotPoint = new PointF(0f, 0f);
 				ulong offsetSeconds = startSeconds;
@@ -455,9 +457,13 @@ namespace MeterManager
 								graphics.FillRectangle(markerBackBrush, plotPoint.X - markerSize.Width / 2f, plotPoint.Y - 10f, markerSize.Width, 20f);
 								RectangleF markerValueRect = new RectangleF(plotPoint.X - markerSize.Width / 2f, plotPoint.Y - 10f, markerSize.Width, 20f);
 								graphics.DrawString(itemtext, markerFont, markerTextBrush, markerValueRect);
+								markerFont.Dispose();
 							}
 						}
+						linePen.Dispose();
 					}
+					markerBackBrush.Dispose();
+					markerTextBrush.Dispose();
 				}
 				int barX = (int)plotRect.X;
 				// The range bar sits 60 px below the plot. barRect and thumbRect only set the
@@ -465,8 +471,8 @@ namespace MeterManager
 				int barY = (int)plotRect.Y + (int)plotRect.Height + 60;
 				int barWidth = (int)plotRect.Width;
 				int plotHeight = (int)plotRect.Height;
-				RectangleF barRect = new RectangleF(barX, barY + plotHeight + 60, barWidth, 25f);
-				RectangleF thumbRect = new RectangleF(barX, barY + plotHeight + 60, 25f, 25f);
+				RectangleF barRect = new RectangleF(barX, barY, barWidth, 25f);
+				RectangleF thumbRect = new RectangleF(barX, barY, 25f, 25f);
 				// The track uses the inverse of the background colour, fading from alpha 200 to
 				// 255 top to bottom.
 				LinearGradientBrush trackBrush = new LinearGradientBrush(barRect, Color.FromArgb(200, 255 - Color.FromArgb(AppCommon.m_MeterBackColor).R, 255 - Color.FromArgb(AppCommon.m_MeterBackColor).G, 255 - Color.FromArgb(AppCommon.m_MeterBackColor).B), Color.FromArgb(255, 255 - Color.FromArgb(AppCommon.m_MeterBackColor).R, 255 - Color.FromArgb(AppCommon.m_MeterBackColor).G, 255 - Color.FromArgb(AppCommon.m_MeterBackColor).B), 90f);
@@ -508,6 +514,19 @@ namespace MeterManager
 				// The bar's top is stored for mouse hit tests, which use a 20 px tall band
 				// although only 10 px are drawn.
 				m_EndY = barY;
+				borderPen.Dispose();
+				gridBrush.Dispose();
+				fineGridBrush.Dispose();
+				fillBrush.Dispose();
+				textBrush.Dispose();
+				backBrush.Dispose();
+				cursorBrush.Dispose();
+				font.Dispose();
+				bigFont.Dispose();
+				stringFormat.Dispose();
+				trackBrush.Dispose();
+				thumbBrush.Dispose();
+				rangeBrush.Dispose();
 			}
 			catch
 			{
@@ -565,10 +584,10 @@ namespace MeterManager
 		private void MaxPages_TextChanged(object sender, EventArgs e)
 		{
 			int result = 0;
-			int.TryParse(JumpPage.Text, out result);
-			if (result <= AppCommon.m_Pages && result > 0)
+			int.TryParse(((Control)sender).Text, out result);
+			if (result > 0)
 			{
-				AppCommon.SetRecordPageSize(AppCommon.m_Pagesize);
+				AppCommon.SetRecordPageSize(result);
 			}
 		}
 
@@ -745,10 +764,13 @@ namespace MeterManager
 					graphics.CompositingQuality = CompositingQuality.HighQuality;
 					DrawPng(graphics, 1920, 1080);
 					image.Save(fileName);
+					graphics.Dispose();
+					image.Dispose();
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 	}

@@ -17,14 +17,14 @@ namespace MeterManager
 	{
 		private void PrintGrid_Click(object sender, System.EventArgs e)
 		{
-			// Any exception ends the export silently, and whatever rows were already written stay
-			// in the file.
+			// Any exception ends the export with its message, and whatever rows were already
+			// written stay in the file.
 			try
 			{
 				SaveFileDialog saveFileDialog = new SaveFileDialog();
 				
 				//设置文件类型 
-				saveFileDialog.Filter = "PDF（*.pdf）|*.pdf";
+				saveFileDialog.Filter = "Excel（*.XLS）|*.xls";
 				saveFileDialog.FilterIndex = 1;
 				
 				//保存对话框是否记忆上次打开的目录 
@@ -130,8 +130,10 @@ namespace MeterManager
 					}
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				AppCommon.EndRead();
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -250,11 +252,11 @@ namespace MeterManager
                 {
                     for (nx = 0; nx < nX; nx++)
                     {
-                        // Returning here ends the last, partly filled row once every channel has
-                        // been drawn.
+                        // Skipping here passes over the rest of the last, partly filled row once
+                        // every channel has been drawn.
                         if ((nx + nDrawLine * nX) >= nShowChannel)
                         {
-                            return;
+                            continue;
                         }
                         graphics.FillRectangle(DiscBarBrush, nx * xcheckwidth + nXMargin + nCol + 5, nDrawLine * ycheckwidth + nYMargin + 5, boardWidth, boardHeight);
                         value = AppCommon.GetRealValue(nx + nDrawLine * nX);
@@ -309,6 +311,15 @@ namespace MeterManager
                         }
                     }
                 }
+                TowBkBrush.Dispose();
+                gridpen.Dispose();
+                GreenBarBrush.Dispose();
+                DiscBarBrush.Dispose();
+                stringFormat.Dispose();
+                TowFont16.Dispose();
+                WhiteBrush.Dispose();
+                RedBrush.Dispose();
+                YellowBrush.Dispose();
             }
             catch
             {
@@ -350,7 +361,7 @@ namespace MeterManager
             if (m_ButtonDown == 3)	//拖动 
             {
                 Point point = new Point();
-                point = MeterHistoryChart.PointToClient(pos);
+                point = pos;
                 m_BarStartX = m_SX - (m_DownX - point.X);
                 m_BarEndX = m_EX - (m_DownX - point.X);
 
@@ -704,8 +715,8 @@ namespace MeterManager
                 nIntervalDataWidth = (((AppCommon.GetShowChannels() / 32) + 1) * 100);
             }
 
-            int nChartWidth = MeterHistoryChart.Width - nXMargin * 2;
-            int nChartHeight = MeterHistoryChart.Height - nYMargin * 2;
+            int nChartWidth = MterTrend.Width - nXMargin * 2;
+            int nChartHeight = MterTrend.Height - nYMargin * 2;
 
             float nGridWidth = nChartWidth - nLeftSideWidth - nRightSideWidth - nIntervalDataWidth;
             RectangleF CoordRect = new RectangleF(nXMargin + nLeftSideWidth, nYMargin + nTopHeight,

@@ -141,10 +141,10 @@ namespace MeterManager
                         // reaches the stored record count.
                         if((ulong)(AppCommon.m_CurQueryPage * (iRows - 2L) + (iRow - 2)) >= (ulong)(long)AppCommon.hisReCordNums)
                         {
-                            // EndRead must be called on this early exit as well, so that every
-                            // StartRead stays paired with one EndRead.
+                            // The rows end here. EndRead is called on this early exit as well, and
+                            // its second call after the loop does nothing.
                             AppCommon.EndRead();
-                            return;
+                            break;
                         }
                         //绘制日期 读取数据并且绘制
                         ulTime = AppCommon.ReadRecordByPage((ulong)AppCommon.m_CurQueryPage * ((ulong)iRows - 2) + ((ulong)iRow - 2), curData);
@@ -220,6 +220,14 @@ namespace MeterManager
                     }
                 }
                 AppCommon.EndRead();
+                aBackBrush.Dispose();
+                aSplitLine.Dispose();
+                aBkBrush.Dispose();
+                aRowTitleBrush.Dispose();
+                aColTitleBrush.Dispose();
+                aTextBrush.Dispose();
+                aFont.Dispose();
+                aFormat.Dispose();
             }
             catch 
             {
@@ -244,6 +252,7 @@ namespace MeterManager
             AppCommon.m_pHistoryQuery = new HistoryQuery();
             AppCommon.m_pHistoryQuery.ShowDialog();
             if (AppCommon.m_pHistoryQuery.DialogResult == DialogResult.OK) ResetRangeBar();
+            AppCommon.m_pHistoryQuery.Dispose();
         }
 
         private void RecorderChannels_ValueChanged(object sender, EventArgs e)
@@ -303,11 +312,13 @@ namespace MeterManager
                     AppCommon.m_pHistoryQuery = new HistoryQuery();
                     AppCommon.m_pHistoryQuery.ShowDialog();
                     if (AppCommon.m_pHistoryQuery.DialogResult == DialogResult.OK) ResetRangeBar();
+                    AppCommon.m_pHistoryQuery.Dispose();
                     break;
                 case 3:
                     AppCommon.m_pHistoryQuery = new HistoryQuery();
                     AppCommon.m_pHistoryQuery.ShowDialog();
                     if (AppCommon.m_pHistoryQuery.DialogResult == DialogResult.OK) ResetRangeBar();
+                    AppCommon.m_pHistoryQuery.Dispose();
                     break;
                 case 4:
 
@@ -594,6 +605,7 @@ namespace MeterManager
 
                     // A 10-pixel colour swatch is centred vertically in the entry.
                     g.FillRectangle(arrBrush, aColRect.X + 4, aColRect.Y + (aColRect.Height - 10) / 2, 10, 10);
+                    arrBrush.Dispose();
 
                     sText = AppCommon.GetChannelName(iRow);
 
@@ -667,10 +679,24 @@ namespace MeterManager
                             aPt[iCol].Y = (int)pt.Y;
                         }
                         g.DrawLines(histLine, aPt);
+                        histLine.Dispose();
                     }
                 }
 
                 Pen myPen2 = new Pen(Color.FromArgb(AppCommon.m_MeterTextColor), 2);
+                aBackBrush.Dispose();
+                aLineBack.Dispose();
+                aMeterBorderBrush.Dispose();
+                aMeterFillBrush.Dispose();
+                aKhxglBrush.Dispose();
+                aKhzbBrush.Dispose();
+                aTextBrush.Dispose();
+                aPenBrush.Dispose();
+                aMeterChartBrush.Dispose();
+                aMeterBorderChartBrush.Dispose();
+                aFont.Dispose();
+                aFormat.Dispose();
+                myPen2.Dispose();
             }
             catch
             {

@@ -165,6 +165,8 @@ namespace MeterManager.Tests
             {
                 TestUtil.Dismissing(() => TestUtil.Click(wnd, "ExportGrid_Click"), DialogResult.OK, xls);
                 TestUtil.Dismissing(() => TestUtil.Click(wnd, "ExportChart_Click"), DialogResult.OK, png);
+                // Given a folder that takes no files, the hidden grid export says that it failed.
+                Assert.Equal(2, TestUtil.Dismissing(() => TestUtil.Click(wnd, "PrintGrid_Click"), DialogResult.OK, "/proc/17-export"));
             }
             Assert.Equal(new[] { "时间\tCH01\tCH02\t", At(T0) + "\t1000\t46.18", At(T0 + 10) + "\t1010\t46.17" },
                 File.ReadAllLines(xls, Encoding.GetEncoding("gb2312")));
@@ -234,6 +236,44 @@ namespace MeterManager.Tests
                 TestUtil.Call(wnd, "MeterHistoryChart_MouseDoubleClick", wnd, new MouseEventArgs(MouseButtons.Right, 2, 0, 0, 0));
                 Assert.Equal(new[] { T0, T0 + 240 }, new[] { AppCommon.hisQueryStartTime, AppCommon.hisQueryEndTime });
                 Assert.Equal(25, AppCommon.m_HisShowEnd);
+            }
+        }
+
+        [Fact]
+        public void ChartPinsUnderTheCursorBarsFollowTheDragAndPageSizeBoxApplies()
+        {
+            AppCommon.CurFilePath = Write("n.his", 16, T0, 25);
+            Query(T0, T0 + 240);
+            using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
+            {
+                TestUtil.Call(wnd, "MaxPages_TextChanged", new TextBox { Text = "4" }, EventArgs.Empty);
+                Assert.Equal(new[] { 4, 7 }, new[] { AppCommon.m_Pagesize, AppCommon.m_Pages });
+                Control chart = TestUtil.Get<Control>(wnd, "MeterHistoryChart");
+                TestUtil.Get<TabControl>(wnd, "AppPage").SelectedTab = TestUtil.Get<TabPage>(wnd, "TabHistoryChart");
+                Action<int, int> pointAndPaint = (x, y) =>
+                {
+                    Cursor.Position = chart.PointToScreen(new Point(x, y));
+                    Application.DoEvents();
+                    chart.DrawToBitmap(new Bitmap(chart.Width, chart.Height), chart.ClientRectangle);
+                };
+                MouseEventArgs left = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+                // Hovered, then left for the title, the chart pins nothing on a click.
+                pointAndPaint(chart.Width / 3, chart.Height / 2);
+                pointAndPaint(chart.Width / 3, 20);
+                TestUtil.Call(wnd, "MeterHistoryChart_MouseClick", wnd, left);
+                Assert.Equal(-1, AppCommon.m_IndexList[0]);
+
+                // With the start thumb 200 px in, the range between the thumbs dragged 50 px left
+                // moves both ends by 50 px.
+                FieldInfo barStart = typeof(MainFrameWnd).GetField("m_BarStartX", BindingFlags.Instance | BindingFlags.NonPublic);
+                barStart.SetValue(wnd, (int)barStart.GetValue(wnd) + 200);
+                int start = TestUtil.Get<int>(wnd, "m_BarStartX"), end = TestUtil.Get<int>(wnd, "m_BarEndX");
+                pointAndPaint(chart.Width / 2, TestUtil.Get<int>(wnd, "m_EndY") + 5);
+                TestUtil.Call(wnd, "MeterHistoryChart_MouseDown", wnd, left);
+                Cursor.Position = chart.PointToScreen(new Point(chart.Width / 2 - 50, TestUtil.Get<int>(wnd, "m_EndY") + 5));
+                Application.DoEvents();
+                TestUtil.Call(wnd, "MeterHistoryChart_MouseMove", wnd, left);
+                Assert.Equal(new[] { start - 50, end - 50 }, new[] { TestUtil.Get<int>(wnd, "m_BarStartX"), TestUtil.Get<int>(wnd, "m_BarEndX") });
             }
         }
 
