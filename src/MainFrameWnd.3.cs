@@ -19,7 +19,7 @@ namespace MeterManager
         #region 表格输出represent the data gridview
         /// <summary>
         /// Exports all history records as tab-separated rows: the time first, then one scaled value
-        /// per shown channel. Any exception is swallowed, so a failed export gives no message.
+        /// per shown channel. Any exception closes the read and is shown in a message.
         /// </summary>
         private void ExportGrid32(System.Object sender, System.EventArgs e)
         {
@@ -82,8 +82,7 @@ namespace MeterManager
                         DateTime endTime = startTime;
 
                         // StartRead must be paired with EndRead. An exception inside the loop
-                        // skips EndRead, because the catch below swallows it without closing the
-                        // read.
+                        // skips this EndRead, so the catch below closes the read.
                         AppCommon.StartRead();
 
                         // Exports every history record from 0 to hisReCordNums - 1, not just the
@@ -139,8 +138,10 @@ namespace MeterManager
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                AppCommon.EndRead();
+                MessageBox.Show(ex.Message);
             }
         }
         private void ExportGrid_Click(System.Object sender, System.EventArgs e)
@@ -251,8 +252,10 @@ namespace MeterManager
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                AppCommon.EndRead();
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion
@@ -273,12 +276,6 @@ namespace MeterManager
                 e.HasMorePages = true;
                 PringGrids(e.Graphics, witdh, height);
                 e.HasMorePages = false;
-
-                ////1.创建图形对象
-                Bitmap bit2 = new Bitmap(this.Width, this.Height);
-                this.DrawToBitmap(bit2, new Rectangle(Point.Empty, this.Size));
-                Image img = (Image)bit2.Clone();
-                e.Graphics.DrawImage(img, new Point(0, 0));
             }
         }
         private void PrintChart_Click(System.Object sender, System.EventArgs e)
@@ -485,9 +482,9 @@ namespace MeterManager
                             ichanel = AppCommon.GetCahnnelDataIndex(j + AppCommon.m_CurPos * gridY);
                             if (ichanel >= 0 && ichanel < 1024)
                             {
-                                // The divisor is looked up by the column index j, while the data
-                                // slot comes from the absolute channel j + m_CurPos * gridY.
-                                drawString = (data[ichanel] / (AppCommon.GetChannelDataPoint(j))).ToString();
+                                // The divisor and the data slot both come from the absolute
+                                // channel j + m_CurPos * gridY.
+                                drawString = (data[ichanel] / (AppCommon.GetChannelDataPoint(j + AppCommon.m_CurPos * gridY))).ToString();
                             }
                             else
                                 drawString = "";
@@ -507,6 +504,7 @@ namespace MeterManager
             }
             catch
             {
+                AppCommon.EndRead();
             }
         }
         /// <summary>
@@ -522,7 +520,7 @@ namespace MeterManager
                 int topOff = 5;
                 int gridW = width / 11;
                 int gridH1 = gridW * 2;
-                int gridH = height / 22;
+                int gridH = height / 42;
                 int local_font_size =24;
 
                 int i = 0;
@@ -531,7 +529,8 @@ namespace MeterManager
                 int height1 = height - topOff * 2;
                 leftoff = x + leftoff;
                 topOff = y + topOff;
-                // 9 columns are used for the layout width and the scroller range.
+                // 9 columns are used for the layout width; the scroller counts groups of the 8
+                // channel columns.
                 int gridY = 9;//9
                 int maxRows = AppCommon.GetMaxChannel();
                 if (maxRows == 0)
@@ -568,14 +567,14 @@ namespace MeterManager
 
                 //-------------------------------------------绘制日期和时间行
                 AppCommon.SetRecordPageSize(gridX - 2);
-                if (maxRows % gridY == 0)
+                if (maxRows % (gridY - 1) == 0)
                 {
-                    RecorderChannels.Maximum = maxRows / gridY - 1;
+                    RecorderChannels.Maximum = maxRows / (gridY - 1) - 1;
                     RecorderChannels.Minimum = 0;
                 }
                 else
                 {
-                    RecorderChannels.Maximum = maxRows / gridY;
+                    RecorderChannels.Maximum = maxRows / (gridY - 1);
                     RecorderChannels.Minimum = 0;
                 }//--------------------------------------------------
 
@@ -690,7 +689,7 @@ namespace MeterManager
                                 ichanel = AppCommon.GetCahnnelDataIndex(j + AppCommon.m_CurPos * gridY);
                                 if (ichanel >= 0 && ichanel < 1024)
                                 {
-                                    drawString = (data[ichanel] / (AppCommon.GetChannelDataPoint(j))).ToString();
+                                    drawString = (data[ichanel] / (AppCommon.GetChannelDataPoint(j + AppCommon.m_CurPos * gridY))).ToString();
                                 }
                                 else
                                     drawString = "";
@@ -714,6 +713,7 @@ namespace MeterManager
             }
             catch
             {
+                AppCommon.EndRead();
             }
         }
         /// <summary>
@@ -774,14 +774,14 @@ namespace MeterManager
 
                 //-------------------------------------------绘制日期和时间行
                 AppCommon.SetRecordPageSize(gridX - 2);
-                if (maxRows % gridY == 0)
+                if (maxRows % (gridY - 1) == 0)
                 {
-                    RecorderChannels.Maximum = maxRows / gridY - 1;
+                    RecorderChannels.Maximum = maxRows / (gridY - 1) - 1;
                     RecorderChannels.Minimum = 0;
                 }
                 else
                 {
-                    RecorderChannels.Maximum = maxRows / gridY;
+                    RecorderChannels.Maximum = maxRows / (gridY - 1);
                     RecorderChannels.Minimum = 0;
                 }//--------------------------------------------------
 
@@ -894,7 +894,7 @@ namespace MeterManager
                                 ichanel = AppCommon.GetCahnnelDataIndex(j + AppCommon.m_CurPos * gridY);
                                 if (ichanel >= 0 && ichanel < 1024)
                                 {
-                                    drawString = (data[ichanel] / (AppCommon.GetChannelDataPoint(j))).ToString();
+                                    drawString = (data[ichanel] / (AppCommon.GetChannelDataPoint(j + AppCommon.m_CurPos * gridY))).ToString();
                                 }
                                 else
                                     drawString = "";
@@ -919,6 +919,7 @@ namespace MeterManager
             }
             catch
             {
+                AppCommon.EndRead();
             }
         }
         #endregion
@@ -931,7 +932,7 @@ namespace MeterManager
         /// </summary>
         private void CreateChart()
         {
-            string picpath = AppCommon.m_exePath + "\\user\\chart.png";
+            string picpath = System.IO.Path.Combine(AppCommon.m_exePath, "user", "chart.png");
             Bitmap bitmap = new Bitmap(2100, 2970);
             Graphics g = Graphics.FromImage(bitmap);
             g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
@@ -968,9 +969,14 @@ namespace MeterManager
             DrawSmallPng(g, 50, 1700, 2000, 1000);
 
             bitmap.Save(picpath);
+            theColorBrush.Dispose();
+            blackbrush.Dispose();
+            drawFont.Dispose();
+            g.Dispose();
+            bitmap.Dispose();
         }
         /// <summary>
-        /// Builds the report image first, then copies user\Temp.png scaled to the full page into a
+        /// Builds the report image first, then copies user\chart.png scaled to the full page into a
         /// new bitmap and saves it as user\0.png.
         /// </summary>
         private void CreateExport()
@@ -983,16 +989,18 @@ namespace MeterManager
             Bitmap RpBitmap = new Bitmap((int)(2100 * rate), (int)(2970 * rate));
             Graphics rg = Graphics.FromImage(RpBitmap);
             rg.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-            string filepath = AppCommon.m_exePath + "\\user\\";
+            string filepath = System.IO.Path.Combine(AppCommon.m_exePath, "user") + System.IO.Path.DirectorySeparatorChar;
 
             // Image.FromFile keeps the file locked until Dispose, so the image is disposed right
             // after drawing.
-            Image tempImage = Image.FromFile(AppCommon.m_exePath + "\\user\\Temp.png");
+            Image tempImage = Image.FromFile(filepath + "chart.png");
             rg.DrawImage(tempImage, 0, 0, (int)(2100 * rate), (int)(2970 * rate));
             tempImage.Dispose();
 
             int PageAll = 0;
             RpBitmap.Save(filepath + PageAll + ".png");
+            rg.Dispose();
+            RpBitmap.Dispose();
         }
         #endregion
 

@@ -175,6 +175,45 @@ namespace MeterManager.Tests
         }
 
         [Fact]
+        public void J11_ReportImageOfALaterChannelGroup()
+        {
+            AppCommon.m_Meters[0].MaxChannel = 17;
+            AppCommon.m_Meters[0].PValuePoint[8] = 2;
+            AppCommon.SetDefaultChannels();
+            AppCommon.WriteInfo();
+            string his = Path.Combine(Folder, "q.his"), page = Path.Combine(AppCommon.m_exePath, "user", "0.png"), pdf = Path.Combine(Path.GetTempPath(), "5-report.pdf");
+            File.Delete(Path.Combine(AppCommon.m_exePath, "user", "chart.png"));
+            int[] v = new int[1025];
+            v[8] = 4618;
+            HistoryFile.AppendRecord(his, HistoryFile.StartBlock(his, 16, T0, 10, 17), T0, v);
+            AppCommon.CurFilePath = his;
+            Query(T0, T0 + 10);
+            using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
+            {
+                HScrollBar channels = TestUtil.Get<HScrollBar>(wnd, "RecorderChannels");
+                channels.Value = 1;
+                // 导出PDF builds user\0.png; its table band shows channels 9..16, so CH01's decimals leave it alone.
+                Func<byte[]> table = () =>
+                {
+                    File.Delete(page);
+                    File.Delete(pdf);
+                    TestUtil.Dismissing(() => TestUtil.Click(wnd, "PrintGrid_Click"), DialogResult.OK, pdf);
+                    using (Bitmap bmp = new Bitmap(page))
+                    using (Bitmap band = bmp.Clone(new Rectangle(50, 170, 2000, 1400), bmp.PixelFormat))
+                    using (MemoryStream png = new MemoryStream())
+                    {
+                        band.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                        return png.ToArray();
+                    }
+                };
+                byte[] before = table();
+                AppCommon.m_Meters[0].PValuePoint[0] = 2;
+                Assert.Equal(before, table());
+                Assert.Equal(2, channels.Maximum);
+            }
+        }
+
+        [Fact]
         public void SpanEdgesEmptySpanAndNoFile()
         {
             TestUtil.Dismissing(() => Query(T0, T0 + 100));
