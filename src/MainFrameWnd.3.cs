@@ -276,6 +276,14 @@ namespace MeterManager
                 e.HasMorePages = true;
                 PringGrids(e.Graphics, witdh, height);
                 e.HasMorePages = false;
+
+                ////1.创建图形对象
+                Bitmap bit2 = new Bitmap(this.Width, this.Height);
+                this.DrawToBitmap(bit2, new Rectangle(Point.Empty, this.Size));
+                Image img = (Image)bit2.Clone();
+                e.Graphics.DrawImage(img, new Point(0, 0));
+                img.Dispose();
+                bit2.Dispose();
             }
         }
         private void PrintChart_Click(System.Object sender, System.EventArgs e)

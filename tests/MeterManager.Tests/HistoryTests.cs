@@ -183,7 +183,7 @@ namespace MeterManager.Tests
             AppCommon.m_Meters[0].PValuePoint[8] = 2;
             AppCommon.SetDefaultChannels();
             AppCommon.WriteInfo();
-            string his = Path.Combine(Folder, "q.his"), page = Path.Combine(AppCommon.m_exePath, "user", "0.png"), pdf = Path.Combine(Path.GetTempPath(), "5-report.pdf");
+            string his = Path.Combine(Folder, "q.his"), page = Path.Combine(AppCommon.m_exePath, "user", "0.png"), xls = Path.Combine(Path.GetTempPath(), "5-report.xls");
             File.Delete(Path.Combine(AppCommon.m_exePath, "user", "chart.png"));
             int[] v = new int[1025];
             v[8] = 4618;
@@ -198,8 +198,8 @@ namespace MeterManager.Tests
                 Func<byte[]> table = () =>
                 {
                     File.Delete(page);
-                    File.Delete(pdf);
-                    TestUtil.Dismissing(() => TestUtil.Click(wnd, "PrintGrid_Click"), DialogResult.OK, pdf);
+                    File.Delete(xls);
+                    TestUtil.Dismissing(() => TestUtil.Click(wnd, "PrintGrid_Click"), DialogResult.OK, xls);
                     using (Bitmap bmp = new Bitmap(page))
                     using (Bitmap band = bmp.Clone(new Rectangle(50, 170, 2000, 1400), bmp.PixelFormat))
                     using (MemoryStream png = new MemoryStream())
