@@ -11,7 +11,7 @@ namespace MeterManager
     public static partial class AppCommon
     {
         public static string CurFilePath = "";
-        public static int hisReCordNums = 0;
+        public static int hisRecordNums = 0;
         public static int m_DBType = 16;
         public static int m_Pagesize = 1;
         public static int m_Pages = 0;
@@ -113,7 +113,7 @@ namespace MeterManager
             catch
             {
             }
-            hisReCordNums = m_Sel.Count;
+            hisRecordNums = m_Sel.Count;
         }
 
         public static void StartRead()
@@ -160,7 +160,7 @@ namespace MeterManager
         public static void SetRecordPageSize(int n)
         {
             m_Pagesize = Math.Max(n, 1);
-            m_Pages = (hisReCordNums + m_Pagesize - 1) / m_Pagesize;
+            m_Pages = (hisRecordNums + m_Pagesize - 1) / m_Pagesize;
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace MeterManager
             DateTime origin = new DateTime(1970, 1, 1, 0, 0, 0);
             m_HisChartStartTime = origin.AddSeconds(m_SelStart);
             m_HisChartEndTime = origin.AddSeconds(m_SelEnd);
-            int points = m_Reader == null ? 0 : Math.Min(hisReCordNums, MaxShowPoints);
+            int points = m_Reader == null ? 0 : Math.Min(hisRecordNums, MaxShowPoints);
             int slots = Math.Min(GetMaxChannel(), 1024);
             float[] divisor = new float[slots];
             for (int slot = 0; slot < slots; slot++)
@@ -186,7 +186,7 @@ namespace MeterManager
             m_HisShowEnd = 0;
             for (int k = 0; k < points; k++)
             {
-                long n = points == 1 ? 0 : (long)k * (hisReCordNums - 1) / (points - 1);
+                long n = points == 1 ? 0 : (long)k * (hisRecordNums - 1) / (points - 1);
                 m_HisChartShowTime[k] = origin.AddSeconds(ReadRecordByPage32((UInt64)n, values));
                 for (int slot = 0; slot < slots; slot++)
                 {
@@ -219,7 +219,7 @@ namespace MeterManager
         /// <summary>
         /// Restores the base span GetChartTimes kept and reloads the chart.
         /// </summary>
-        public static void SetDefualtZoom()
+        public static void SetDefaultZoom()
         {
             hisQueryStartTime = m_BaseStart;
             hisQueryEndTime = m_BaseEnd;

@@ -97,7 +97,7 @@ namespace MeterManager
         public static string m_exePath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
         public static MeterInfo[] m_Meters = NewMeters();
         public static int m_CurSelMeter = -1;
-        public static int m_CurVisable = -1;
+        public static int m_CurVisible = -1;
 
         public static HistoryQuery m_pHistoryQuery;
         public static MetersConfig m_pMeterConfig;
@@ -358,7 +358,7 @@ namespace MeterManager
             {
                 return false;
             }
-            return m_CurVisable < 0 || m_CurVisable == slot;
+            return m_CurVisible < 0 || m_CurVisible == slot;
         }
 
         public static int GetShowChannels()
@@ -380,7 +380,7 @@ namespace MeterManager
         /// <summary>
         /// The global data slot of the i-th shown channel, or -1 past the end.
         /// </summary>
-        public static int GetCahnnelDataIndex(int i)
+        public static int GetChannelDataIndex(int i)
         {
             int slot = 0;
             if (i < 0)
@@ -402,26 +402,26 @@ namespace MeterManager
 
         public static string GetChannelName(int i)
         {
-            return GetRealName(GetCahnnelDataIndex(i));
+            return GetRealName(GetChannelDataIndex(i));
         }
 
-        public static string GetChannelUint(int i)
+        public static string GetChannelUnit(int i)
         {
-            return GetRealUnit(GetCahnnelDataIndex(i));
+            return GetRealUnit(GetChannelDataIndex(i));
         }
 
         public static int GetChannelColor(int i)
         {
             MeterInfo m;
             int c;
-            return FindSlot(GetCahnnelDataIndex(i), out m, out c) ? m.m_LineColor[c] : Color.Black.ToArgb();
+            return FindSlot(GetChannelDataIndex(i), out m, out c) ? m.m_LineColor[c] : Color.Black.ToArgb();
         }
 
         public static int GetChannelPoint(int i)
         {
             MeterInfo m;
             int c;
-            return FindSlot(GetCahnnelDataIndex(i), out m, out c) ? m.PValuePoint[c] : 0;
+            return FindSlot(GetChannelDataIndex(i), out m, out c) ? m.PValuePoint[c] : 0;
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace MeterManager
         /// </summary>
         public static void SetNextMeter()
         {
-            m_CurVisable = -1;
+            m_CurVisible = -1;
             m_CurSelMeter++;
             if (m_CurSelMeter >= GetMeterNums())
             {
@@ -447,7 +447,7 @@ namespace MeterManager
 
         public static void SetPreMeter()
         {
-            m_CurVisable = -1;
+            m_CurVisible = -1;
             m_CurSelMeter--;
             if (m_CurSelMeter < -1)
             {
@@ -458,10 +458,10 @@ namespace MeterManager
         /// <summary>
         /// F2: one shown channel at a time, stepping to the next on each call, then all again.
         /// </summary>
-        public static void SetNextVisable()
+        public static void SetNextVisible()
         {
             int max = GetMaxChannel();
-            for (int slot = m_CurVisable + 1; slot < max; slot++)
+            for (int slot = m_CurVisible + 1; slot < max; slot++)
             {
                 MeterInfo m;
                 int c;
@@ -469,17 +469,17 @@ namespace MeterManager
                 int meterIndex = Array.IndexOf(m_Meters, m);
                 if (m.m_LineShow[c] != 0 && (m_CurSelMeter < 0 || m_CurSelMeter == meterIndex))
                 {
-                    m_CurVisable = slot;
+                    m_CurVisible = slot;
                     return;
                 }
             }
-            m_CurVisable = -1;
+            m_CurVisible = -1;
         }
 
         public static void SetAllShowValue()
         {
             m_CurSelMeter = -1;
-            m_CurVisable = -1;
+            m_CurVisible = -1;
         }
     }
 }

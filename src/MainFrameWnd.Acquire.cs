@@ -94,7 +94,7 @@ namespace MeterManager
                         m.PValue[c] = m.PMinValue[c] + (m.PMaxValue[c] - m.PMinValue[c]) * (float)(0.5 + 0.45 * Math.Sin(t + slot * 0.7));
                     }
                 }
-                Single.Value = Single.Value % Single.Maximum + 1;
+                Signal.Value = Signal.Value % Signal.Maximum + 1;
                 m_AllRead = true;
             }
             else if (nMeters > 0)
@@ -110,7 +110,7 @@ namespace MeterManager
                     catch
                     {
                     }
-                    Single.Value = ReadAnswer(AppCommon.m_Meters[m_PollMeter], answer, answer.Length) ? Single.Value % Single.Maximum + 1 : 0;
+                    Signal.Value = ReadAnswer(AppCommon.m_Meters[m_PollMeter], answer, answer.Length) ? Signal.Value % Signal.Maximum + 1 : 0;
                     m_AllRead |= m_PollMeter == nMeters - 1;
                 }
                 m_PollMeter = (m_PollMeter + 1) % nMeters;

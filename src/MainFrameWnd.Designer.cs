@@ -30,7 +30,7 @@ namespace MeterManager
             this.ChartSet = new System.Windows.Forms.ToolStripButton();
             this.ChartsSet = new System.Windows.Forms.ToolStripButton();
             this.ToolMb = new System.Windows.Forms.ToolStripButton();
-            this.AlarmSEt = new System.Windows.Forms.ToolStripButton();
+            this.AlarmSet = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.SetSystemInfo = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
@@ -60,16 +60,16 @@ namespace MeterManager
             this.FileName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.FileQuery = new System.Windows.Forms.DataGridViewButtonColumn();
             this.FileCheck = new System.Windows.Forms.DataGridViewButtonColumn();
-            this.FilleName2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.FileName2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.TabHistoryChart = new System.Windows.Forms.TabPage();
             this.MeterHistoryChart = new RecorderMeterManager.MeterChart();
             this.TabReport = new System.Windows.Forms.TabPage();
             this.MeterReport = new RecorderMeterManager.MeterChart();
             this.ToolBox = new System.Windows.Forms.Panel();
-            this.LableJumpPage = new System.Windows.Forms.Label();
+            this.LabelJumpPage = new System.Windows.Forms.Label();
             this.JumpPage = new System.Windows.Forms.TextBox();
-            this.lablePages = new System.Windows.Forms.Label();
-            this.LableEndPages = new System.Windows.Forms.Label();
+            this.labelPages = new System.Windows.Forms.Label();
+            this.LabelEndPages = new System.Windows.Forms.Label();
             this.PrintRange2 = new System.Windows.Forms.TextBox();
             this.LabelRangeEnd = new System.Windows.Forms.Label();
             this.PrintRange1 = new System.Windows.Forms.TextBox();
@@ -80,10 +80,10 @@ namespace MeterManager
             this.PrePage = new System.Windows.Forms.Button();
             this.RecorderChannels = new System.Windows.Forms.HScrollBar();
             this.TabTrend = new System.Windows.Forms.TabPage();
-            this.MterTrend = new RecorderMeterManager.MeterChart();
+            this.MeterTrend = new RecorderMeterManager.MeterChart();
             this.TabMeters = new System.Windows.Forms.TabPage();
             this.MeterCenter = new RecorderMeterManager.MeterChart();
-            this.Single = new System.Windows.Forms.ProgressBar();
+            this.Signal = new System.Windows.Forms.ProgressBar();
             this.AppPage = new System.Windows.Forms.TabControl();
             this.timer7 = new System.Windows.Forms.Timer(this.components);
             this.Toolbar.SuspendLayout();
@@ -126,7 +126,7 @@ namespace MeterManager
             this.ChartSet,
             this.ChartsSet,
             this.ToolMb,
-            this.AlarmSEt,
+            this.AlarmSet,
             this.toolStripSeparator5,
             this.SetSystemInfo,
             this.toolStripSeparator6});
@@ -283,15 +283,15 @@ namespace MeterManager
             this.ToolMb.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.ToolMb.Click += new System.EventHandler(this.ToolMb_Click);
             // 
-            // AlarmSEt
+            // AlarmSet
             // 
-            this.AlarmSEt.Image = ((System.Drawing.Image)(resources.GetObject("AlarmSEt.Image")));
-            this.AlarmSEt.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.AlarmSEt.Name = "AlarmSEt";
-            this.AlarmSEt.Size = new System.Drawing.Size(60, 69);
-            this.AlarmSEt.Text = "报警设置";
-            this.AlarmSEt.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.AlarmSEt.Click += new System.EventHandler(this.AlarmSEt_Click);
+            this.AlarmSet.Image = ((System.Drawing.Image)(resources.GetObject("AlarmSet.Image")));
+            this.AlarmSet.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.AlarmSet.Name = "AlarmSet";
+            this.AlarmSet.Size = new System.Drawing.Size(60, 69);
+            this.AlarmSet.Text = "报警设置";
+            this.AlarmSet.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.AlarmSet.Click += new System.EventHandler(this.AlarmSet_Click);
             // 
             // toolStripSeparator5
             // 
@@ -519,7 +519,7 @@ namespace MeterManager
             this.FileName,
             this.FileQuery,
             this.FileCheck,
-            this.FilleName2});
+            this.FileName2});
             this.HistorydataGridView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.HistorydataGridView.Location = new System.Drawing.Point(0, 0);
             this.HistorydataGridView.Name = "HistorydataGridView";
@@ -559,11 +559,11 @@ namespace MeterManager
             this.FileCheck.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.FileCheck.Width = 150;
             // 
-            // FilleName2
+            // FileName2
             // 
-            this.FilleName2.HeaderText = "原文件名";
-            this.FilleName2.Name = "FilleName2";
-            this.FilleName2.Visible = false;
+            this.FileName2.HeaderText = "原文件名";
+            this.FileName2.Name = "FileName2";
+            this.FileName2.Visible = false;
             // 
             // TabHistoryChart
             // 
@@ -623,10 +623,10 @@ namespace MeterManager
             // ToolBox
             // 
             this.ToolBox.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
-            this.ToolBox.Controls.Add(this.LableJumpPage);
+            this.ToolBox.Controls.Add(this.LabelJumpPage);
             this.ToolBox.Controls.Add(this.JumpPage);
-            this.ToolBox.Controls.Add(this.lablePages);
-            this.ToolBox.Controls.Add(this.LableEndPages);
+            this.ToolBox.Controls.Add(this.labelPages);
+            this.ToolBox.Controls.Add(this.LabelEndPages);
             this.ToolBox.Controls.Add(this.PrintRange2);
             this.ToolBox.Controls.Add(this.LabelRangeEnd);
             this.ToolBox.Controls.Add(this.PrintRange1);
@@ -641,14 +641,14 @@ namespace MeterManager
             this.ToolBox.Size = new System.Drawing.Size(1278, 53);
             this.ToolBox.TabIndex = 2;
             // 
-            // LableJumpPage
+            // LabelJumpPage
             // 
-            this.LableJumpPage.AutoSize = true;
-            this.LableJumpPage.Location = new System.Drawing.Point(379, 22);
-            this.LableJumpPage.Name = "LableJumpPage";
-            this.LableJumpPage.Size = new System.Drawing.Size(29, 12);
-            this.LableJumpPage.TabIndex = 13;
-            this.LableJumpPage.Text = "跳转";
+            this.LabelJumpPage.AutoSize = true;
+            this.LabelJumpPage.Location = new System.Drawing.Point(379, 22);
+            this.LabelJumpPage.Name = "LabelJumpPage";
+            this.LabelJumpPage.Size = new System.Drawing.Size(29, 12);
+            this.LabelJumpPage.TabIndex = 13;
+            this.LabelJumpPage.Text = "跳转";
             // 
             // JumpPage
             // 
@@ -658,24 +658,24 @@ namespace MeterManager
             this.JumpPage.TabIndex = 12;
             this.JumpPage.TextChanged += new System.EventHandler(this.JumpPage_TextChanged);
             // 
-            // lablePages
+            // labelPages
             // 
-            this.lablePages.AutoSize = true;
-            this.lablePages.Location = new System.Drawing.Point(492, 22);
-            this.lablePages.Name = "lablePages";
-            this.lablePages.Size = new System.Drawing.Size(53, 12);
-            this.lablePages.TabIndex = 11;
-            this.lablePages.Text = "报表页数";
+            this.labelPages.AutoSize = true;
+            this.labelPages.Location = new System.Drawing.Point(492, 22);
+            this.labelPages.Name = "labelPages";
+            this.labelPages.Size = new System.Drawing.Size(53, 12);
+            this.labelPages.TabIndex = 11;
+            this.labelPages.Text = "报表页数";
             // 
-            // LableEndPages
+            // LabelEndPages
             // 
-            this.LableEndPages.AutoSize = true;
-            this.LableEndPages.Location = new System.Drawing.Point(1085, 23);
-            this.LableEndPages.Name = "LableEndPages";
-            this.LableEndPages.Size = new System.Drawing.Size(17, 12);
-            this.LableEndPages.TabIndex = 8;
-            this.LableEndPages.Text = "页";
-            this.LableEndPages.Visible = false;
+            this.LabelEndPages.AutoSize = true;
+            this.LabelEndPages.Location = new System.Drawing.Point(1085, 23);
+            this.LabelEndPages.Name = "LabelEndPages";
+            this.LabelEndPages.Size = new System.Drawing.Size(17, 12);
+            this.LabelEndPages.TabIndex = 8;
+            this.LabelEndPages.Text = "页";
+            this.LabelEndPages.Visible = false;
             // 
             // PrintRange2
             // 
@@ -768,7 +768,7 @@ namespace MeterManager
             // 
             // TabTrend
             // 
-            this.TabTrend.Controls.Add(this.MterTrend);
+            this.TabTrend.Controls.Add(this.MeterTrend);
             this.TabTrend.Location = new System.Drawing.Point(4, 24);
             this.TabTrend.Name = "TabTrend";
             this.TabTrend.Size = new System.Drawing.Size(1278, 555);
@@ -776,21 +776,21 @@ namespace MeterManager
             this.TabTrend.Text = "实时曲线";
             this.TabTrend.UseVisualStyleBackColor = true;
             // 
-            // MterTrend
+            // MeterTrend
             // 
-            this.MterTrend.AutoSize = true;
-            this.MterTrend.BackColor = System.Drawing.Color.Black;
-            this.MterTrend.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.MterTrend.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.MterTrend.Location = new System.Drawing.Point(0, 0);
-            this.MterTrend.Margin = new System.Windows.Forms.Padding(30);
-            this.MterTrend.Name = "MterTrend";
-            this.MterTrend.Size = new System.Drawing.Size(1278, 555);
-            this.MterTrend.TabIndex = 46;
-            this.MterTrend.Paint += new System.Windows.Forms.PaintEventHandler(this.MterTrend_Paint);
-            this.MterTrend.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MterTrend_MouseClick);
-            this.MterTrend.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.MterTrend_MouseDoubleClick);
-            this.MterTrend.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MterTrend_MouseDown);
+            this.MeterTrend.AutoSize = true;
+            this.MeterTrend.BackColor = System.Drawing.Color.Black;
+            this.MeterTrend.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.MeterTrend.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.MeterTrend.Location = new System.Drawing.Point(0, 0);
+            this.MeterTrend.Margin = new System.Windows.Forms.Padding(30);
+            this.MeterTrend.Name = "MeterTrend";
+            this.MeterTrend.Size = new System.Drawing.Size(1278, 555);
+            this.MeterTrend.TabIndex = 46;
+            this.MeterTrend.Paint += new System.Windows.Forms.PaintEventHandler(this.MeterTrend_Paint);
+            this.MeterTrend.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MeterTrend_MouseClick);
+            this.MeterTrend.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.MeterTrend_MouseDoubleClick);
+            this.MeterTrend.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MeterTrend_MouseDown);
             // 
             // TabMeters
             // 
@@ -808,7 +808,7 @@ namespace MeterManager
             // 
             this.MeterCenter.AutoSize = true;
             this.MeterCenter.BackColor = System.Drawing.Color.Black;
-            this.MeterCenter.Controls.Add(this.Single);
+            this.MeterCenter.Controls.Add(this.Signal);
             this.MeterCenter.Dock = System.Windows.Forms.DockStyle.Fill;
             this.MeterCenter.Location = new System.Drawing.Point(3, 3);
             this.MeterCenter.Margin = new System.Windows.Forms.Padding(30);
@@ -818,17 +818,17 @@ namespace MeterManager
             this.MeterCenter.Paint += new System.Windows.Forms.PaintEventHandler(this.MeterCenter_Paint);
             this.MeterCenter.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.MeterCenter_MouseDoubleClick);
             // 
-            // Single
+            // Signal
             // 
-            this.Single.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.Single.ForeColor = System.Drawing.Color.Blue;
-            this.Single.Location = new System.Drawing.Point(0, 539);
-            this.Single.Maximum = 10;
-            this.Single.Name = "Single";
-            this.Single.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
-            this.Single.Size = new System.Drawing.Size(1272, 10);
-            this.Single.Style = System.Windows.Forms.ProgressBarStyle.Continuous;
-            this.Single.TabIndex = 1;
+            this.Signal.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.Signal.ForeColor = System.Drawing.Color.Blue;
+            this.Signal.Location = new System.Drawing.Point(0, 539);
+            this.Signal.Maximum = 10;
+            this.Signal.Name = "Signal";
+            this.Signal.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
+            this.Signal.Size = new System.Drawing.Size(1272, 10);
+            this.Signal.Style = System.Windows.Forms.ProgressBarStyle.Continuous;
+            this.Signal.TabIndex = 1;
             // 
             // AppPage
             // 

@@ -68,7 +68,7 @@ namespace MeterManager
                         for (int i = 0; i < rows; i++)
                         {
                             str += AppCommon.GetChannelName(i);
-                            str += AppCommon.GetChannelUint(i);
+                            str += AppCommon.GetChannelUnit(i);
                             str += '\t';
                         }
                         sw.WriteLine(str);
@@ -85,9 +85,9 @@ namespace MeterManager
                         // skips this EndRead, so the catch below closes the read.
                         AppCommon.StartRead();
 
-                        // Exports every history record from 0 to hisReCordNums - 1, not just the
+                        // Exports every history record from 0 to hisRecordNums - 1, not just the
                         // page currently shown on screen.
-                        for (int j = 0; j < (int)AppCommon.hisReCordNums; j++)
+                        for (int j = 0; j < (int)AppCommon.hisRecordNums; j++)
                         {
                             UInt64 tim = AppCommon.ReadRecordByPage32((uint)j, data);
                             //--------------------------------------------------date time
@@ -110,7 +110,7 @@ namespace MeterManager
                             for (int i = 0; i < rows; i++)
                             {
                                 strdata += '\t';
-                                index = AppCommon.GetCahnnelDataIndex(i);
+                                index = AppCommon.GetChannelDataIndex(i);
                                 // Only slots 0..1023 hold channel values; slot 1024 is the
                                 // sub-second counter, so an index outside that range leaves an
                                 // empty cell rather than reading the wrong slot.
@@ -193,7 +193,7 @@ namespace MeterManager
                         for (int i = 0; i < rows; i++)
                         {
                             str += AppCommon.GetChannelName(i);
-                            str += AppCommon.GetChannelUint(i);
+                            str += AppCommon.GetChannelUnit(i);
                             str += '\t';
                         }
                         sw.WriteLine(str);
@@ -208,7 +208,7 @@ namespace MeterManager
 
                         AppCommon.StartRead();
 
-                        for (int j = 0; j < (int)AppCommon.hisReCordNums; j++)
+                        for (int j = 0; j < (int)AppCommon.hisRecordNums; j++)
                         {
                             UInt64 tim = AppCommon.ReadRecordByPage((uint)j, data);
                             //--------------------------------------------------date time
@@ -229,7 +229,7 @@ namespace MeterManager
                             for (int i = 0; i < rows; i++)
                             {
                                 strdata += '\t';
-                                index = AppCommon.GetCahnnelDataIndex(i);
+                                index = AppCommon.GetChannelDataIndex(i);
                                 if (index >= 0 && index < 1024)
                                 {
                                     stritem = (data[index] / (AppCommon.GetChannelDataPoint(i))).ToString();
@@ -274,7 +274,7 @@ namespace MeterManager
                 // HasMorePages is reset to false before the handler returns, so a grid print is
                 // always a single page; the true set here has no effect on its own.
                 e.HasMorePages = true;
-                PringGrids(e.Graphics, witdh, height);
+                PrintGrids(e.Graphics, witdh, height);
                 e.HasMorePages = false;
 
                 ////1.创建图形对象
@@ -316,7 +316,7 @@ namespace MeterManager
         /// 2 and beyond hold one record each. Column count and row count come from the page size,
         /// so a smaller page shows fewer channels and records.
         /// </summary>
-        private void PringGrids(Graphics g, int w, int h)
+        private void PrintGrids(Graphics g, int w, int h)
         {
             try
             {
@@ -423,7 +423,7 @@ namespace MeterManager
                     else if (i > 1)
                     {
                         //--------------------------------------------------------------------------------到最后一项，退出
-                        if (AppCommon.m_CurQueryPage * (gridX - 2) + (i - 2) >= (int)AppCommon.hisReCordNums)
+                        if (AppCommon.m_CurQueryPage * (gridX - 2) + (i - 2) >= (int)AppCommon.hisRecordNums)
                         {
                             AppCommon.EndRead();
                             return;
@@ -477,7 +477,7 @@ namespace MeterManager
                         //--------------------------------------------------------------标记单位
                         else if (i == 1)
                         {
-                            drawString = AppCommon.GetChannelUint(j + AppCommon.m_CurPos * gridY);
+                            drawString = AppCommon.GetChannelUnit(j + AppCommon.m_CurPos * gridY);
                             drawStringRec.X = (float)leftoff + gridH1 + j * dcw;
                             drawStringRec.Y = (float)(topOff + dch * i);
                             drawStringRec.Width = (float)dcw;
@@ -487,7 +487,7 @@ namespace MeterManager
                         //----------------------数据
                         else
                         {
-                            ichanel = AppCommon.GetCahnnelDataIndex(j + AppCommon.m_CurPos * gridY);
+                            ichanel = AppCommon.GetChannelDataIndex(j + AppCommon.m_CurPos * gridY);
                             if (ichanel >= 0 && ichanel < 1024)
                             {
                                 // The divisor and the data slot both come from the absolute
@@ -624,7 +624,7 @@ namespace MeterManager
                     else if (i > 1)
                     {
                         //--------------------------------------------------------------------------------到最后一项，退出
-                        if (AppCommon.m_CurQueryPage * (gridX - 2) + (i - 2) >= (int)AppCommon.hisReCordNums)
+                        if (AppCommon.m_CurQueryPage * (gridX - 2) + (i - 2) >= (int)AppCommon.hisRecordNums)
                         {
                             AppCommon.EndRead();
                             return;
@@ -681,7 +681,7 @@ namespace MeterManager
                         //--------------------------------------------------------------标记单位
                         else if (i == 1)
                         {
-                            drawString = AppCommon.GetChannelUint(j + AppCommon.m_CurPos * gridY);
+                            drawString = AppCommon.GetChannelUnit(j + AppCommon.m_CurPos * gridY);
                             drawStringRec.X = (float)leftoff + gridH1 + j * dcw;
                             drawStringRec.Y = (float)(topOff + dch * i);
                             drawStringRec.Width = (float)dcw;
@@ -694,7 +694,7 @@ namespace MeterManager
                         {
                             if (j < 8)
                             {
-                                ichanel = AppCommon.GetCahnnelDataIndex(j + AppCommon.m_CurPos * gridY);
+                                ichanel = AppCommon.GetChannelDataIndex(j + AppCommon.m_CurPos * gridY);
                                 if (ichanel >= 0 && ichanel < 1024)
                                 {
                                     drawString = (data[ichanel] / (AppCommon.GetChannelDataPoint(j + AppCommon.m_CurPos * gridY))).ToString();
@@ -829,7 +829,7 @@ namespace MeterManager
                     else if (i > 1)
                     {
                         //--------------------------------------------------------------------------------到最后一项，退出
-                        if (AppCommon.m_CurQueryPage * (gridX - 2) + (i - 2) >= (int)AppCommon.hisReCordNums)
+                        if (AppCommon.m_CurQueryPage * (gridX - 2) + (i - 2) >= (int)AppCommon.hisRecordNums)
                         {
                             AppCommon.EndRead();
                             return;
@@ -886,7 +886,7 @@ namespace MeterManager
                         //--------------------------------------------------------------标记单位
                         else if (i == 1)
                         {
-                            drawString = AppCommon.GetChannelUint(j + AppCommon.m_CurPos * gridY);
+                            drawString = AppCommon.GetChannelUnit(j + AppCommon.m_CurPos * gridY);
                             drawStringRec.X = (float)leftoff + gridH1 + j * dcw;
                             drawStringRec.Y = (float)(topOff + dch * i);
                             drawStringRec.Width = (float)dcw;
@@ -899,7 +899,7 @@ namespace MeterManager
                         {
                             if (j < 8)
                             {
-                                ichanel = AppCommon.GetCahnnelDataIndex(j + AppCommon.m_CurPos * gridY);
+                                ichanel = AppCommon.GetChannelDataIndex(j + AppCommon.m_CurPos * gridY);
                                 if (ichanel >= 0 && ichanel < 1024)
                                 {
                                     drawString = (data[ichanel] / (AppCommon.GetChannelDataPoint(j + AppCommon.m_CurPos * gridY))).ToString();

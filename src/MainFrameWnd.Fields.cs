@@ -24,7 +24,7 @@ namespace MeterManager
         private System.Windows.Forms.ToolStripButton ChartSet;
         private System.Windows.Forms.ToolStripButton ChartsSet;
         private System.Windows.Forms.ToolStripButton ToolMb;
-        private System.Windows.Forms.ToolStripButton AlarmSEt;
+        private System.Windows.Forms.ToolStripButton AlarmSet;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
         private System.Windows.Forms.ToolStripButton SetSystemInfo;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
@@ -54,16 +54,16 @@ namespace MeterManager
         private System.Windows.Forms.DataGridViewTextBoxColumn FileName;
         private System.Windows.Forms.DataGridViewButtonColumn FileQuery;
         private System.Windows.Forms.DataGridViewButtonColumn FileCheck;
-        private System.Windows.Forms.DataGridViewTextBoxColumn FilleName2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn FileName2;
         private System.Windows.Forms.TabPage TabHistoryChart;
         private RecorderMeterManager.MeterChart MeterHistoryChart;
         private System.Windows.Forms.TabPage TabReport;
         private RecorderMeterManager.MeterChart MeterReport;
         private System.Windows.Forms.Panel ToolBox;
-        private System.Windows.Forms.Label LableJumpPage;
+        private System.Windows.Forms.Label LabelJumpPage;
         private System.Windows.Forms.TextBox JumpPage;
-        private System.Windows.Forms.Label lablePages;
-        private System.Windows.Forms.Label LableEndPages;
+        private System.Windows.Forms.Label labelPages;
+        private System.Windows.Forms.Label LabelEndPages;
         private System.Windows.Forms.TextBox PrintRange2;
         private System.Windows.Forms.Label LabelRangeEnd;
         private System.Windows.Forms.TextBox PrintRange1;
@@ -74,10 +74,10 @@ namespace MeterManager
         private System.Windows.Forms.Button PrePage;
         private System.Windows.Forms.HScrollBar RecorderChannels;
         private System.Windows.Forms.TabPage TabTrend;
-        private RecorderMeterManager.MeterChart MterTrend;
+        private RecorderMeterManager.MeterChart MeterTrend;
         private System.Windows.Forms.TabPage TabMeters;
         private RecorderMeterManager.MeterChart MeterCenter;
-        private System.Windows.Forms.ProgressBar Single;
+        private System.Windows.Forms.ProgressBar Signal;
         private System.Windows.Forms.TabControl AppPage;
         private System.Windows.Forms.Timer timer7;
 

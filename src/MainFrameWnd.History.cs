@@ -61,7 +61,7 @@ namespace MeterManager
             {
                 return;
             }
-            string name = Convert.ToString(HistorydataGridView.Rows[e.RowIndex].Cells[FilleName2.Index].Value);
+            string name = Convert.ToString(HistorydataGridView.Rows[e.RowIndex].Cells[FileName2.Index].Value);
             string path = Path.Combine(HistoryFolder, name);
             if (e.ColumnIndex == FileQuery.Index)          //分析数据
             {
@@ -103,7 +103,7 @@ namespace MeterManager
                 return;
             }
             DataGridViewRow row = HistorydataGridView.Rows[e.RowIndex];
-            string oldPath = Path.Combine(HistoryFolder, Convert.ToString(row.Cells[FilleName2.Index].Value));
+            string oldPath = Path.Combine(HistoryFolder, Convert.ToString(row.Cells[FileName2.Index].Value));
             string newPath = Path.Combine(HistoryFolder, Convert.ToString(row.Cells[FileName.Index].Value));
             if (oldPath == newPath)
             {
@@ -272,7 +272,7 @@ namespace MeterManager
                     }
                     g.DrawRectangle(aSplitLine, fX, iY, fColumnWidth, fRowHeight * 2);
                     g.DrawString(AppCommon.GetChannelName(iCol + AppCommon.m_CurPos * iCols), aFont, aTextBrush, new RectangleF(fX, iY, fColumnWidth, fRowHeight), aFormat);
-                    g.DrawString(AppCommon.GetChannelUint(iCol + AppCommon.m_CurPos * iCols), aFont, aTextBrush, new RectangleF(fX, iY + fRowHeight, fColumnWidth, fRowHeight), aFormat);
+                    g.DrawString(AppCommon.GetChannelUnit(iCol + AppCommon.m_CurPos * iCols), aFont, aTextBrush, new RectangleF(fX, iY + fRowHeight, fColumnWidth, fRowHeight), aFormat);
                 }
                 //绘制数据行
                 int[] curData = new int[1025];
@@ -281,7 +281,7 @@ namespace MeterManager
                 for (int iRow = 2; iRow < iRows; iRow++)
                 {
                     long n = (long)AppCommon.m_CurQueryPage * (iRows - 2) + (iRow - 2);
-                    if (n >= AppCommon.hisReCordNums)
+                    if (n >= AppCommon.hisRecordNums)
                     {
                         break;
                     }
@@ -297,7 +297,7 @@ namespace MeterManager
                     for (int iCol = 0; iCol < iCols; iCol++)
                     {
                         float fX = iX + iRowNameWidth + iCol * fColumnWidth;
-                        int index = AppCommon.GetCahnnelDataIndex(iCol + AppCommon.m_CurPos * iCols);
+                        int index = AppCommon.GetChannelDataIndex(iCol + AppCommon.m_CurPos * iCols);
                         sText = (index >= 0 && index < 1024) ? (curData[index] / AppCommon.GetChannelDataPoint(iCol + AppCommon.m_CurPos * iCols)).ToString() : "";
                         g.DrawRectangle(aSplitLine, fX, fY, fColumnWidth, fRowHeight);
                         g.DrawString(sText, aFont, aTextBrush, new RectangleF(fX, fY, fColumnWidth, fRowHeight), aFormat);

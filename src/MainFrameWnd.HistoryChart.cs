@@ -298,13 +298,13 @@ namespace MeterManager
 						itemtext = AppCommon.GetChannelName(item);
 						// The value shown is the sample under the cursor, looked up through the
 						// channel's data index.
-						itemtext = itemtext + " : " + AppCommon.m_PHistoryShowValue[AppCommon.GetCahnnelDataIndex(item)][cursorIndex];
+						itemtext = itemtext + " : " + AppCommon.m_PHistoryShowValue[AppCommon.GetChannelDataIndex(item)][cursorIndex];
 						SizeF textSize = graphics.MeasureString(itemtext, font, 200, stringFormat);
 						// The unit is appended only when the name and value fit in 110 px, so long
 						// entries do not spill into the next column.
 						if (textSize.Width <= 110f)
 						{
-							itemtext = itemtext + " " + AppCommon.GetChannelUint(item);
+							itemtext = itemtext + " " + AppCommon.GetChannelUnit(item);
 						}
 						graphics.DrawString(itemtext, font, textBrush, legendItemRect, stringFormat);
 						continue;
@@ -313,7 +313,7 @@ namespace MeterManager
 					SizeF nameSize = graphics.MeasureString(itemtext, font, 200, stringFormat);
 					if (nameSize.Width <= 110f)
 					{
-						itemtext = itemtext + " " + AppCommon.GetChannelUint(item);
+						itemtext = itemtext + " " + AppCommon.GetChannelUnit(item);
 					}
 					graphics.DrawString(itemtext, font, textBrush, legendItemRect, stringFormat);
 				}
@@ -353,15 +353,15 @@ namespace MeterManager
 				}
 				// There is one point per shown sample, reused for every channel.
 				Point[] linePoints = new Point[AppCommon.m_HisShowEnd];
-				int cahnnelDataIndex = 0;
+				int channelDataIndex = 0;
 				int channelPoint = 0;
 				for (item = 0; item < showChannels; item++)
 				{
-					cahnnelDataIndex = AppCommon.GetCahnnelDataIndex(item);
+					channelDataIndex = AppCommon.GetChannelDataIndex(item);
 					channelPoint = AppCommon.GetChannelPoint(item);
 					Brush markerBackBrush = new SolidBrush(InvertColor(Color.FromArgb(255, channelColors[item])));
 					Brush markerTextBrush = new SolidBrush(Color.FromArgb(255, channelColors[item]));
-					if (cahnnelDataIndex >= 0 && cahnnelDataIndex < 1024)
+					if (channelDataIndex >= 0 && channelDataIndex < 1024)
 					{
 						Pen linePen = new Pen(channelColors[item], 2f);
 						if (showChannels <= 4)
@@ -378,7 +378,7 @@ namespace MeterManager
 							// the chart start time.
 							offsetSeconds = Convert.ToUInt64((AppCommon.m_HisChartShowTime[y] - dateTime).TotalSeconds) - startSeconds;
 							plotPoint.X = plotRect.X + (float)offsetSeconds / (float)secondsPerPixel;
-							value = AppCommon.m_PHistoryShowValue[cahnnelDataIndex][y];
+							value = AppCommon.m_PHistoryShowValue[channelDataIndex][y];
 							if (value > maxValue)
 							{
 								value = maxValue;
@@ -406,9 +406,9 @@ namespace MeterManager
 						// range.
 						for (marker = 0; marker < 20; marker++)
 						{
-							if (AppCommon.m_IndexList[marker] != -1 && AppCommon.m_PHistoryShowValue[cahnnelDataIndex][AppCommon.m_IndexList[marker]] < maxValue && AppCommon.m_PHistoryShowValue[cahnnelDataIndex][AppCommon.m_IndexList[marker]] > minValue)
+							if (AppCommon.m_IndexList[marker] != -1 && AppCommon.m_PHistoryShowValue[channelDataIndex][AppCommon.m_IndexList[marker]] < maxValue && AppCommon.m_PHistoryShowValue[channelDataIndex][AppCommon.m_IndexList[marker]] > minValue)
 							{
-								value = AppCommon.m_PHistoryShowValue[cahnnelDataIndex][AppCommon.m_IndexList[marker]];
+								value = AppCommon.m_PHistoryShowValue[channelDataIndex][AppCommon.m_IndexList[marker]];
 								if (value > maxValue)
 								{
 									value = maxValue;
@@ -435,22 +435,22 @@ namespace MeterManager
 								{
 								case -1:
 								case 0:
-									itemtext = AppCommon.m_PHistoryShowValue[cahnnelDataIndex][AppCommon.m_IndexList[marker]].ToString("0");
+									itemtext = AppCommon.m_PHistoryShowValue[channelDataIndex][AppCommon.m_IndexList[marker]].ToString("0");
 									break;
 								case 1:
-									itemtext = AppCommon.m_PHistoryShowValue[cahnnelDataIndex][AppCommon.m_IndexList[marker]].ToString("0.0");
+									itemtext = AppCommon.m_PHistoryShowValue[channelDataIndex][AppCommon.m_IndexList[marker]].ToString("0.0");
 									break;
 								case 2:
-									itemtext = AppCommon.m_PHistoryShowValue[cahnnelDataIndex][AppCommon.m_IndexList[marker]].ToString("0.00");
+									itemtext = AppCommon.m_PHistoryShowValue[channelDataIndex][AppCommon.m_IndexList[marker]].ToString("0.00");
 									break;
 								case 3:
-									itemtext = AppCommon.m_PHistoryShowValue[cahnnelDataIndex][AppCommon.m_IndexList[marker]].ToString("0.000");
+									itemtext = AppCommon.m_PHistoryShowValue[channelDataIndex][AppCommon.m_IndexList[marker]].ToString("0.000");
 									break;
 								case 4:
-									itemtext = AppCommon.m_PHistoryShowValue[cahnnelDataIndex][AppCommon.m_IndexList[marker]].ToString("0.0000");
+									itemtext = AppCommon.m_PHistoryShowValue[channelDataIndex][AppCommon.m_IndexList[marker]].ToString("0.0000");
 									break;
 								case 5:
-									itemtext = AppCommon.m_PHistoryShowValue[cahnnelDataIndex][AppCommon.m_IndexList[marker]].ToString("0.00000");
+									itemtext = AppCommon.m_PHistoryShowValue[channelDataIndex][AppCommon.m_IndexList[marker]].ToString("0.00000");
 									break;
 								}
 								markerSize = graphics.MeasureString(itemtext, markerFont);
@@ -652,18 +652,18 @@ namespace MeterManager
 			AppCommon.m_pMeterConfig.ShowDialog();
 		}
 
-		private void MterTrend_MouseClick(object sender, MouseEventArgs e)
+		private void MeterTrend_MouseClick(object sender, MouseEventArgs e)
 		{
-			MterTrend.Focus();
+			MeterTrend.Focus();
 		}
 
-		private void MterTrend_MouseDown(object sender, MouseEventArgs e)
+		private void MeterTrend_MouseDown(object sender, MouseEventArgs e)
 		{
 			if (e.Button == MouseButtons.Left)
 			{
 				Point point = default(Point);
 				point = new Point(MousePosition.X, Control.MousePosition.Y);
-				point = MterTrend.PointToClient(point);
+				point = MeterTrend.PointToClient(point);
 				AppCommon.m_bRulerX = point.X;
 				AppCommon.m_bRulerY = point.Y;
 			}
@@ -731,12 +731,12 @@ namespace MeterManager
 			}
 			if (e.KeyCode == Keys.F2)
 			{
-				AppCommon.SetNextVisable();
+				AppCommon.SetNextVisible();
 			}
 			// F3 does the same as F2 and also restores the stored value range.
 			if (e.KeyCode == Keys.F3)
 			{
-				AppCommon.SetNextVisable();
+				AppCommon.SetNextVisible();
 				AppCommon.ChartMax = AppCommon.TempChartMax;
 				AppCommon.ChartMin = AppCommon.TempChartMin;
 			}

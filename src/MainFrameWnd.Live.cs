@@ -24,7 +24,7 @@ namespace MeterManager
                 if (nShowChannel == 0) return;
                 if (nShowChannel > 1024) nShowChannel = 1024;
                 int nChartwidth = MeterCenter.Width - nXMargin * 2;
-                int nChartheight = MeterCenter.Height - nYMargin * 2 - Single.Height;
+                int nChartheight = MeterCenter.Height - nYMargin * 2 - Signal.Height;
                 // Panels are at least 160 px wide and at most 200 px high; fewer channels than fit
                 // in a row share the width. Rows lower than 40 px and than the panels are wide
                 // take more columns, so that every channel's panel fits.
@@ -41,14 +41,14 @@ namespace MeterManager
                 float boardHeight = ycheckwidth - 10;
                 if ((boardWidth < 5) || (boardHeight < 5)) return;
                 Brush BackBrush = new SolidBrush(Color.FromArgb(AppCommon.m_MeterPanelBackColor));
-                Brush LableBrush = new SolidBrush(Color.FromArgb(AppCommon.m_MeterPanellalbeColor));
+                Brush LabelBrush = new SolidBrush(Color.FromArgb(AppCommon.m_MeterPanellalbeColor));
                 Brush UnitBackBrush = new SolidBrush(Color.FromArgb(AppCommon.m_MeterPanelUnitBackColor));
                 Brush TextBrush = new SolidBrush(Color.FromArgb(AppCommon.m_MeterPanelTextColor));
                 Brush HAlarmBrush = new SolidBrush(Color.FromArgb(AppCommon.m_MeterPanelAlarmTextColor));
                 Brush LAlarmBrush = new SolidBrush(Color.FromArgb(AppCommon.m_MeterPanelLlarmBackColor));
                 Pen FramePen = new Pen(Color.FromArgb(AppCommon.m_MeterPanellalbeColor), 1);
                 Pen ChangePen = new Pen(Color.FromArgb(AppCommon.m_MeterPanelTextColor), 3);
-                Font LableFont = new Font("宋体", Math.Max(8, boardHeight / 6), FontStyle.Bold, GraphicsUnit.Pixel);
+                Font LabelFont = new Font("宋体", Math.Max(8, boardHeight / 6), FontStyle.Bold, GraphicsUnit.Pixel);
                 Font ValueFont = new Font("宋体", Math.Max(8, Math.Min(boardHeight / 3, boardWidth / 4)), FontStyle.Bold, GraphicsUnit.Pixel);
                 StringFormat stringFormat = new StringFormat(StringFormatFlags.NoWrap);
                 stringFormat.Alignment = StringAlignment.Center;
@@ -70,8 +70,8 @@ namespace MeterManager
                         graphics.FillRectangle(BackBrush, x, y, boardWidth, boardHeight);
                         graphics.DrawRectangle(FramePen, x, y, boardWidth, boardHeight);
                         graphics.FillRectangle(UnitBackBrush, x + 1, y + boardHeight * 0.75f, boardWidth - 1, boardHeight * 0.25f);
-                        graphics.DrawString(meter.m_PVName[nChannel], LableFont, LableBrush, new RectangleF(x, y, boardWidth, boardHeight * 0.25f), stringFormat);
-                        graphics.DrawString(meter.m_PVUnit[nChannel], LableFont, LableBrush, new RectangleF(x, y + boardHeight * 0.75f, boardWidth, boardHeight * 0.25f), stringFormat);
+                        graphics.DrawString(meter.m_PVName[nChannel], LabelFont, LabelBrush, new RectangleF(x, y, boardWidth, boardHeight * 0.25f), stringFormat);
+                        graphics.DrawString(meter.m_PVUnit[nChannel], LabelFont, LabelBrush, new RectangleF(x, y + boardHeight * 0.75f, boardWidth, boardHeight * 0.25f), stringFormat);
                         graphics.DrawString(text, font,
                             value > meter.PHValue[nChannel] ? HAlarmBrush : (value < meter.PLValue[nChannel] ? LAlarmBrush : TextBrush),
                             new RectangleF(x, y + boardHeight * 0.25f, boardWidth, boardHeight * 0.5f), stringFormat);
@@ -89,9 +89,9 @@ namespace MeterManager
 
         /// <summary>
         /// The shown channels over the last RealLen seconds from the live buffer, laid out as
-        /// MterTrend_MouseDoubleClick measures it: value axis, plot, legend of 32 channels a column.
+        /// MeterTrend_MouseDoubleClick measures it: value axis, plot, legend of 32 channels a column.
         /// </summary>
-        private void MterTrend_Paint(object sender, PaintEventArgs e)
+        private void MeterTrend_Paint(object sender, PaintEventArgs e)
         {
             try
             {
@@ -106,8 +106,8 @@ namespace MeterManager
                 int iCol = 0;
                 int iShowPort = AppCommon.GetShowChannels();
                 int iColNameWidth = (iShowPort / 32 + (iShowPort % 32 == 0 ? 0 : 1)) * 100;
-                int iWidth = MterTrend.Width - iX * 2;
-                int iHeight = MterTrend.Height - iY * 2;
+                int iWidth = MeterTrend.Width - iX * 2;
+                int iHeight = MeterTrend.Height - iY * 2;
                 float fWidth = iWidth - iColumnWidth - iSpaceWidth - iColNameWidth;
                 RectangleF iXGridName = new RectangleF(iX, iY + iTopHeight, iColumnWidth, iHeight - iTopHeight - iBottomHeight);
                 RectangleF iChartLine = new RectangleF(iX + iColumnWidth, iY + iTopHeight, fWidth, iXGridName.Height);
@@ -123,7 +123,7 @@ namespace MeterManager
                 StringFormat aFormat = new StringFormat();
                 aFormat.Alignment = StringAlignment.Center;
                 aFormat.LineAlignment = StringAlignment.Center;
-                g.FillRectangle(aBackBrush, 0, 0, MterTrend.Width, MterTrend.Height);
+                g.FillRectangle(aBackBrush, 0, 0, MeterTrend.Width, MeterTrend.Height);
                 g.FillRectangle(aMeterFillBrush, iChartLine);
                 g.FillRectangle(aMeterFillBrush, iColName);
                 g.DrawString(AppCommon.TestCompany, aFont, aTitleBrush, new RectangleF(iX, iY, iWidth, iTopHeight), aFormat);
@@ -186,7 +186,7 @@ namespace MeterManager
                     }
                     RectXTitle = new RectangleF(fX - iFont * 5, iChartLine.Bottom + 4, iFont * 10, iFont + 2);
                     g.DrawString(lNow.AddSeconds(dStart + dLen * iCol / AppCommon.ChartXGrid).ToString("HH:mm:ss"), aFont, aTextBrush, RectXTitle, aFormat);
-                    // The ruler (left click in MterTrend_MouseDown, right click hides it): a time
+                    // The ruler (left click in MeterTrend_MouseDown, right click hides it): a time
                     // scale along the clicked row, one tenth of a grid column a tick, with the
                     // seconds back from now under each column.
                     if (bRuler)
@@ -216,14 +216,14 @@ namespace MeterManager
                     float fY = iColName.Y + (iRow % 32) * fItemHeight;
                     int nPoint = AppCommon.GetChannelPoint(iRow);
                     g.FillRectangle(new SolidBrush(Color.FromArgb(AppCommon.GetChannelColor(iRow))), fX + 4, fY + (fItemHeight - 10) / 2, 10, 10);
-                    g.DrawString(AppCommon.GetChannelName(iRow) + " " + AppCommon.GetRealPV(AppCommon.GetCahnnelDataIndex(iRow)).ToString(nPoint > 0 ? "0." + new string('0', nPoint) : "0")
-                        + " " + AppCommon.GetChannelUint(iRow), aFont, aTextBrush, new RectangleF(fX + 16, fY, 84, fItemHeight), aFormat);
+                    g.DrawString(AppCommon.GetChannelName(iRow) + " " + AppCommon.GetRealPV(AppCommon.GetChannelDataIndex(iRow)).ToString(nPoint > 0 ? "0." + new string('0', nPoint) : "0")
+                        + " " + AppCommon.GetChannelUnit(iRow), aFont, aTextBrush, new RectangleF(fX + 16, fY, 84, fItemHeight), aFormat);
                 }
                 // The curves: every buffered entry of the span, oldest first, clamped to the axis.
                 g.SetClip(iChartLine);
                 for (iRow = 0; iRow < iShowPort; iRow++)
                 {
-                    int iChannel = AppCommon.GetCahnnelDataIndex(iRow);
+                    int iChannel = AppCommon.GetChannelDataIndex(iRow);
                     Pen histLine = new Pen(Color.FromArgb(AppCommon.GetChannelColor(iRow)), iShowPort <= 4 ? 4 : (iShowPort <= 8 ? 3 : 2));
                     List<PointF> aPt = new List<PointF>();
                     for (iCol = 0; iCol < AppCommon.m_LiveCount; iCol++)

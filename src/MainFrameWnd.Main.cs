@@ -34,7 +34,7 @@ namespace MeterManager
             string[] toolbar = cn
                 ? new string[] { "启动采集", "暂停采集", "串口设置", "添加仪表", "硬件仿真", "导入文件", "导出曲线", "导出报表", "导出PDF", "打印曲线", "报表设置", "界面设置", "手机远程", "报警设置" }
                 : new string[] { "Start", "Pause", "Serial Port", "Add Meter", "Simulation", "Import File", "Export Chart", "Export Report", "Export PDF", "Print Chart", "Report Set", "Interface Set", "Mobile Remote", "Alarm Set" };
-            ToolStripItem[] items = { StartRun, StopRun, Connection, Meters, MetersRun, Import, ExportChart, ExportGrid, PrintGrid, PrintChart, ChartSet, ChartsSet, ToolMb, AlarmSEt };
+            ToolStripItem[] items = { StartRun, StopRun, Connection, Meters, MetersRun, Import, ExportChart, ExportGrid, PrintGrid, PrintChart, ChartSet, ChartsSet, ToolMb, AlarmSet };
             for (int i = 0; i < items.Length; i++)
             {
                 items[i].Text = toolbar[i];
@@ -51,7 +51,7 @@ namespace MeterManager
             string[] headers = cn
                 ? new string[] { "磁盘区块", "开始时间", "周期(秒)", "记录条数", "通道数量", "查看报表", "删除记录", "简单曲线", "文件名称", "分析数据", "删除文件", "原文件名" }
                 : new string[] { "Block", "Start Time", "Period(s)", "Records", "Channels", "View Report", "Delete Record", "Simple Chart", "File Name", "Analyse", "Delete File", "Original Name" };
-            DataGridViewColumn[] columns = { ReIndex, ReStartTime, ReEndTime, ReRecordNums, ReMaxChannel, ReQuery, RePlayChart, RehisChart, FileName, FileQuery, FileCheck, FilleName2 };
+            DataGridViewColumn[] columns = { ReIndex, ReStartTime, ReEndTime, ReRecordNums, ReMaxChannel, ReQuery, RePlayChart, RehisChart, FileName, FileQuery, FileCheck, FileName2 };
             for (int i = 0; i < columns.Length; i++)
             {
                 columns[i].HeaderText = headers[i];
@@ -59,7 +59,7 @@ namespace MeterManager
             string[] labels = cn
                 ? new string[] { "跳转", "报表页数", "页", "到", "打印范围", "最后页", "开始页", "下一页", "上一页" }
                 : new string[] { "Jump", "Pages", "Page", "To", "Print Range", "Last", "First", "Next", "Previous" };
-            Control[] controls = { LableJumpPage, lablePages, LableEndPages, LabelRangeEnd, LabPrintRange, EndPage, StartPage, NextPage, PrePage };
+            Control[] controls = { LabelJumpPage, labelPages, LabelEndPages, LabelRangeEnd, LabPrintRange, EndPage, StartPage, NextPage, PrePage };
             for (int i = 0; i < controls.Length; i++)
             {
                 controls[i].Text = labels[i];
@@ -121,7 +121,7 @@ namespace MeterManager
                 }
             }
             string pages = (AppCommon.m_CurQueryPage + 1) + "/" + AppCommon.m_Pages;
-            lablePages.Text = (AppCommon.m_Language == 0 ? "报表页数 " : "Pages ") + pages;
+            labelPages.Text = (AppCommon.m_Language == 0 ? "报表页数 " : "Pages ") + pages;
         }
 
         private void timer3_Tick(object sender, EventArgs e)

@@ -55,7 +55,7 @@ namespace MeterManager
 
 					CreateExport();
 
-					int nTxtNums = AppCommon.hisReCordNums;
+					int nTxtNums = AppCommon.hisRecordNums;
 
 					int TxtValue = 0;
 					String strTxt = "";
@@ -75,7 +75,7 @@ namespace MeterManager
                         for (int i = 0; i < nChannels; i++)
 						{
 							strChannel += AppCommon.GetChannelName(i);
-							strChannel += AppCommon.GetChannelUint(i);
+							strChannel += AppCommon.GetChannelUnit(i);
 							strChannel += '\t';
 						}
 						sw.WriteLine(strChannel);
@@ -108,7 +108,7 @@ namespace MeterManager
 							for (int i = 0; i < nChannels; i++)
 							{
 								strRecord = strRecord+'\t';
-								TxtValue = AppCommon.GetCahnnelDataIndex(i);
+								TxtValue = AppCommon.GetChannelDataIndex(i);
 								// A channel index outside 0..1023 gives an empty cell, so the
 								// columns stay aligned with the header.
 								if ((TxtValue >= 0)&&(TxtValue<1024))
@@ -383,8 +383,8 @@ namespace MeterManager
 
         private void ToolMb_Click(object sender, System.EventArgs e)
         {
-            WebFrom alarmSetwnd = new WebFrom();
-            alarmSetwnd.ShowDialog();
+            WebForm webForm = new WebForm();
+            webForm.ShowDialog();
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace MeterManager
 
         }
 
-        private void AlarmSEt_Click(object sender, System.EventArgs e)
+        private void AlarmSet_Click(object sender, System.EventArgs e)
         {
             AppCommon.m_BsetAlarm = 1;//警报界面
             AppCommon.m_pMeterConfig = new MetersConfig();
@@ -622,7 +622,7 @@ namespace MeterManager
             }
             if ((AppCommon.m_bCtrl == 1) && (System.Windows.Forms.MouseButtons.Right == e.Button))
             {
-                AppCommon.SetDefualtZoom();
+                AppCommon.SetDefaultZoom();
                 return;
             }
             Point pos;
@@ -690,11 +690,11 @@ namespace MeterManager
             m_BarEndX = 0;
         }
 
-        private void MterTrend_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void MeterTrend_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             Point pos;
             pos = new Point();
-            pos = MterTrend.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+            pos = MeterTrend.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
 
             int nXMargin = 5;
             int nYMargin = 5;
@@ -715,8 +715,8 @@ namespace MeterManager
                 nIntervalDataWidth = (((AppCommon.GetShowChannels() / 32) + 1) * 100);
             }
 
-            int nChartWidth = MterTrend.Width - nXMargin * 2;
-            int nChartHeight = MterTrend.Height - nYMargin * 2;
+            int nChartWidth = MeterTrend.Width - nXMargin * 2;
+            int nChartHeight = MeterTrend.Height - nYMargin * 2;
 
             float nGridWidth = nChartWidth - nLeftSideWidth - nRightSideWidth - nIntervalDataWidth;
             RectangleF CoordRect = new RectangleF(nXMargin + nLeftSideWidth, nYMargin + nTopHeight,
@@ -775,7 +775,7 @@ namespace MeterManager
             // from the next append.
             if (!File.Exists(strFilePath))
             {
-                GreateExcel(strFilePath);
+                CreateExcel(strFilePath);
                 return;
             }
             AppendExcel(strFilePath);
@@ -825,7 +825,7 @@ namespace MeterManager
             }
         }
 
-        private void GreateExcel(string path)
+        private void CreateExcel(string path)
         {
             try
             {
@@ -848,7 +848,7 @@ namespace MeterManager
                 for (int i = 0; i < nChannels; i++)
                 {
                     strChannel += AppCommon.GetChannelName(i);
-                    strChannel += AppCommon.GetChannelUint(i);
+                    strChannel += AppCommon.GetChannelUnit(i);
                     strChannel += '\t';
                 }
                 Byte[] tempByte = Encoding.UTF8.GetBytes(strChannel + "\r\n");

@@ -139,7 +139,7 @@ namespace MeterManager
                         // the first two rows hold headers. For example, page 3 with 20 rows gives
                         // 3 * 18 + 0 = 54 for the first data row. Drawing stops once that index
                         // reaches the stored record count.
-                        if((ulong)(AppCommon.m_CurQueryPage * (iRows - 2L) + (iRow - 2)) >= (ulong)(long)AppCommon.hisReCordNums)
+                        if((ulong)(AppCommon.m_CurQueryPage * (iRows - 2L) + (iRow - 2)) >= (ulong)(long)AppCommon.hisRecordNums)
                         {
                             // The rows end here. EndRead is called on this early exit as well, and
                             // its second call after the loop does nothing.
@@ -191,7 +191,7 @@ namespace MeterManager
                         else if (iRow == 1)
                         {
                             //绘制单位
-                            sText = AppCommon.GetChannelUint(iCol + AppCommon.m_CurPos * iCols);
+                            sText = AppCommon.GetChannelUnit(iCol + AppCommon.m_CurPos * iCols);
                             aRect.X = iX + iRowNameWidth + iCol * fColumnWidth;
                             aRect.Y = iY + fRowHeight * iRow;
                             aRect.Width = fColumnWidth;
@@ -201,7 +201,7 @@ namespace MeterManager
                         else
                         {
                             //绘制数据
-                            index = AppCommon.GetCahnnelDataIndex(iCol + AppCommon.m_CurPos * iCols); 
+                            index = AppCommon.GetChannelDataIndex(iCol + AppCommon.m_CurPos * iCols); 
                             // Only indexes inside the 1024-slot buffer are read. Any other index
                             // leaves the cell empty.
                             if(index >=0 && index < 1024)
@@ -643,7 +643,7 @@ namespace MeterManager
                 int iChannel = 0;
                 for (iRow = 0; iRow < iShowPort; iRow++)
                 {
-                    iChannel = AppCommon.GetCahnnelDataIndex(iRow);
+                    iChannel = AppCommon.GetChannelDataIndex(iRow);
                     if (iChannel >= 0 && iChannel < 1024)
                     {
                         Pen histLine = new Pen(TempStatuColor[iRow], 2);

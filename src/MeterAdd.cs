@@ -9,7 +9,7 @@ namespace MeterManager
         private System.ComponentModel.IContainer components;
         private SerialPort serialPort;
         private TextBox Addr;
-        private Label LableAddr;
+        private Label LabelAddr;
         private ComboBox Stopbit;
         private ComboBox Baud;
         private Button Close;
@@ -36,7 +36,7 @@ namespace MeterManager
             this.AddHardButton.Text = "Add";
             this.Close.Text = "Close";
             this.Text = "Add Meter";
-            this.LableAddr.Text = "Station number";
+            this.LabelAddr.Text = "Station number";
             this.ClearMeter.Text = "Clear Meters";
 
         }
@@ -47,7 +47,7 @@ namespace MeterManager
             this.labelStopBit.Text = "停止位";
             this.labelHardName.Text = "硬件名称";
             this.DriverMaxChannel.Text = "最大通道";
-            this.LableAddr.Text = "设备地址";
+            this.LabelAddr.Text = "设备地址";
             this.AddHardButton.Text = "添加硬件";
             this.Close.Text = "关闭窗口";
             this.Text = "添加仪表";
@@ -266,7 +266,7 @@ namespace MeterManager
             (typeof(MeterAdd));
             this.serialPort = new System.IO.Ports.SerialPort(this.components);
             this.Addr = new System.Windows.Forms.TextBox();
-            this.LableAddr = new System.Windows.Forms.Label();
+            this.LabelAddr = new System.Windows.Forms.Label();
             this.Stopbit = new System.Windows.Forms.ComboBox();
             this.Baud = new System.Windows.Forms.ComboBox();
             this.Close = new System.Windows.Forms.Button();
@@ -290,14 +290,14 @@ namespace MeterManager
             this.Addr.TabIndex = 36;
             this.Addr.Text = "1";
             // 
-            // LableAddr
+            // LabelAddr
             // 
-            this.LableAddr.AutoSize = true;
-            this.LableAddr.Location = new System.Drawing.Point(48, 246);
-            this.LableAddr.Name = "LableAddr";
-            this.LableAddr.Size = new System.Drawing.Size(53, 12);
-            this.LableAddr.TabIndex = 35;
-            this.LableAddr.Text = "设备地址";
+            this.LabelAddr.AutoSize = true;
+            this.LabelAddr.Location = new System.Drawing.Point(48, 246);
+            this.LabelAddr.Name = "LabelAddr";
+            this.LabelAddr.Size = new System.Drawing.Size(53, 12);
+            this.LabelAddr.TabIndex = 35;
+            this.LabelAddr.Text = "设备地址";
             // 
             // Stopbit
             // 
@@ -434,7 +434,7 @@ namespace MeterManager
             this.ClientSize = new System.Drawing.Size(614, 386);
             this.Controls.Add(this.ClearMeter);
             this.Controls.Add(this.Addr);
-            this.Controls.Add(this.LableAddr);
+            this.Controls.Add(this.LabelAddr);
             this.Controls.Add(this.Stopbit);
             this.Controls.Add(this.Baud);
             this.Controls.Add(this.Close);

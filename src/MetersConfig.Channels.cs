@@ -13,7 +13,7 @@ namespace MeterManager
 		/// <summary>
 		/// Saves the global timing, chart and grid settings, then the selected meter's name,
 		/// channel count and address, and writes everything out through AppCommon.WriteInfo. Each
-		/// field is clamped by CheckIntValue or CheckFloateValue to the bounds given in the call.
+		/// field is clamped by CheckIntValue or CheckFloatValue to the bounds given in the call.
 		/// </summary>
 		private void SaveConfig_Click(object sender, System.EventArgs e)
 		{
@@ -23,8 +23,8 @@ namespace MeterManager
 			AppCommon.RecorderTime = CheckIntValue(RecorderTime.Text.ToString(),1,3600);
 			AppCommon.ChartTime = CheckIntValue(ChartTime.Text.ToString(),1,100);
 			AppCommon.Netport = CheckIntValue( Netport.Text.ToString(),1,100);
-			AppCommon.ChartMax = CheckFloateValue(ChartMax.Text.ToString (),-200000f,200000f);
-			AppCommon.ChartMin = CheckFloateValue(ChartMin.Text.ToString (),-30000f,30000f);
+			AppCommon.ChartMax = CheckFloatValue(ChartMax.Text.ToString (),-200000f,200000f);
+			AppCommon.ChartMin = CheckFloatValue(ChartMin.Text.ToString (),-30000f,30000f);
 
 			// The Temp chart limits are reset to the values just saved, so any working range held
 			// in them starts again from the configured range.
@@ -38,9 +38,9 @@ namespace MeterManager
 			AppCommon.ChartYGrid = CheckIntValue( ChartYGrid.Text.ToString(),4,50);
 			AppCommon.RealLen = CheckIntValue(RealLen.Text.ToString(),0,200000);
 
-			// LoadDefualt runs before the channel-count check. The form is refreshed with the new
+			// LoadDefault runs before the channel-count check. The form is refreshed with the new
 			// global values even when the meter part is rejected below.
-			LoadDefualt();
+			LoadDefault();
 
 			if(Meter.SelectedIndex!=-1)
 			{
@@ -73,7 +73,7 @@ namespace MeterManager
 
 		/// <summary>
 		/// Steps back one page of eight channels and stops at page 0 rather than wrapping. SetCn
-		/// and SetEn relabel the page for language 0 and 1, then LoadDefualt reloads the controls
+		/// and SetEn relabel the page for language 0 and 1, then LoadDefault reloads the controls
 		/// for the new page.
 		/// </summary>
 		private void SavePrePage_Click(object sender, System.EventArgs e)
@@ -93,7 +93,7 @@ namespace MeterManager
 					SetEn();
 					break;
 			}
-			LoadDefualt();
+			LoadDefault();
 		}
 
 		private void SaveNextPage_Click(object sender, System.EventArgs e)
@@ -115,10 +115,10 @@ namespace MeterManager
 					SetEn();
 					break;
 			}
-			LoadDefualt();
+			LoadDefault();
 		}
 
-		private void SaveFristPage_Click(object sender, System.EventArgs e)
+		private void SaveFirstPage_Click(object sender, System.EventArgs e)
 		{
 			m_CurPage=0; 
 			switch(AppCommon.m_Language)
@@ -130,7 +130,7 @@ namespace MeterManager
 					SetEn();
 					break;
 			}
-			LoadDefualt();
+			LoadDefault();
 		}
 
 		private void SaveEndPage_Click(object sender, System.EventArgs e)
@@ -146,7 +146,7 @@ namespace MeterManager
 					SetEn();
 					break;
 			}
-			LoadDefualt();
+			LoadDefault();
 		}
 
 		/// <summary>
@@ -209,97 +209,97 @@ namespace MeterManager
 		private void MaxValue1_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[0+(m_CurPage*8)] = CheckFloateValue(MaxValue1.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[0+(m_CurPage*8)] = CheckFloatValue(MaxValue1.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MaxValue2_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex !=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[1+(m_CurPage*8)] = CheckFloateValue(MaxValue2.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[1+(m_CurPage*8)] = CheckFloatValue(MaxValue2.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MaxValue3_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex !=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[2+(m_CurPage*8)] = CheckFloateValue(MaxValue3.Text.ToString (), -30000f, 30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[2+(m_CurPage*8)] = CheckFloatValue(MaxValue3.Text.ToString (), -30000f, 30000f);
 		}
 
 		private void MaxValue4_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[3+(m_CurPage*8)] = CheckFloateValue(MaxValue4.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[3+(m_CurPage*8)] = CheckFloatValue(MaxValue4.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MaxValue5_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[4+(m_CurPage*8)] = CheckFloateValue(MaxValue5.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[4+(m_CurPage*8)] = CheckFloatValue(MaxValue5.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MaxValue6_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[5+(m_CurPage*8)] = CheckFloateValue(MaxValue6.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[5+(m_CurPage*8)] = CheckFloatValue(MaxValue6.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MaxValue7_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[6+(m_CurPage*8)] = CheckFloateValue(MaxValue7.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[6+(m_CurPage*8)] = CheckFloatValue(MaxValue7.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MaxValue8_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[7+(m_CurPage*8)] = CheckFloateValue(MaxValue8.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[7+(m_CurPage*8)] = CheckFloatValue(MaxValue8.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MinValue1_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[0+(m_CurPage*8)] = CheckFloateValue(MinValue1.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[0+(m_CurPage*8)] = CheckFloatValue(MinValue1.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MinValue2_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex !=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[1+(m_CurPage*8)] = CheckFloateValue(MinValue2.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[1+(m_CurPage*8)] = CheckFloatValue(MinValue2.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MinValue3_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex !=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[2+(m_CurPage*8)] = CheckFloateValue(MinValue3.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[2+(m_CurPage*8)] = CheckFloatValue(MinValue3.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MinValue4_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[3+(m_CurPage*8)] = CheckFloateValue(MinValue4.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[3+(m_CurPage*8)] = CheckFloatValue(MinValue4.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MinValue5_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[4+(m_CurPage*8)] = CheckFloateValue(MinValue5.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[4+(m_CurPage*8)] = CheckFloatValue(MinValue5.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MinValue6_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[5+(m_CurPage*8)] = CheckFloateValue(MinValue6.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[5+(m_CurPage*8)] = CheckFloatValue(MinValue6.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MinValue7_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[6+(m_CurPage*8)] = CheckFloateValue(MinValue7.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[6+(m_CurPage*8)] = CheckFloatValue(MinValue7.Text.ToString (),-30000f,30000f);
 		}
 
 		private void MinValue8_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[7+(m_CurPage*8)] = CheckFloateValue(MinValue8.Text.ToString (),-30000f,30000f);
+				AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[7+(m_CurPage*8)] = CheckFloatValue(MinValue8.Text.ToString (),-30000f,30000f);
 		}
 
 		/// <summary>
@@ -524,7 +524,7 @@ namespace MeterManager
 			}
 		}
 
-		private void BoderColor_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		private void BorderColor_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 		}
 
@@ -584,7 +584,7 @@ namespace MeterManager
 		{
 		}
 
-		private void labelBoderColor_Click(object sender, System.EventArgs e)
+		private void labelBorderColor_Click(object sender, System.EventArgs e)
 		{
 		}
 
@@ -610,7 +610,7 @@ namespace MeterManager
 					{
 						for(i=0;i<1024;i++)
 						{
-							AppCommon.m_Meters[j].PMaxValue[i] = CheckFloateValue(MaxValue1.Text.ToString (),-30000f,30000f);
+							AppCommon.m_Meters[j].PMaxValue[i] = CheckFloatValue(MaxValue1.Text.ToString (),-30000f,30000f);
 						}
 					}
 				}
@@ -620,12 +620,12 @@ namespace MeterManager
                     i = 1;
 						for(;i<8;i++)
 						{
-							AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[i+(m_CurPage*8)] = CheckFloateValue(MaxValue1.Text.ToString (),-30000f,30000f);
+							AppCommon.m_Meters[Meter.SelectedIndex].PMaxValue[i+(m_CurPage*8)] = CheckFloatValue(MaxValue1.Text.ToString (),-30000f,30000f);
 						}
 				}
 			}
-			// LoadDefualt runs after the copy so the page controls show the new values.
-			LoadDefualt();
+			// LoadDefault runs after the copy so the page controls show the new values.
+			LoadDefault();
 		}
 
 		/// <summary>
@@ -644,7 +644,7 @@ namespace MeterManager
 					{
 						for(i=0;i<1024;i++)
 						{
-							AppCommon.m_Meters[j].PMinValue[i] = CheckFloateValue(MinValue1.Text.ToString (),-30000f,30000f);
+							AppCommon.m_Meters[j].PMinValue[i] = CheckFloatValue(MinValue1.Text.ToString (),-30000f,30000f);
 						}
 					}
 				}
@@ -653,11 +653,11 @@ namespace MeterManager
 					i=1;
 					for(;i<8;i++)
 					{
-						AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[i+(m_CurPage*8)] = CheckFloateValue(MinValue1.Text.ToString(),-30000f,30000f);
+						AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[i+(m_CurPage*8)] = CheckFloatValue(MinValue1.Text.ToString(),-30000f,30000f);
 					}
 				}
 			}
-			LoadDefualt();
+			LoadDefault();
 		}
 
 		/// <summary>
@@ -689,7 +689,7 @@ namespace MeterManager
 					}
 				}
 			}
-			LoadDefualt();
+			LoadDefault();
 		}
 
 		/// <summary>
@@ -722,7 +722,7 @@ namespace MeterManager
 					}
 				}
 			}
-			LoadDefualt();
+			LoadDefault();
 		}
 
 		/// <summary>
@@ -754,7 +754,7 @@ namespace MeterManager
 					}
 				}
 			}
-			LoadDefualt();
+			LoadDefault();
 		}
 
 		private void ChartTime_TextChanged(object sender, System.EventArgs e)
@@ -816,49 +816,49 @@ namespace MeterManager
 		private void IndexValue1_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[0+(m_CurPage*8)] =CheckFloateValue(IndexValue1.Text.ToString (),-30000,30000);
+				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[0+(m_CurPage*8)] =CheckFloatValue(IndexValue1.Text.ToString (),-30000,30000);
 		}
 
 		private void IndexValue2_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[1+(m_CurPage*8)] =CheckFloateValue(IndexValue2.Text.ToString (),-30000,30000);
+				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[1+(m_CurPage*8)] =CheckFloatValue(IndexValue2.Text.ToString (),-30000,30000);
 		}
 
 		private void IndexValue3_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[2+(m_CurPage*8)] =CheckFloateValue(IndexValue3.Text.ToString (),-30000,30000);
+				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[2+(m_CurPage*8)] =CheckFloatValue(IndexValue3.Text.ToString (),-30000,30000);
 		}
 
 		private void IndexValue4_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[3+(m_CurPage*8)] =CheckFloateValue(IndexValue4.Text.ToString (),-30000,30000);
+				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[3+(m_CurPage*8)] =CheckFloatValue(IndexValue4.Text.ToString (),-30000,30000);
 		}
 
 		private void IndexValue5_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[4+(m_CurPage*8)] =CheckFloateValue(IndexValue5.Text.ToString (),-30000,30000);
+				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[4+(m_CurPage*8)] =CheckFloatValue(IndexValue5.Text.ToString (),-30000,30000);
 		}
 
 		private void IndexValue6_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[5+(m_CurPage*8)] =CheckFloateValue(IndexValue6.Text.ToString (),-30000,30000);
+				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[5+(m_CurPage*8)] =CheckFloatValue(IndexValue6.Text.ToString (),-30000,30000);
 		}
 
 		private void IndexValue7_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[6+(m_CurPage*8)] =CheckFloateValue(IndexValue7.Text.ToString (),-30000,30000);
+				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[6+(m_CurPage*8)] =CheckFloatValue(IndexValue7.Text.ToString (),-30000,30000);
 		}
 
 		private void IndexValue8_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[7+(m_CurPage*8)] =CheckFloateValue(IndexValue8.Text.ToString (),-30000,30000);
+				AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[7+(m_CurPage*8)] =CheckFloatValue(IndexValue8.Text.ToString (),-30000,30000);
 		}
 	}
 		

@@ -32,7 +32,7 @@ namespace MeterManager
 		
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TextBox Addr;
-        private System.Windows.Forms.Label LableAddr;
+        private System.Windows.Forms.Label LabelAddr;
         private System.Windows.Forms.ComboBox Meter ;
         private System.Windows.Forms.TextBox MaxChannel;
         private System.Windows.Forms.Label DriverMaxChannel;
@@ -42,12 +42,12 @@ namespace MeterManager
         private System.Windows.Forms.GroupBox GroupBoxMain;
         private System.Windows.Forms.GroupBox GroupBoxComm;
 		private System.Windows.Forms.TextBox Netport;
-        private System.Windows.Forms.Label LableNetport;
+        private System.Windows.Forms.Label LabelNetport;
         private System.Windows.Forms.TextBox ChartTime;
-        private System.Windows.Forms.Label LableChartTime;
+        private System.Windows.Forms.Label LabelChartTime;
         private System.Windows.Forms.TextBox RecorderTime;
-        private System.Windows.Forms.Label LableRecorderTime;
-        private System.Windows.Forms.Label LableCommTime;
+        private System.Windows.Forms.Label LabelRecorderTime;
+        private System.Windows.Forms.Label LabelCommTime;
 		
         /// <summary>
         /// The controls numbered 1 to 8 make up one row per channel on the page being shown, so the
@@ -119,7 +119,7 @@ namespace MeterManager
         /// so edits on the current page go with the page change.
         /// </summary>
         private System.Windows.Forms.Button SaveNextPage;
-        private System.Windows.Forms.Button SaveFristPage;
+        private System.Windows.Forms.Button SaveFirstPage;
         private System.Windows.Forms.Button SaveEndPage;
         private System.Windows.Forms.Button SavePrePage;
         private System.Windows.Forms.Label labelUnit8;
@@ -158,7 +158,7 @@ namespace MeterManager
         private System.Windows.Forms.Label labelFillColor;
         private System.Windows.Forms.Label labelChannelColor;
         private System.Windows.Forms.Label label1TextColor;
-        private System.Windows.Forms.Label LableBackColor;
+        private System.Windows.Forms.Label LabelBackColor;
         private System.Windows.Forms.Panel Color8;
         private System.Windows.Forms.Panel Color7;
         private System.Windows.Forms.Panel Color6;
@@ -167,8 +167,8 @@ namespace MeterManager
         private System.Windows.Forms.Panel Color3;
         private System.Windows.Forms.Panel Color2;
         private System.Windows.Forms.Panel Color1;
-        private System.Windows.Forms.Label labelBoderColor;
-        private System.Windows.Forms.Panel BoderColor;
+        private System.Windows.Forms.Label labelBorderColor;
+        private System.Windows.Forms.Panel BorderColor;
         private System.Windows.Forms.Panel FillColor;
         private System.Windows.Forms.Panel ChannelColor;
         private System.Windows.Forms.Panel TextColor;
@@ -252,21 +252,21 @@ namespace MeterManager
         /// matching high limit.
         /// </summary>
         private System.Windows.Forms.TextBox LAlm8;
-        private System.Windows.Forms.Label lablalm8;
+        private System.Windows.Forms.Label labLAlm8;
         private System.Windows.Forms.TextBox LAlm7;
-        private System.Windows.Forms.Label lablalm7;
+        private System.Windows.Forms.Label labLAlm7;
         private System.Windows.Forms.TextBox LAlm6;
-        private System.Windows.Forms.Label lablalm6 ;
+        private System.Windows.Forms.Label labLAlm6 ;
         private System.Windows.Forms.TextBox LAlm5;
-        private System.Windows.Forms.Label lablalm5;
+        private System.Windows.Forms.Label labLAlm5;
         private System.Windows.Forms.TextBox LAlm4;
-        private System.Windows.Forms.Label lablalm4;
+        private System.Windows.Forms.Label labLAlm4;
         private System.Windows.Forms.TextBox LAlm3;
-        private System.Windows.Forms.Label lablalm3 ;
+        private System.Windows.Forms.Label labLAlm3 ;
         private System.Windows.Forms.TextBox LAlm2;
-        private System.Windows.Forms.Label lablalm2;
+        private System.Windows.Forms.Label labLAlm2;
         private System.Windows.Forms.TextBox LAlm1;
-        private System.Windows.Forms.Label lablalm1;
+        private System.Windows.Forms.Label labLAlm1;
         private System.Windows.Forms.TextBox Alm8;
         private System.Windows.Forms.Label labAlm8 ;
         private System.Windows.Forms.TextBox Alm7;
@@ -301,13 +301,13 @@ namespace MeterManager
         private System.Windows.Forms.Panel MeterAlarm;
         private System.Windows.Forms.Label labelMeterAlarm;
         private System.Windows.Forms.Label labelMeterUnit;
-        private System.Windows.Forms.Label labelMeterLable;
+        private System.Windows.Forms.Label labelMeterLabel;
         private System.Windows.Forms.Panel MeterText;
         private System.Windows.Forms.Panel MeterBack;
         private System.Windows.Forms.Label labelMeterText;
         private System.Windows.Forms.Label labelMeterBack;
         private System.Windows.Forms.Panel MeterUnit;
-        private System.Windows.Forms.Panel MeterLable;
+        private System.Windows.Forms.Panel MeterLabel;
         private System.Windows.Forms.Panel MeterLAlarm;
         private System.Windows.Forms.Label labelMeterLAlarm;
 
@@ -387,16 +387,16 @@ namespace MeterManager
             this.HardName = Box(this.GroupBoxMain, 90, 46, 100, this.HardName_TextChanged);
             this.DriverMaxChannel = Lbl(this.GroupBoxMain, 8, 72);
             this.MaxChannel = Box(this.GroupBoxMain, 90, 72, 100, null);
-            this.LableAddr = Lbl(this.GroupBoxMain, 8, 98);
+            this.LabelAddr = Lbl(this.GroupBoxMain, 8, 98);
             this.Addr = Box(this.GroupBoxMain, 90, 98, 100, null);
 
-            this.LableCommTime = Lbl(this.GroupBoxComm, 8, 20);
+            this.LabelCommTime = Lbl(this.GroupBoxComm, 8, 20);
             this.CommTime = Box(this.GroupBoxComm, 135, 20, 65, null);
-            this.LableRecorderTime = Lbl(this.GroupBoxComm, 8, 46);
+            this.LabelRecorderTime = Lbl(this.GroupBoxComm, 8, 46);
             this.RecorderTime = Box(this.GroupBoxComm, 135, 46, 65, null);
-            this.LableChartTime = Lbl(this.GroupBoxComm, 8, 72);
+            this.LabelChartTime = Lbl(this.GroupBoxComm, 8, 72);
             this.ChartTime = Box(this.GroupBoxComm, 135, 72, 65, this.ChartTime_TextChanged);
-            this.LableNetport = Lbl(this.GroupBoxComm, 8, 98);
+            this.LabelNetport = Lbl(this.GroupBoxComm, 8, 98);
             this.Netport = Box(this.GroupBoxComm, 135, 98, 65, null);
 
             this.labelChartMax = Lbl(this.GroupBoxCharValue, 8, 20);
@@ -410,7 +410,7 @@ namespace MeterManager
             this.labelChartYGrid = Lbl(this.GroupBoxCharValue, 8, 124);
             this.ChartYGrid = Box(this.GroupBoxCharValue, 70, 124, 80, null);
 
-            this.LableBackColor = Lbl(this.GroupBoxBackColor, 8, 20);
+            this.LabelBackColor = Lbl(this.GroupBoxBackColor, 8, 20);
             this.BackColor = Swatch(this.GroupBoxBackColor, 95, 20, this.BackColor_Click);
             this.BackColor.Paint += this.BackColor_Paint;
             this.label1TextColor = Lbl(this.GroupBoxBackColor, 8, 46);
@@ -420,18 +420,18 @@ namespace MeterManager
             this.labelFillColor = Lbl(this.GroupBoxBackColor, 8, 98);
             this.FillColor = Swatch(this.GroupBoxBackColor, 95, 98, this.FillColor_Click);
             this.FillColor.Paint += this.FillColor_Paint;
-            this.labelBoderColor = Lbl(this.GroupBoxBackColor, 8, 124);
-            this.labelBoderColor.Click += this.labelBoderColor_Click;
-            this.BoderColor = Swatch(this.GroupBoxBackColor, 95, 124, this.BoderColor_Click);
-            this.BoderColor.Paint += this.BoderColor_Paint;
+            this.labelBorderColor = Lbl(this.GroupBoxBackColor, 8, 124);
+            this.labelBorderColor.Click += this.labelBorderColor_Click;
+            this.BorderColor = Swatch(this.GroupBoxBackColor, 95, 124, this.BorderColor_Click);
+            this.BorderColor.Paint += this.BorderColor_Paint;
 
             this.labelMeterBack = Lbl(this.GroupMeter, 8, 20);
             this.MeterBack = Swatch(this.GroupMeter, 95, 20, this.MeterBack_Click_1);
             this.labelMeterText = Lbl(this.GroupMeter, 8, 44);
             this.MeterText = Swatch(this.GroupMeter, 95, 44, this.MeterText_Click_1);
             this.MeterText.ChangeUICues += this.MeterText_ChangeUICues;
-            this.labelMeterLable = Lbl(this.GroupMeter, 8, 68);
-            this.MeterLable = Swatch(this.GroupMeter, 95, 68, this.MeterLable_Click);
+            this.labelMeterLabel = Lbl(this.GroupMeter, 8, 68);
+            this.MeterLabel = Swatch(this.GroupMeter, 95, 68, this.MeterLabel_Click);
             this.labelMeterUnit = Lbl(this.GroupMeter, 8, 92);
             this.labelMeterUnit.Click += this.labelMeterUnit_Click;
             this.MeterUnit = Swatch(this.GroupMeter, 95, 92, this.MeterUnit_Click);
@@ -471,7 +471,7 @@ namespace MeterManager
             this.IndexValue1 = Box(this.GroupBox, 836, 20, 60, this.IndexValue1_TextChanged);
             this.labAlm1 = Lbl(this.groupBox1, 8, 20);
             this.Alm1 = Box(this.groupBox1, 70, 20, 70, this.Alm1_TextChanged);
-            this.lablalm1 = Lbl(this.groupBox1, 160, 20);
+            this.labLAlm1 = Lbl(this.groupBox1, 160, 20);
             this.LAlm1 = Box(this.groupBox1, 222, 20, 70, this.LAlm1_TextChanged);
             this.labelName2 = Lbl(this.GroupBox, 8, 46);
             this.Name2 = Box(this.GroupBox, 82, 46, 68, this.Name2_TextChanged);
@@ -490,7 +490,7 @@ namespace MeterManager
             this.IndexValue2 = Box(this.GroupBox, 836, 46, 60, this.IndexValue2_TextChanged);
             this.labAlm2 = Lbl(this.groupBox1, 8, 46);
             this.Alm2 = Box(this.groupBox1, 70, 46, 70, this.Alm2_TextChanged);
-            this.lablalm2 = Lbl(this.groupBox1, 160, 46);
+            this.labLAlm2 = Lbl(this.groupBox1, 160, 46);
             this.LAlm2 = Box(this.groupBox1, 222, 46, 70, this.LAlm2_TextChanged);
             this.labelName3 = Lbl(this.GroupBox, 8, 72);
             this.Name3 = Box(this.GroupBox, 82, 72, 68, this.Name3_TextChanged);
@@ -509,7 +509,7 @@ namespace MeterManager
             this.IndexValue3 = Box(this.GroupBox, 836, 72, 60, this.IndexValue3_TextChanged);
             this.labAlm3 = Lbl(this.groupBox1, 8, 72);
             this.Alm3 = Box(this.groupBox1, 70, 72, 70, this.Alm3_TextChanged);
-            this.lablalm3 = Lbl(this.groupBox1, 160, 72);
+            this.labLAlm3 = Lbl(this.groupBox1, 160, 72);
             this.LAlm3 = Box(this.groupBox1, 222, 72, 70, this.LAlm3_TextChanged);
             this.labelName4 = Lbl(this.GroupBox, 8, 98);
             this.Name4 = Box(this.GroupBox, 82, 98, 68, this.Name4_TextChanged);
@@ -528,7 +528,7 @@ namespace MeterManager
             this.IndexValue4 = Box(this.GroupBox, 836, 98, 60, this.IndexValue4_TextChanged);
             this.labAlm4 = Lbl(this.groupBox1, 8, 98);
             this.Alm4 = Box(this.groupBox1, 70, 98, 70, this.Alm4_TextChanged);
-            this.lablalm4 = Lbl(this.groupBox1, 160, 98);
+            this.labLAlm4 = Lbl(this.groupBox1, 160, 98);
             this.LAlm4 = Box(this.groupBox1, 222, 98, 70, this.LAlm4_TextChanged);
             this.labelName5 = Lbl(this.GroupBox, 8, 124);
             this.Name5 = Box(this.GroupBox, 82, 124, 68, this.Name5_TextChanged);
@@ -547,7 +547,7 @@ namespace MeterManager
             this.IndexValue5 = Box(this.GroupBox, 836, 124, 60, this.IndexValue5_TextChanged);
             this.labAlm5 = Lbl(this.groupBox1, 8, 124);
             this.Alm5 = Box(this.groupBox1, 70, 124, 70, this.Alm5_TextChanged);
-            this.lablalm5 = Lbl(this.groupBox1, 160, 124);
+            this.labLAlm5 = Lbl(this.groupBox1, 160, 124);
             this.LAlm5 = Box(this.groupBox1, 222, 124, 70, this.LAlm5_TextChanged);
             this.labelName6 = Lbl(this.GroupBox, 8, 150);
             this.Name6 = Box(this.GroupBox, 82, 150, 68, this.Name6_TextChanged);
@@ -566,7 +566,7 @@ namespace MeterManager
             this.IndexValue6 = Box(this.GroupBox, 836, 150, 60, this.IndexValue6_TextChanged);
             this.labAlm6 = Lbl(this.groupBox1, 8, 150);
             this.Alm6 = Box(this.groupBox1, 70, 150, 70, this.Alm6_TextChanged);
-            this.lablalm6 = Lbl(this.groupBox1, 160, 150);
+            this.labLAlm6 = Lbl(this.groupBox1, 160, 150);
             this.LAlm6 = Box(this.groupBox1, 222, 150, 70, this.LAlm6_TextChanged);
             this.labelName7 = Lbl(this.GroupBox, 8, 176);
             this.Name7 = Box(this.GroupBox, 82, 176, 68, this.Name7_TextChanged);
@@ -585,7 +585,7 @@ namespace MeterManager
             this.IndexValue7 = Box(this.GroupBox, 836, 176, 60, this.IndexValue7_TextChanged);
             this.labAlm7 = Lbl(this.groupBox1, 8, 176);
             this.Alm7 = Box(this.groupBox1, 70, 176, 70, this.Alm7_TextChanged);
-            this.lablalm7 = Lbl(this.groupBox1, 160, 176);
+            this.labLAlm7 = Lbl(this.groupBox1, 160, 176);
             this.LAlm7 = Box(this.groupBox1, 222, 176, 70, this.LAlm7_TextChanged);
             this.labelName8 = Lbl(this.GroupBox, 8, 202);
             this.Name8 = Box(this.GroupBox, 82, 202, 68, this.Name8_TextChanged);
@@ -604,7 +604,7 @@ namespace MeterManager
             this.IndexValue8 = Box(this.GroupBox, 836, 202, 60, this.IndexValue8_TextChanged);
             this.labAlm8 = Lbl(this.groupBox1, 8, 202);
             this.Alm8 = Box(this.groupBox1, 70, 202, 70, this.Alm8_TextChanged);
-            this.lablalm8 = Lbl(this.groupBox1, 160, 202);
+            this.labLAlm8 = Lbl(this.groupBox1, 160, 202);
             this.LAlm8 = Box(this.groupBox1, 222, 202, 70, this.LAlm8_TextChanged);
             this.labelUnit1.Click += this.labelUnit1_Click;
             this.Color1.MouseDoubleClick += this.Color1_MouseDoubleClick;
@@ -615,7 +615,7 @@ namespace MeterManager
             this.CopyPoint = Btn(this.GroupBox, 538, 232, 110, this.CopyPoint_Click);
             this.CopyIsShow = Btn(this.GroupBox, 680, 232, 80, this.CopyIsShow_Click);
             this.CopyIndex = Btn(this.GroupBox, 770, 232, 120, this.CopyIndex_Click);
-            this.SaveFristPage = Btn(this.GroupBox, 288, 264, 80, this.SaveFristPage_Click);
+            this.SaveFirstPage = Btn(this.GroupBox, 288, 264, 80, this.SaveFirstPage_Click);
             this.SavePrePage = Btn(this.GroupBox, 372, 264, 80, this.SavePrePage_Click);
             this.SaveNextPage = Btn(this.GroupBox, 456, 264, 80, this.SaveNextPage_Click);
             this.SaveEndPage = Btn(this.GroupBox, 540, 264, 80, this.SaveEndPage_Click);

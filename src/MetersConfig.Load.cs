@@ -38,10 +38,10 @@ namespace MeterManager
             this.TextColor.BackColor = Color.FromArgb(AppCommon.m_MeterTextColor);
             this.ChannelColor.BackColor = Color.FromArgb(AppCommon.m_MeterChannelColor);
             this.FillColor.BackColor = Color.FromArgb(AppCommon.m_MeterFillColor);
-            this.BoderColor.BackColor = Color.FromArgb(AppCommon.m_MeterBoderColor);
+            this.BorderColor.BackColor = Color.FromArgb(AppCommon.m_MeterBoderColor);
             this.MeterText.BackColor = Color.FromArgb(AppCommon.m_MeterPanelTextColor);
             this.MeterBack.BackColor = Color.FromArgb(AppCommon.m_MeterPanelBackColor);
-            this.MeterLable.BackColor = Color.FromArgb(AppCommon.m_MeterPanellalbeColor);
+            this.MeterLabel.BackColor = Color.FromArgb(AppCommon.m_MeterPanellalbeColor);
             this.MeterUnit.BackColor = Color.FromArgb(AppCommon.m_MeterPanelUnitBackColor);
             this.MeterAlarm.BackColor = Color.FromArgb(AppCommon.m_MeterPanelAlarmTextColor);
             this.MeterLAlarm.BackColor = Color.FromArgb(AppCommon.m_MeterPanelLlarmBackColor);
@@ -125,7 +125,7 @@ namespace MeterManager
 
             // Called here before the decimal place and unit lists are filled, and called again
             // after the first meter is selected.
-            LoadDefualt();
+            LoadDefault();
             // Decimal places run from -1 to 5, which gives seven entries in each of the eight
             // lists. An item's position is its value plus one, so item 0 is "-1" and item 3 is
             // "2".
@@ -672,7 +672,7 @@ namespace MeterManager
                 // Runs after the decimal place and unit lists are filled, so any selection it
                 // makes has items to match. The call at the top of this section runs while those
                 // lists are still empty.
-                LoadDefualt();
+                LoadDefault();
             }
             catch
             {
@@ -712,7 +712,7 @@ namespace MeterManager
                
                 // Any exception in this block is swallowed, so the boxes keep whatever they showed
                 // before.
-                LoadDefualt();
+                LoadDefault();
             }
             catch
 
@@ -793,7 +793,7 @@ namespace MeterManager
         /// <summary>
         /// Same commit-on-OK pattern for the border colour, stored in m_MeterBoderColor.
         /// </summary>
-        private void BoderColor_Click(object sender, EventArgs e)
+        private void BorderColor_Click(object sender, EventArgs e)
         {
             Color selectedColor = new Color();
 
@@ -801,7 +801,7 @@ namespace MeterManager
             {
                 selectedColor = this.colorDialog1.Color;
                 AppCommon.m_MeterBoderColor = selectedColor.ToArgb();
-                this.BoderColor.BackColor = Color.FromArgb(AppCommon.m_MeterBoderColor);
+                this.BorderColor.BackColor = Color.FromArgb(AppCommon.m_MeterBoderColor);
             }
         }
 
@@ -811,7 +811,7 @@ namespace MeterManager
         /// "250" gives 100. Parsing uses the current culture, so the decimal separator follows the
         /// Windows regional settings.
         /// </summary>
-        float CheckFloateValue(string strValue,float MinValue,float MaxValue)
+        float CheckFloatValue(string strValue,float MinValue,float MaxValue)
         {
             float value = 0;
             // TryParse writes 0 to value when parsing fails, and the return flag is ignored, so

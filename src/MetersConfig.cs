@@ -47,7 +47,7 @@ namespace MeterManager
 		/// Fills the eight channel rows of the current page from the selected instrument. It has to
 		/// run again after the selection or m_CurPage changes.
 		/// </summary>
-		public void LoadDefualt()
+		public void LoadDefault()
 		{
             // Any exception, such as a slot past the end of an array, ends the fill at that field.
             // Fields after it keep whatever they showed before, and nothing is reported.
@@ -234,20 +234,20 @@ namespace MeterManager
 			labelComPort.Text = "SelectMeter";
 			labelHardName.Text = "Meter Name";
 			DriverMaxChannel.Text = "Max Channel";
-			LableAddr.Text = "Address";
+			LabelAddr.Text = "Address";
 			GroupBoxCharValue.Text = "Chart Settings";
-			LableCommTime.Text = "Sampling period(ms)";
-			LableRecorderTime.Text = "Record Interval (s)";
-			LableChartTime.Text = "H Alarm (%)";
-			LableNetport.Text = "L Alarm (%)";
-			LableBackColor.Text = "BackColor";
+			LabelCommTime.Text = "Sampling period(ms)";
+			LabelRecorderTime.Text = "Record Interval (s)";
+			LabelChartTime.Text = "H Alarm (%)";
+			LabelNetport.Text = "L Alarm (%)";
+			LabelBackColor.Text = "BackColor";
 			label1TextColor.Text = "Value Color";
 			labelChannelColor.Text = "Title Color";
 			labelFillColor.Text = "Fill Color";
-			labelBoderColor.Text = "Border Color";
+			labelBorderColor.Text = "Border Color";
 			EnableMouseWheel.Text = "Enable MouseWheel";
 			// The +1 to +8 offsets make the channel numbers 1-based, while the data slots in
-			// LoadDefualt start at 0.
+			// LoadDefault start at 0.
 			labelName1.Text = "CH Name" + (m_CurPage * 8 + 1).ToString();
 			labelName2.Text = "CH Name" + (m_CurPage * 8 + 2).ToString();
 			labelName3.Text = "CH Name" + (m_CurPage * 8 + 3).ToString();
@@ -280,14 +280,14 @@ namespace MeterManager
 			labAlm6.Text = "HALM" + (m_CurPage * 8 + 6).ToString();
 			labAlm7.Text = "HALM" + (m_CurPage * 8 + 7).ToString();
 			labAlm8.Text = "HALM" + (m_CurPage * 8 + 8).ToString();
-			lablalm1.Text = "LALM" + (m_CurPage * 8 + 1).ToString();
-			lablalm2.Text = "LALM" + (m_CurPage * 8 + 2).ToString();
-			lablalm3.Text = "LALM" + (m_CurPage * 8 + 3).ToString();
-			lablalm4.Text = "LALM" + (m_CurPage * 8 + 4).ToString();
-			lablalm5.Text = "LALM" + (m_CurPage * 8 + 5).ToString();
-			lablalm6.Text = "LALM" + (m_CurPage * 8 + 6).ToString();
-			lablalm7.Text = "LALM" + (m_CurPage * 8 + 7).ToString();
-			lablalm8.Text = "LALM" + (m_CurPage * 8 + 8).ToString();
+			labLAlm1.Text = "LALM" + (m_CurPage * 8 + 1).ToString();
+			labLAlm2.Text = "LALM" + (m_CurPage * 8 + 2).ToString();
+			labLAlm3.Text = "LALM" + (m_CurPage * 8 + 3).ToString();
+			labLAlm4.Text = "LALM" + (m_CurPage * 8 + 4).ToString();
+			labLAlm5.Text = "LALM" + (m_CurPage * 8 + 5).ToString();
+			labLAlm6.Text = "LALM" + (m_CurPage * 8 + 6).ToString();
+			labLAlm7.Text = "LALM" + (m_CurPage * 8 + 7).ToString();
+			labLAlm8.Text = "LALM" + (m_CurPage * 8 + 8).ToString();
 			labelUnit1.Text = "Unit" + (m_CurPage * 8 + 1).ToString();
 			labelUnit2.Text = "Unit" + (m_CurPage * 8 + 2).ToString();
 			labelUnit3.Text = "Unit" + (m_CurPage * 8 + 3).ToString();
@@ -320,7 +320,7 @@ namespace MeterManager
 			SaveConfig.Text = "Save";
 			SavePrePage.Text = "Pre";
 			SaveNextPage.Text = "Next";
-			SaveFristPage.Text = "Frist";
+			SaveFirstPage.Text = "Frist";
 			SaveEndPage.Text = "End";
 			CloseBox.Text = "Close";
 			CheckBoxPages.Text = "Only Copy Current Page";
@@ -340,7 +340,7 @@ namespace MeterManager
 			label1.Text = "Scale of Trend (S)";
 			labelMeterBack.Text = "MeterBack";
 			labelMeterText.Text = "MeterText";
-			labelMeterLable.Text = "MeterLable";
+			labelMeterLabel.Text = "MeterLabel";
 			labelMeterUnit.Text = "MeterUnit";
 			labelMeterAlarm.Text = "MeterHAlarm";
 			labelMeterLAlarm.Text = "MeterLAlarm";
@@ -361,16 +361,16 @@ namespace MeterManager
 			labelComPort.Text = "选择仪表";
 			labelHardName.Text = "仪表名称";
 			DriverMaxChannel.Text = "最大通道";
-			LableAddr.Text = "设备地址";
-			LableCommTime.Text = "采样周期(毫秒)";
-			LableRecorderTime.Text = "记录间隔(秒)";
-			LableChartTime.Text = "上报警触发(%)";
-			LableNetport.Text = "下报警触发(%)";
-			LableBackColor.Text = "背景色";
+			LabelAddr.Text = "设备地址";
+			LabelCommTime.Text = "采样周期(毫秒)";
+			LabelRecorderTime.Text = "记录间隔(秒)";
+			LabelChartTime.Text = "上报警触发(%)";
+			LabelNetport.Text = "下报警触发(%)";
+			LabelBackColor.Text = "背景色";
 			label1TextColor.Text = "数值色";
 			labelChannelColor.Text = "标题色";
 			labelFillColor.Text = "填充色";
-			labelBoderColor.Text = "边框色";
+			labelBorderColor.Text = "边框色";
 			// As in SetEn, the channel numbers are m_CurPage * 8 + 1 through + 8.
 			labelName1.Text = "通道名称"+ (m_CurPage * 8 + 1).ToString();
 			labelName2.Text = "通道名称" + (m_CurPage * 8 + 2).ToString();
@@ -428,14 +428,14 @@ namespace MeterManager
 			labAlm6.Text = "上限" + (m_CurPage * 8 + 6).ToString();
 			labAlm7.Text = "上限" + (m_CurPage * 8 + 7).ToString();
 			labAlm8.Text = "上限" + (m_CurPage * 8 + 8).ToString();
-			lablalm1.Text = "下限" + (m_CurPage * 8 + 1).ToString();
-			lablalm2.Text = "下限" + (m_CurPage * 8 + 2).ToString();
-			lablalm3.Text = "下限" + (m_CurPage * 8 + 3).ToString();
-			lablalm4.Text = "下限" + (m_CurPage * 8 + 4).ToString();
-			lablalm5.Text = "下限" + (m_CurPage * 8 + 5).ToString();
-			lablalm6.Text = "下限" + (m_CurPage * 8 + 6).ToString();
-			lablalm7.Text = "下限" + (m_CurPage * 8 + 7).ToString();
-			lablalm8.Text = "下限" + (m_CurPage * 8 + 8).ToString();
+			labLAlm1.Text = "下限" + (m_CurPage * 8 + 1).ToString();
+			labLAlm2.Text = "下限" + (m_CurPage * 8 + 2).ToString();
+			labLAlm3.Text = "下限" + (m_CurPage * 8 + 3).ToString();
+			labLAlm4.Text = "下限" + (m_CurPage * 8 + 4).ToString();
+			labLAlm5.Text = "下限" + (m_CurPage * 8 + 5).ToString();
+			labLAlm6.Text = "下限" + (m_CurPage * 8 + 6).ToString();
+			labLAlm7.Text = "下限" + (m_CurPage * 8 + 7).ToString();
+			labLAlm8.Text = "下限" + (m_CurPage * 8 + 8).ToString();
 			labelChartMax.Text = "最大值";
 			labelChartMin.Text = "最小值";
 			labelChartPoint.Text = "小数位";
@@ -444,7 +444,7 @@ namespace MeterManager
 			SaveConfig.Text = "保存设置";
 			SavePrePage.Text = "上一页";
 			SaveNextPage.Text = "下一页";
-			SaveFristPage.Text = "最前页";
+			SaveFirstPage.Text = "最前页";
 			SaveEndPage.Text = "最后页";
 			CloseBox.Text = "关闭窗口";
 			CheckBoxPages.Text = "仅复制当前页";
@@ -465,7 +465,7 @@ namespace MeterManager
 			label1.Text = "实时曲线总长(秒)";
 			labelMeterBack.Text = "仪表背景";
 			labelMeterText.Text = "仪表文本";
-			labelMeterLable.Text = "仪表标签";
+			labelMeterLabel.Text = "仪表标签";
 			labelMeterUnit.Text = "仪表单位";
 			labelMeterAlarm.Text = "上限报警";
 			labelMeterLAlarm.Text = "下限报警";

@@ -144,37 +144,37 @@ namespace MeterManager.Tests
             AppCommon.m_Meters[1].PValuePoint[0] = 2;
 
             Assert.Equal(4, AppCommon.GetShowChannels());
-            Assert.Equal(new[] { 0, 2, 3, 4, -1 }, new[] { 0, 1, 2, 3, 4 }.Select(AppCommon.GetCahnnelDataIndex));
+            Assert.Equal(new[] { 0, 2, 3, 4, -1 }, new[] { 0, 1, 2, 3, 4 }.Select(AppCommon.GetChannelDataIndex));
             Assert.Equal("CH04", AppCommon.GetChannelName(2));
             Assert.Equal(100, AppCommon.GetChannelDataPoint(2));
 
             AppCommon.SetNextMeter();
             AppCommon.SetNextMeter();
             Assert.Equal(2, AppCommon.GetShowChannels());
-            Assert.Equal(3, AppCommon.GetCahnnelDataIndex(0));
+            Assert.Equal(3, AppCommon.GetChannelDataIndex(0));
             AppCommon.SetNextMeter();
             Assert.Equal(4, AppCommon.GetShowChannels());
             AppCommon.SetPreMeter();
             Assert.Equal(2, AppCommon.GetShowChannels());
 
             AppCommon.SetAllShowValue();
-            AppCommon.SetNextVisable();
-            AppCommon.SetNextVisable();
+            AppCommon.SetNextVisible();
+            AppCommon.SetNextVisible();
             Assert.Equal(1, AppCommon.GetShowChannels());
-            Assert.Equal(2, AppCommon.GetCahnnelDataIndex(0));
+            Assert.Equal(2, AppCommon.GetChannelDataIndex(0));
             AppCommon.SetAllShowValue();
             Assert.Equal(4, AppCommon.GetShowChannels());
         }
 
         [Fact]
-        public void CheckFloateValueClampsToFloatBounds()
+        public void CheckFloatValueClampsToFloatBounds()
         {
             using (MetersConfig cfg = new MetersConfig())
             {
-                Assert.Equal(0.5f, (float)TestUtil.Call(cfg, "CheckFloateValue", "0.2", 0.5f, 9.5f));
-                Assert.Equal(9.5f, (float)TestUtil.Call(cfg, "CheckFloateValue", "12", 0.5f, 9.5f));
-                Assert.Equal(-1.25f, (float)TestUtil.Call(cfg, "CheckFloateValue", "-1.25", -5f, 9.5f));
-                Assert.Equal(0.5f, (float)TestUtil.Call(cfg, "CheckFloateValue", "abc", 0.5f, 9.5f));
+                Assert.Equal(0.5f, (float)TestUtil.Call(cfg, "CheckFloatValue", "0.2", 0.5f, 9.5f));
+                Assert.Equal(9.5f, (float)TestUtil.Call(cfg, "CheckFloatValue", "12", 0.5f, 9.5f));
+                Assert.Equal(-1.25f, (float)TestUtil.Call(cfg, "CheckFloatValue", "-1.25", -5f, 9.5f));
+                Assert.Equal(0.5f, (float)TestUtil.Call(cfg, "CheckFloatValue", "abc", 0.5f, 9.5f));
             }
         }
     }

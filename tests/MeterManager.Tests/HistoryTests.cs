@@ -124,7 +124,7 @@ namespace MeterManager.Tests
                 Assert.Equal(new object[] { 2, At(T0 + 1000), 10, 5, 2 },
                     new[] { row.Cells[0].Value, row.Cells[1].Value, row.Cells[2].Value, row.Cells[3].Value, row.Cells[4].Value });
                 Cell(wnd, "dataGridView", "dataGridView_CellContentClick", 5, 1);
-                Assert.Equal(5, AppCommon.hisReCordNums);
+                Assert.Equal(5, AppCommon.hisRecordNums);
                 Assert.Equal(T0 + 1040, AppCommon.hisQueryEndTime);
                 Assert.True(Shows(wnd, "TabReport"));
                 Cell(wnd, "dataGridView", "dataGridView_CellContentClick", 7, 0);
@@ -138,7 +138,7 @@ namespace MeterManager.Tests
         {
             AppCommon.CurFilePath = Write("e.his", 16, T0, 25);
             Query(T0 + 30, T0 + 100);
-            Assert.Equal(8, AppCommon.hisReCordNums);
+            Assert.Equal(8, AppCommon.hisRecordNums);
             Assert.Equal(16, AppCommon.m_DBType);
             Assert.Equal(new[] { T0 + 30, T0 + 100 }, new[] { AppCommon.hisQueryStartTime, AppCommon.hisQueryEndTime });
             AppCommon.SetRecordPageSize(3);
@@ -223,9 +223,9 @@ namespace MeterManager.Tests
 
             AppCommon.CurFilePath = Write("g.his", 16, T0, 5);
             AppCommon.OpenRecord(T0 + 10, T0 + 30);
-            Assert.Equal(3, AppCommon.hisReCordNums);
+            Assert.Equal(3, AppCommon.hisRecordNums);
             Query(T0 + 11, T0 + 19);
-            Assert.Equal(0, AppCommon.hisReCordNums);
+            Assert.Equal(0, AppCommon.hisRecordNums);
             Assert.Equal(0, AppCommon.m_HisShowEnd);
         }
 
@@ -330,7 +330,7 @@ namespace MeterManager.Tests
                 {
                     chart.DrawToBitmap(new Bitmap(chart.Width, chart.Height), chart.ClientRectangle);
                     TestUtil.Call(wnd, "MeterHistoryChart_MouseMove", wnd, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0));
-                    return AppCommon.hisReCordNums;
+                    return AppCommon.hisRecordNums;
                 };
                 // The start thumb dragged to the middle of the full bar.
                 Action drag = () =>

@@ -71,14 +71,14 @@ namespace MeterManager.Tests
 
                 // The trend draws only what the buffer holds: two polls 60 s apart.
                 int colour = AppCommon.GetChannelColor(2);
-                Bitmap trend = Paint(wnd, "MterTrend", "MterTrend_Paint");
+                Bitmap trend = Paint(wnd, "MeterTrend", "MeterTrend_Paint");
                 Rectangle plot = Rectangle.FromLTRB(90, 50, trend.Width - 115, trend.Height - 50);
                 Assert.False(Has(trend, colour, plot));
                 AppCommon.PushLiveValues();
                 AppCommon.m_LiveTime[0] -= 60;
                 Poll(1, 0, 20);
                 AppCommon.PushLiveValues();
-                trend = Paint(wnd, "MterTrend", "MterTrend_Paint");
+                trend = Paint(wnd, "MeterTrend", "MeterTrend_Paint");
                 Assert.True(Has(trend, colour, plot));
             }
         }

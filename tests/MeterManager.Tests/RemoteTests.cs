@@ -91,12 +91,12 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void WebFromMakesTheIdOnceShowsItAsQrAndSwitchesUpload()
+        public void WebFormMakesTheIdOnceShowsItAsQrAndSwitchesUpload()
         {
             AppCommon.m_ServerPath = "";
             AppCommon.m_OnShow = 0;
             string id;
-            using (WebFrom form = TestUtil.Shown(new WebFrom()))
+            using (WebForm form = TestUtil.Shown(new WebForm()))
             {
                 id = AppCommon.m_ServerPath;
                 Assert.True(id.Length > 0);
@@ -110,7 +110,7 @@ namespace MeterManager.Tests
             AppCommon.ReadInfo();
             Assert.Equal(id, AppCommon.m_ServerPath);
             Assert.Equal(1, AppCommon.m_OnShow);
-            using (WebFrom form = TestUtil.Shown(new WebFrom()))
+            using (WebForm form = TestUtil.Shown(new WebForm()))
             {
                 Assert.Equal(id, AppCommon.m_ServerPath);
                 Assert.True(TestUtil.Get<CheckBox>(form, "OnShow").Checked);

@@ -10,14 +10,14 @@ namespace MeterManager
     /// 手机远程: shows the ID a phone uses (m_ServerPath) as text and QR code, and switches the
     /// upload (m_OnShow) on and off.
     /// </summary>
-    public class WebFrom : Form
+    public class WebForm : Form
     {
         private Label labelID;
         private TextBox ServerPath;
         private PictureBox QrCode;
         private CheckBox OnShow;
 
-        public WebFrom()
+        public WebForm()
         {
             InitializeComponent();
         }
@@ -44,13 +44,13 @@ namespace MeterManager
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Load += new EventHandler(this.WebFrom_Load);
+            this.Load += new EventHandler(this.WebForm_Load);
         }
 
         /// <summary>
         /// Makes the ID once (kept in the settings) and draws its QR code.
         /// </summary>
-        private void WebFrom_Load(object sender, EventArgs e)
+        private void WebForm_Load(object sender, EventArgs e)
         {
             if (AppCommon.m_Language == 0)    //中文显示
             {
