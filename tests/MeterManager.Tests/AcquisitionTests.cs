@@ -80,7 +80,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J5_PollAnswerDecodedAndRecorded()
+        public void PollAnswerDecodedAndRecorded()
         {
             Meter(0, 1, 1);
             MeterInfo m = Meter(1, 7, 2);
@@ -107,7 +107,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J6_SimulationMovesInsideRangesAndRecords()
+        public void SimulationMovesInsideRangesAndRecords()
         {
             MeterInfo m = Meter(0, 1, 3);
             m.PMinValue[1] = -50;
@@ -131,7 +131,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J12_ExcelLogGainsHeaderThenRow()
+        public void ExcelLogGainsHeaderThenRow()
         {
             AppCommon.m_EnableExcel = 1;
             Meter(0, 1, 2).PValue[1] = 3.5f;

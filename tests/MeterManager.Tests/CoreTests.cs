@@ -23,7 +23,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J1_StartBuildsMainWindowAndReadsSettings()
+        public void StartBuildsMainWindowAndReadsSettings()
         {
             AppCommon.TestCompany = "Plant A";
             AppCommon.m_Meters[0].MaxChannel = 2;
@@ -46,7 +46,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J2_MeterAddAddsMetersSavesThemAndClears()
+        public void MeterAddAddsMetersSavesThemAndClears()
         {
             using (MeterAdd dlg = TestUtil.Shown(new MeterAdd()))
             {
@@ -96,7 +96,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J4_ReportSetSavesTitles()
+        public void ReportSetSavesTitles()
         {
             using (ReportSet dlg = TestUtil.Shown(new ReportSet()))
             {
@@ -111,7 +111,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J14_LanguageSwitchRetextsWindowsAndIsSaved()
+        public void LanguageSwitchRetextsWindowsAndIsSaved()
         {
             using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
             {

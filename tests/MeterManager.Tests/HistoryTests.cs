@@ -87,7 +87,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J8_FilesListChooseRenameDelete()
+        public void FilesListChooseRenameDelete()
         {
             Write("a.his", 16, T0, 3);
             Write("b.his", 16, T0 + 500, 2);
@@ -113,7 +113,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J9_BlockRowShowsItsReportAndCurve()
+        public void BlockRowShowsItsReportAndCurve()
         {
             Write("d.his", 16, T0, 3);
             AppCommon.CurFilePath = Write("d.his", 16, T0 + 1000, 5);
@@ -134,7 +134,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J10_QuerySelectsRecordsPagesValuesAndChart()
+        public void QuerySelectsRecordsPagesValuesAndChart()
         {
             AppCommon.CurFilePath = Write("e.his", 16, T0, 25);
             Query(T0 + 30, T0 + 100);
@@ -154,7 +154,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J11_ExportReportTextAndChartPng()
+        public void ExportReportTextAndChartPng()
         {
             AppCommon.CurFilePath = Write("f.his", 16, T0, 2, 4618);
             Query(T0, T0 + 10);
@@ -177,7 +177,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J11_ReportImageOfALaterChannelGroup()
+        public void ReportImageOfALaterChannelGroup()
         {
             AppCommon.m_Meters[0].MaxChannel = 17;
             AppCommon.m_Meters[0].PValuePoint[8] = 2;

@@ -54,7 +54,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J7_PanelsShowAlarmColoursAndTrendDrawsFromBuffer()
+        public void PanelsShowAlarmColoursAndTrendDrawsFromBuffer()
         {
             using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
             {

@@ -38,7 +38,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J3_ChannelEditsOnPageTwoAreSavedAndReadBack()
+        public void ChannelEditsOnPageTwoAreSavedAndReadBack()
         {
             using (MetersConfig form = Open(0))
             {

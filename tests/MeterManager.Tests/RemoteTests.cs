@@ -10,7 +10,7 @@ using Xunit;
 namespace MeterManager.Tests
 {
     /// <summary>
-    /// J13: the mobile ID form and the UDP upload. The upload goes to www.data-upload.example:8080,
+    /// The mobile ID form and the UDP upload. The upload goes to www.data-upload.example:8080,
     /// which must resolve to 127.0.0.1 (the hosts line .ci/run adds).
     /// </summary>
     public class RemoteTests
@@ -45,7 +45,7 @@ namespace MeterManager.Tests
         }
 
         [Fact]
-        public void J13_EachTickSendsOneFramePerMeterWithTheLiveValues()
+        public void EachTickSendsOneFramePerMeterWithTheLiveValues()
         {
             using (MainFrameWnd wnd = TestUtil.Shown(new MainFrameWnd()))
             using (UdpClient udp = Listen(5000))
