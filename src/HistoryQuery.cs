@@ -31,7 +31,7 @@ namespace MeterManager
         private void ButtonQuery_Click(object sender, EventArgs e)
         {
             // A path shorter than three characters is taken as no history file chosen.
-            if (AppCommon.CurFilePath.ToString().Length < 3)          //判断是否有启动文件列表浏览
+            if (AppCommon.CurFilePath.Length < 3)          //判断是否有启动文件列表浏览
             {
                 if (AppCommon.m_Language == 0)     //中文显示
                 {
@@ -44,8 +44,8 @@ namespace MeterManager
                 return;
             }
             DateTime beginSystemTime = new DateTime(1970, 1, 1, 0, 0, 0);
-            DateTime dt_begin = (DateTime)dt1.Value;
-            DateTime dt_end = (DateTime)dt2.Value;
+            DateTime dt_begin = dt1.Value;
+            DateTime dt_end = dt2.Value;
             if (AppCommon.GetMaxChannel() == 0)          //如果通道数未获取到
             {
                 AppCommon.m_Meters[0].MaxChannel = 1024; //则按1024通道进行分析处理

@@ -138,9 +138,9 @@ namespace MeterManager
 
                 // Port settings are stored before any checks, so they are kept even when the meter
                 // is not added.
-                AppCommon.Baud = int.Parse(this.Baud.Text.ToString());
-                AppCommon.StopBit = int.Parse(this.Stopbit.Text.ToString());
-                AppCommon.Comport = this.ComPort.Text.ToString();
+                AppCommon.Baud = int.Parse(this.Baud.Text);
+                AppCommon.StopBit = int.Parse(this.Stopbit.Text);
+                AppCommon.Comport = this.ComPort.Text;
 
 
                 // A slot whose MaxChannel is 0 counts as free; each call fills the first free slot
@@ -152,7 +152,7 @@ namespace MeterManager
 
                         // Caps the total across all meters at 1024, e.g. 1020 in use plus 5
                         // requested gives 1025 and is refused.
-                        if ((AppCommon.GetMaxChannel() + int.Parse(this.MaxChannel.Text.ToString())) > 1024)
+                        if ((AppCommon.GetMaxChannel() + int.Parse(this.MaxChannel.Text)) > 1024)
                         {
                             if (AppCommon.m_Language == 1)
                             {
@@ -167,13 +167,13 @@ namespace MeterManager
                         }
                         // A count outside 1 to 1024 leaves the slot's MaxChannel at 0, so the slot
                         // stays free.
-                        if ((int.Parse(this.MaxChannel.Text.ToString()) > 0) && (int.Parse(this.MaxChannel.Text.ToString()) <= 1024))
+                        if ((int.Parse(this.MaxChannel.Text) > 0) && (int.Parse(this.MaxChannel.Text) <= 1024))
                         {
-                            AppCommon.m_Meters[i].MeterName = this.HardName.Text.ToString();
+                            AppCommon.m_Meters[i].MeterName = this.HardName.Text;
                             AppCommon.m_Meters[i].ErrorNum = 0;
-                            AppCommon.m_Meters[i].Addr = int.Parse(this.Addr.Text.ToString());
-                            AppCommon.m_Meters[i].MaxChannel = int.Parse(this.MaxChannel.Text.ToString());
-                            AppCommon.m_Meters[i].ComPort = this.ComPort.Text.ToString();
+                            AppCommon.m_Meters[i].Addr = int.Parse(this.Addr.Text);
+                            AppCommon.m_Meters[i].MaxChannel = int.Parse(this.MaxChannel.Text);
+                            AppCommon.m_Meters[i].ComPort = this.ComPort.Text;
                         }
                         else
                         {
@@ -190,11 +190,11 @@ namespace MeterManager
                             this.Addr.Text = (AppCommon.m_Meters[i].Addr + 1).ToString();
                             if (AppCommon.m_Language == 1)
                             {
-                                this.HardName.Text = "Meter" + int.Parse(this.Addr.Text.ToString()).ToString();
+                                this.HardName.Text = "Meter" + int.Parse(this.Addr.Text).ToString();
                             }
                             else
                             {
-                                this.HardName.Text = "仪表" + int.Parse(this.Addr.Text.ToString()).ToString();
+                                this.HardName.Text = "仪表" + int.Parse(this.Addr.Text).ToString();
                             }
                         }
                         return;
@@ -216,7 +216,7 @@ namespace MeterManager
         private void AddHardButton_Click(object sender, EventArgs e)
         {
             // Falls back to COM1 when probing found no port to select.
-            if (this.ComPort.Text.ToString().Length == 0)
+            if (this.ComPort.Text.Length == 0)
             {
                 this.ComPort.Items.Add("COM1");
                 this.ComPort.Text = "COM1";
@@ -232,9 +232,9 @@ namespace MeterManager
             {
                 int i;
 
-                AppCommon.Baud = int.Parse(this.Baud.Text.ToString());
-                AppCommon.StopBit = int.Parse(this.Stopbit.Text.ToString());
-                AppCommon.Comport = this.ComPort.Text.ToString();
+                AppCommon.Baud = int.Parse(this.Baud.Text);
+                AppCommon.StopBit = int.Parse(this.Stopbit.Text);
+                AppCommon.Comport = this.ComPort.Text;
 
                 // Frees slots 0 to 511 by zeroing MaxChannel, the marker AddHard tests.
                 for (i = 0; i < 512; i++)

@@ -32,7 +32,7 @@ namespace MeterManager
                     {
                         for (b = 0; b < 1024; b++)
                         {
-                            AppCommon.m_Meters[c].PZoomValue[b] = CheckFloatValue(IndexValue1.Text.ToString(), -30000, 30000);
+                            AppCommon.m_Meters[c].PZoomValue[b] = CheckFloatValue(IndexValue1.Text, -30000, 30000);
                         }
                     }
                 }
@@ -44,7 +44,7 @@ namespace MeterManager
                     {
                         // Each page holds 8 channels, so channel b of page m_CurPage is at slot b
                         // + m_CurPage * 8. For example, channel 2 on page 3 is slot 26.
-                        AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[b + m_CurPage * 8] = CheckFloatValue(IndexValue1.Text.ToString(), -30000, 30000);
+                        AppCommon.m_Meters[Meter.SelectedIndex].PZoomValue[b + m_CurPage * 8] = CheckFloatValue(IndexValue1.Text, -30000, 30000);
                     }
                 }
         }
@@ -64,7 +64,7 @@ namespace MeterManager
             {
                 // Text is passed to CheckFloatValue together with the bounds -30000 and 30000
                 // before it is stored.
-                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[0 + m_CurPage * 8] = CheckFloatValue(Alm1.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[0 + m_CurPage * 8] = CheckFloatValue(Alm1.Text, -30000, 30000);
             }
         }
 
@@ -72,7 +72,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[1 + m_CurPage * 8] = CheckFloatValue(Alm2.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[1 + m_CurPage * 8] = CheckFloatValue(Alm2.Text, -30000, 30000);
             }
         }
 
@@ -80,7 +80,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[2 + m_CurPage * 8] = CheckFloatValue(Alm3.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[2 + m_CurPage * 8] = CheckFloatValue(Alm3.Text, -30000, 30000);
             }
         }
 
@@ -88,7 +88,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[3 + m_CurPage * 8] = CheckFloatValue(Alm4.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[3 + m_CurPage * 8] = CheckFloatValue(Alm4.Text, -30000, 30000);
             }
         }
 
@@ -96,7 +96,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[4 + m_CurPage * 8] = CheckFloatValue(Alm5.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[4 + m_CurPage * 8] = CheckFloatValue(Alm5.Text, -30000, 30000);
             }
         }
 
@@ -104,7 +104,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[5 + m_CurPage * 8] = CheckFloatValue(Alm6.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[5 + m_CurPage * 8] = CheckFloatValue(Alm6.Text, -30000, 30000);
             }
         }
 
@@ -112,7 +112,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[6 + m_CurPage * 8] = CheckFloatValue(Alm7.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[6 + m_CurPage * 8] = CheckFloatValue(Alm7.Text, -30000, 30000);
             }
         }
 
@@ -120,7 +120,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[7 + m_CurPage * 8] = CheckFloatValue(Alm8.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PHValue[7 + m_CurPage * 8] = CheckFloatValue(Alm8.Text, -30000, 30000);
             }
         }
 
@@ -132,7 +132,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[0 + m_CurPage * 8] = CheckFloatValue(LAlm1.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[0 + m_CurPage * 8] = CheckFloatValue(LAlm1.Text, -30000, 30000);
             }
         }
 
@@ -140,7 +140,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[1 + m_CurPage * 8] = CheckFloatValue(LAlm2.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[1 + m_CurPage * 8] = CheckFloatValue(LAlm2.Text, -30000, 30000);
             }
         }
 
@@ -148,7 +148,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[2 + m_CurPage * 8] = CheckFloatValue(LAlm3.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[2 + m_CurPage * 8] = CheckFloatValue(LAlm3.Text, -30000, 30000);
             }
         }
 
@@ -156,7 +156,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[3 + m_CurPage * 8] = CheckFloatValue(LAlm4.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[3 + m_CurPage * 8] = CheckFloatValue(LAlm4.Text, -30000, 30000);
             }
         }
 
@@ -164,7 +164,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[4 + m_CurPage * 8] = CheckFloatValue(LAlm5.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[4 + m_CurPage * 8] = CheckFloatValue(LAlm5.Text, -30000, 30000);
             }
         }
 
@@ -172,7 +172,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[5 + m_CurPage * 8] = CheckFloatValue(LAlm6.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[5 + m_CurPage * 8] = CheckFloatValue(LAlm6.Text, -30000, 30000);
             }
         }
 
@@ -180,7 +180,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[6 + m_CurPage * 8] = CheckFloatValue(LAlm7.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[6 + m_CurPage * 8] = CheckFloatValue(LAlm7.Text, -30000, 30000);
             }
         }
 
@@ -188,7 +188,7 @@ namespace MeterManager
         {
             if (Meter.SelectedIndex != -1)
             {
-                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[7 + m_CurPage * 8] = CheckFloatValue(LAlm8.Text.ToString(), -30000, 30000);
+                AppCommon.m_Meters[Meter.SelectedIndex].PLValue[7 + m_CurPage * 8] = CheckFloatValue(LAlm8.Text, -30000, 30000);
             }
         }
 
@@ -209,7 +209,7 @@ namespace MeterManager
                     {
                         for (b = 0; b < 1024; b++)
                         {
-                            AppCommon.m_Meters[c].PHValue[b] = CheckFloatValue(Alm1.Text.ToString(), -30000, 30000);
+                            AppCommon.m_Meters[c].PHValue[b] = CheckFloatValue(Alm1.Text, -30000, 30000);
                         }
                     }
                 }
@@ -219,7 +219,7 @@ namespace MeterManager
                     // Alm1_TextChanged already wrote.
                     for (b = 0+1; b < 8; b++)
                     {
-                        AppCommon.m_Meters[Meter.SelectedIndex].PHValue[b + m_CurPage * 8] = CheckFloatValue(Alm1.Text.ToString(), -30000, 30000);
+                        AppCommon.m_Meters[Meter.SelectedIndex].PHValue[b + m_CurPage * 8] = CheckFloatValue(Alm1.Text, -30000, 30000);
                     }
                 }
             }
@@ -244,7 +244,7 @@ namespace MeterManager
                     {
                         for (b = 0; b < 1024; b++)
                         {
-                            AppCommon.m_Meters[c].PLValue[b] = CheckFloatValue(LAlm1.Text.ToString(), -30000, 30000);
+                            AppCommon.m_Meters[c].PLValue[b] = CheckFloatValue(LAlm1.Text, -30000, 30000);
                         }
                     }
                 }
@@ -254,7 +254,7 @@ namespace MeterManager
                     // LAlm1_TextChanged already wrote.
                     for (b = 0+1; b < 8; b++)
                     {
-                        AppCommon.m_Meters[Meter.SelectedIndex].PLValue[b + m_CurPage * 8] = CheckFloatValue(LAlm1.Text.ToString(), -30000, 30000);
+                        AppCommon.m_Meters[Meter.SelectedIndex].PLValue[b + m_CurPage * 8] = CheckFloatValue(LAlm1.Text, -30000, 30000);
                     }
                 }
             }
@@ -380,11 +380,9 @@ namespace MeterManager
         /// </summary>
         private void MeterBack_Click_1(object sender, EventArgs e)
         {
-            Color szColor = default(Color);
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                szColor = colorDialog1.Color;
-                AppCommon.m_MeterPanelBackColor = szColor.ToArgb();
+                AppCommon.m_MeterPanelBackColor = colorDialog1.Color.ToArgb();
                 MeterBack.BackColor = System.Drawing.Color.FromArgb(AppCommon.m_MeterPanelBackColor);
             }
         }
@@ -396,55 +394,45 @@ namespace MeterManager
 
         private void MeterText_Click_1(object sender, EventArgs e)
         {
-            Color szColor = default(Color);
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                szColor = colorDialog1.Color;
-                AppCommon.m_MeterPanelTextColor = szColor.ToArgb();
+                AppCommon.m_MeterPanelTextColor = colorDialog1.Color.ToArgb();
                 MeterText.BackColor = System.Drawing.Color.FromArgb(AppCommon.m_MeterPanelTextColor );
             }
         }
 
         private void MeterLabel_Click(object sender, EventArgs e)
         {
-            Color szColor = default(Color);
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                szColor = colorDialog1.Color;
-                AppCommon.m_MeterPanellalbeColor = szColor.ToArgb();
+                AppCommon.m_MeterPanellalbeColor = colorDialog1.Color.ToArgb();
                 MeterLabel.BackColor = System.Drawing.Color.FromArgb(AppCommon.m_MeterPanellalbeColor);
             }
         }
 
         private void MeterUnit_Click(object sender, EventArgs e)
         {
-            Color szColor = default(Color);
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                szColor = colorDialog1.Color;
-                AppCommon.m_MeterPanelUnitBackColor = szColor.ToArgb();
+                AppCommon.m_MeterPanelUnitBackColor = colorDialog1.Color.ToArgb();
                 MeterUnit.BackColor = System.Drawing.Color.FromArgb(AppCommon.m_MeterPanelUnitBackColor);
             }
         }
 
         private void MeterAlarm_Click(object sender, EventArgs e)
         {
-            Color szColor = default(Color);
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                szColor = colorDialog1.Color;
-                AppCommon.m_MeterPanelAlarmTextColor = szColor.ToArgb();
+                AppCommon.m_MeterPanelAlarmTextColor = colorDialog1.Color.ToArgb();
                 MeterAlarm.BackColor = System.Drawing.Color.FromArgb(AppCommon.m_MeterPanelAlarmTextColor);
             }
         }
 
         private void MeterLAlarm_Click(object sender, EventArgs e)
         {
-            Color szColor = default(Color);
             if (colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                szColor = colorDialog1.Color;
-                AppCommon.m_MeterPanelLlarmBackColor = szColor.ToArgb();
+                AppCommon.m_MeterPanelLlarmBackColor = colorDialog1.Color.ToArgb();
                 MeterLAlarm.BackColor = System.Drawing.Color.FromArgb(AppCommon.m_MeterPanelLlarmBackColor);
             }
         }

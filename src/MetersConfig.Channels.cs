@@ -19,24 +19,24 @@ namespace MeterManager
 		{
 			// Polling time is kept within 200..30000. Recording time, chart time and Netport have
 			// their own ranges below.
-			AppCommon.CommTime = CheckIntValue(CommTime.Text.ToString(),200,30000);
-			AppCommon.RecorderTime = CheckIntValue(RecorderTime.Text.ToString(),1,3600);
-			AppCommon.ChartTime = CheckIntValue(ChartTime.Text.ToString(),1,100);
-			AppCommon.Netport = CheckIntValue( Netport.Text.ToString(),1,100);
+			AppCommon.CommTime = CheckIntValue(CommTime.Text,200,30000);
+			AppCommon.RecorderTime = CheckIntValue(RecorderTime.Text,1,3600);
+			AppCommon.ChartTime = CheckIntValue(ChartTime.Text,1,100);
+			AppCommon.Netport = CheckIntValue( Netport.Text,1,100);
 			AppCommon.ChartMax = CheckFloatValue(ChartMax.Text.ToString (),-200000f,200000f);
 			AppCommon.ChartMin = CheckFloatValue(ChartMin.Text.ToString (),-30000f,30000f);
 
 			// The Temp chart limits are reset to the values just saved, so any working range held
 			// in them starts again from the configured range.
-			AppCommon.TempChartMax = (float)AppCommon.ChartMax;
-			AppCommon.TempChartMin = (float)AppCommon.ChartMin;
+			AppCommon.TempChartMax = AppCommon.ChartMax;
+			AppCommon.TempChartMin = AppCommon.ChartMin;
 
 			// Decimal places for the chart use the same -1..5 range as the per-channel Point
 			// fields.
-			AppCommon.ChartPoint = CheckIntValue( ChartPoint.Text.ToString(),-1,5);
-			AppCommon.ChartXGrid = CheckIntValue( ChartXGrid.Text.ToString(),4,50);
-			AppCommon.ChartYGrid = CheckIntValue( ChartYGrid.Text.ToString(),4,50);
-			AppCommon.RealLen = CheckIntValue(RealLen.Text.ToString(),0,200000);
+			AppCommon.ChartPoint = CheckIntValue( ChartPoint.Text,-1,5);
+			AppCommon.ChartXGrid = CheckIntValue( ChartXGrid.Text,4,50);
+			AppCommon.ChartYGrid = CheckIntValue( ChartYGrid.Text,4,50);
+			AppCommon.RealLen = CheckIntValue(RealLen.Text,0,200000);
 
 			// LoadDefault runs before the channel-count check. The form is refreshed with the new
 			// global values even when the meter part is rejected below.
@@ -48,7 +48,7 @@ namespace MeterManager
 				// channel count, plus the typed count as it is stored below (1..256; empty or
 				// non-numeric text counts as 1). Example: a total of 1000, this meter at 16,
 				// and 40 typed gives 1000 + 40 - 16 = 1024, which is still accepted.
-				int uintchannle= AppCommon.GetMaxChannel()+ CheckIntValue( MaxChannel.Text.ToString(),1,256) - AppCommon.m_Meters[Meter.SelectedIndex].MaxChannel;
+				int uintchannle= AppCommon.GetMaxChannel()+ CheckIntValue( MaxChannel.Text,1,256) - AppCommon.m_Meters[Meter.SelectedIndex].MaxChannel;
 				// The limit of 1024 matches the inner bound of the bulk copy loops, which write
 				// channel indexes 0..1023.
 				if(uintchannle > 1024)
@@ -65,8 +65,8 @@ namespace MeterManager
 				AppCommon.m_Meters[Meter.SelectedIndex].MeterName = HardName.Text;
 				// A single meter holds at most 256 channels, which is 32 pages of 8. This matches
 				// the page range 0..31 used by the paging buttons.
-				AppCommon.m_Meters[Meter.SelectedIndex].MaxChannel = CheckIntValue(MaxChannel.Text.ToString(),1,256);
-				AppCommon.m_Meters[Meter.SelectedIndex].Addr = CheckIntValue(Addr.Text.ToString(),1,100);
+				AppCommon.m_Meters[Meter.SelectedIndex].MaxChannel = CheckIntValue(MaxChannel.Text,1,256);
+				AppCommon.m_Meters[Meter.SelectedIndex].Addr = CheckIntValue(Addr.Text,1,100);
 			}
 			AppCommon.WriteInfo();
 		}
@@ -156,50 +156,50 @@ namespace MeterManager
 		private void Name1_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[0+(m_CurPage*8)] = Name1.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[0+(m_CurPage*8)] = Name1.Text;
 		}
 
 		private void Name2_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[1+(m_CurPage*8)] = Name2.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[1+(m_CurPage*8)] = Name2.Text;
 
 		}
 
 		private void Name3_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[2+(m_CurPage*8)] = Name3.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[2+(m_CurPage*8)] = Name3.Text;
 		}
 
 		private void Name4_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[3+(m_CurPage*8)] = Name4.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[3+(m_CurPage*8)] = Name4.Text;
 		}
 
 		private void Name5_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[4+(m_CurPage*8)] = Name5.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[4+(m_CurPage*8)] = Name5.Text;
 		}
 
 		private void Name6_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[5+(m_CurPage*8)] = Name6.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[5+(m_CurPage*8)] = Name6.Text;
 		}
 
 		private void Name7_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[6+(m_CurPage*8)] = Name7.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[6+(m_CurPage*8)] = Name7.Text;
 		}
 
 		private void Name8_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[7+(m_CurPage*8)] = Name8.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVName[7+(m_CurPage*8)] = Name8.Text;
 		}
 
 		/// <summary>
@@ -309,49 +309,49 @@ namespace MeterManager
 		private void Uint8_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[7+(m_CurPage*8)] = Uint8.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[7+(m_CurPage*8)] = Uint8.Text;
 		}
 
 		private void Uint1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[0+(m_CurPage*8)] = Uint1.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[0+(m_CurPage*8)] = Uint1.Text;
 		}
 
 		private void Uint2_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[1+(m_CurPage*8)] = Uint2.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[1+(m_CurPage*8)] = Uint2.Text;
 		}
 
 		private void Uint3_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[2+(m_CurPage*8)] = Uint3.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[2+(m_CurPage*8)] = Uint3.Text;
 		}
 
 		private void Uint4_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[3+(m_CurPage*8)] = Uint4.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[3+(m_CurPage*8)] = Uint4.Text;
 		}
 
 		private void Uint5_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[4+(m_CurPage*8)] = Uint5.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[4+(m_CurPage*8)] = Uint5.Text;
 		}
 
 		private void Uint6_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[5+(m_CurPage*8)] = Uint6.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[5+(m_CurPage*8)] = Uint6.Text;
 		}
 
 		private void Uint7_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[6+(m_CurPage*8)] = Uint7.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[6+(m_CurPage*8)] = Uint7.Text;
 		}
 
 		/// <summary>
@@ -361,50 +361,50 @@ namespace MeterManager
 		private void Point1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[0+(m_CurPage*8)] =CheckIntValue(Point1.Text.ToString(),-1,5);
+				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[0+(m_CurPage*8)] =CheckIntValue(Point1.Text,-1,5);
 			
 		}
 
 		private void Point2_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[1+(m_CurPage*8)] =CheckIntValue(Point2.Text.ToString(),-1,5);
+				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[1+(m_CurPage*8)] =CheckIntValue(Point2.Text,-1,5);
 		}
 
 		private void Point3_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[2+(m_CurPage*8)] =CheckIntValue(Point3.Text.ToString(),-1,5);
+				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[2+(m_CurPage*8)] =CheckIntValue(Point3.Text,-1,5);
 		}
 
 		private void Point4_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[3+(m_CurPage*8)] =CheckIntValue(Point4.Text.ToString(),-1,5);
+				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[3+(m_CurPage*8)] =CheckIntValue(Point4.Text,-1,5);
 		}
 
 		private void Point5_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[4+(m_CurPage*8)] =CheckIntValue(Point5.Text.ToString(),-1,5);
+				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[4+(m_CurPage*8)] =CheckIntValue(Point5.Text,-1,5);
 		}
 
 		private void Point6_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[5+(m_CurPage*8)] =CheckIntValue(Point6.Text.ToString(),-1,5);
+				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[5+(m_CurPage*8)] =CheckIntValue(Point6.Text,-1,5);
 		}
 
 		private void Point7_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[6+(m_CurPage*8)] =CheckIntValue(Point7.Text.ToString(),-1,5);
+				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[6+(m_CurPage*8)] =CheckIntValue(Point7.Text,-1,5);
 		}
 
 		private void Point8_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[7+(m_CurPage*8)] =CheckIntValue(Point8.Text.ToString(),-1,5);
+				AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[7+(m_CurPage*8)] =CheckIntValue(Point8.Text,-1,5);
 		}
 
 		/// <summary>
@@ -416,11 +416,9 @@ namespace MeterManager
 		{
 			if(Meter.SelectedIndex!=-1)
 			{
-				Color a = new Color();
 				if(colorDialog1.ShowDialog()==DialogResult.OK)
 				{
-					a=colorDialog1.Color;
-					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[7+(m_CurPage*8)] = a.ToArgb();
+					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[7+(m_CurPage*8)] = colorDialog1.Color.ToArgb();
 					Color8.BackColor = Color.FromArgb(AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[7+(m_CurPage*8)]);
 				}
 			}
@@ -430,11 +428,9 @@ namespace MeterManager
 		{
 			if(Meter.SelectedIndex!=-1)
 			{
-				Color a = new Color();
 				if(colorDialog1.ShowDialog()==DialogResult.OK)
 				{
-					a=colorDialog1.Color;
-					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[6+(m_CurPage*8)] = a.ToArgb();
+					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[6+(m_CurPage*8)] = colorDialog1.Color.ToArgb();
 					Color7.BackColor =  Color.FromArgb(AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[6+(m_CurPage*8)]);
 				}
 			}
@@ -444,11 +440,9 @@ namespace MeterManager
 		{
 			if(Meter.SelectedIndex!=-1)
 			{
-				Color a = new Color();
 				if(colorDialog1.ShowDialog()==DialogResult.OK)
 				{
-					a=colorDialog1.Color;
-					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[5+(m_CurPage*8)] = a.ToArgb();
+					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[5+(m_CurPage*8)] = colorDialog1.Color.ToArgb();
 					Color6.BackColor = Color.FromArgb(AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[5+(m_CurPage*8)]);
 				}
 			}
@@ -458,11 +452,9 @@ namespace MeterManager
 		{
 			if(Meter.SelectedIndex!=-1)
 			{
-				Color a = new Color();
 				if(colorDialog1.ShowDialog()==DialogResult.OK)
 				{
-					a=colorDialog1.Color;
-					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[4+(m_CurPage*8)] = a.ToArgb();
+					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[4+(m_CurPage*8)] = colorDialog1.Color.ToArgb();
 					Color5.BackColor = Color.FromArgb(AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[4+(m_CurPage*8)]);
 				}
 			}
@@ -472,11 +464,9 @@ namespace MeterManager
 		{
 			if(Meter.SelectedIndex!=-1)
 			{
-				Color a = new Color();
 				if(colorDialog1.ShowDialog()==DialogResult.OK)
 				{
-					a=colorDialog1.Color;
-					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[3+(m_CurPage*8)] = a.ToArgb();
+					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[3+(m_CurPage*8)] = colorDialog1.Color.ToArgb();
 					Color4.BackColor =Color.FromArgb(AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[3+(m_CurPage*8)]);
 				}
 			}
@@ -486,11 +476,9 @@ namespace MeterManager
 		{
 			if(Meter.SelectedIndex!=-1)
 			{
-				Color a = new Color();
 				if(colorDialog1.ShowDialog()==DialogResult.OK)
 				{
-					a=colorDialog1.Color;
-					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[2+(m_CurPage*8)] = a.ToArgb();
+					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[2+(m_CurPage*8)] = colorDialog1.Color.ToArgb();
 					Color3.BackColor = Color.FromArgb(AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[2+(m_CurPage*8)]);
 				}
 			}
@@ -500,11 +488,9 @@ namespace MeterManager
 		{
 			if(Meter.SelectedIndex!=-1)
 			{
-				Color a = new Color();
 				if(colorDialog1.ShowDialog()==DialogResult.OK)
 				{
-					a=colorDialog1.Color;
-					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[1+(m_CurPage*8)] = a.ToArgb();
+					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[1+(m_CurPage*8)] = colorDialog1.Color.ToArgb();
 					Color2.BackColor =  Color.FromArgb(AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[1+(m_CurPage*8)]);
 				}
 			}
@@ -514,11 +500,9 @@ namespace MeterManager
 		{
 			if(Meter.SelectedIndex!=-1)
 			{
-				Color a = new Color();
 				if(colorDialog1.ShowDialog()==DialogResult.OK)
 				{
-					a=colorDialog1.Color;
-					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[0+(m_CurPage*8)] = a.ToArgb();
+					AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[0+(m_CurPage*8)] = colorDialog1.Color.ToArgb();
 					Color1.BackColor =  Color.FromArgb(AppCommon.m_Meters[Meter.SelectedIndex].m_LineColor[0+(m_CurPage*8)]);
 				}
 			}
@@ -653,7 +637,7 @@ namespace MeterManager
 					i=1;
 					for(;i<8;i++)
 					{
-						AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[i+(m_CurPage*8)] = CheckFloatValue(MinValue1.Text.ToString(),-30000f,30000f);
+						AppCommon.m_Meters[Meter.SelectedIndex].PMinValue[i+(m_CurPage*8)] = CheckFloatValue(MinValue1.Text,-30000f,30000f);
 					}
 				}
 			}
@@ -685,7 +669,7 @@ namespace MeterManager
 					i=1;
 					for(;i<8;i++)
 					{
-						AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[i+(m_CurPage*8)]=Uint1.Text.ToString();
+						AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[i+(m_CurPage*8)]=Uint1.Text;
 					}
 				}
 			}
@@ -709,7 +693,7 @@ namespace MeterManager
 						for(i=0;i<1024;i++)
 						{
 							AppCommon.m_Meters[j].PValuePoint[i] = 
-								CheckIntValue(Point1.Text.ToString(),-1,5);
+								CheckIntValue(Point1.Text,-1,5);
 						}
 					}
 				}
@@ -718,7 +702,7 @@ namespace MeterManager
 					i=1;
 					for(;i<8;i++)
 					{
-						AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[i+(m_CurPage*8)] =CheckIntValue(Point1.Text.ToString(),-1,5);
+						AppCommon.m_Meters[Meter.SelectedIndex].PValuePoint[i+(m_CurPage*8)] =CheckIntValue(Point1.Text,-1,5);
 					}
 				}
 			}
@@ -764,49 +748,49 @@ namespace MeterManager
 		private void Uint1_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[0+(m_CurPage*8)]=Uint1.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[0+(m_CurPage*8)]=Uint1.Text;
 		}
 
 		private void Uint2_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[1+(m_CurPage*8)]=Uint2.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[1+(m_CurPage*8)]=Uint2.Text;
 		}
 
 		private void Uint3_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[2+(m_CurPage*8)]=Uint3.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[2+(m_CurPage*8)]=Uint3.Text;
 		}
 
 		private void Uint4_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[3+(m_CurPage*8)]=Uint4.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[3+(m_CurPage*8)]=Uint4.Text;
 		}
 
 		private void Uint5_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[4+(m_CurPage*8)]=Uint5.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[4+(m_CurPage*8)]=Uint5.Text;
 		}
 
 		private void Uint6_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[5+(m_CurPage*8)]=Uint6.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[5+(m_CurPage*8)]=Uint6.Text;
 		}
 
 		private void Uint7_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[6+(m_CurPage*8)]=Uint7.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[6+(m_CurPage*8)]=Uint7.Text;
 		}
 
 		private void Uint8_TextChanged(object sender, System.EventArgs e)
 		{
 			if(Meter.SelectedIndex!=-1)
-				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[7+(m_CurPage*8)]=Uint8.Text.ToString();
+				AppCommon.m_Meters[Meter.SelectedIndex].m_PVUnit[7+(m_CurPage*8)]=Uint8.Text;
 		}
 
 		/// <summary>

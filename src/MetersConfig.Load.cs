@@ -731,12 +731,9 @@ namespace MeterManager
         /// </summary>
         private void BackColor_Click(object sender, EventArgs e)
         {
-            Color selectedColor = new Color();
-        
             if (this.colorDialog1.ShowDialog()== DialogResult.OK)
             {
-              selectedColor=  this.colorDialog1.Color;
-                AppCommon.m_MeterBackColor = selectedColor.ToArgb();
+                AppCommon.m_MeterBackColor = this.colorDialog1.Color.ToArgb();
                 // The swatch is refreshed from the stored integer rather than from the dialog, so
                 // it shows exactly what was saved.
                 this.BackColor.BackColor = Color.FromArgb(AppCommon.m_MeterBackColor);
@@ -749,12 +746,9 @@ namespace MeterManager
         /// </summary>
         private void TextColor_Click(object sender, EventArgs e)
         {
-            Color selectedColor = new Color();
-
             if (this.colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                selectedColor = this.colorDialog1.Color;
-                AppCommon.m_MeterTextColor = selectedColor.ToArgb();
+                AppCommon.m_MeterTextColor = this.colorDialog1.Color.ToArgb();
                 this.TextColor.BackColor = Color.FromArgb(AppCommon.m_MeterTextColor);
             }
 
@@ -765,12 +759,9 @@ namespace MeterManager
         /// </summary>
         private void ChannelColor_Click(object sender, EventArgs e)
         {
-            Color selectedColor = new Color();
-
             if (this.colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                selectedColor = this.colorDialog1.Color;
-                AppCommon.m_MeterChannelColor = selectedColor.ToArgb();
+                AppCommon.m_MeterChannelColor = this.colorDialog1.Color.ToArgb();
                 this.ChannelColor.BackColor = Color.FromArgb(AppCommon.m_MeterChannelColor);
             }
         }
@@ -780,12 +771,9 @@ namespace MeterManager
         /// </summary>
         private void FillColor_Click(object sender, EventArgs e)
         {
-            Color selectedColor = new Color();
-
             if (this.colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                selectedColor = this.colorDialog1.Color;
-                AppCommon.m_MeterFillColor = selectedColor.ToArgb();
+                AppCommon.m_MeterFillColor = this.colorDialog1.Color.ToArgb();
                 this.FillColor.BackColor = Color.FromArgb(AppCommon.m_MeterFillColor);
             }
         }
@@ -795,12 +783,9 @@ namespace MeterManager
         /// </summary>
         private void BorderColor_Click(object sender, EventArgs e)
         {
-            Color selectedColor = new Color();
-
             if (this.colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                selectedColor = this.colorDialog1.Color;
-                AppCommon.m_MeterBoderColor = selectedColor.ToArgb();
+                AppCommon.m_MeterBoderColor = this.colorDialog1.Color.ToArgb();
                 this.BorderColor.BackColor = Color.FromArgb(AppCommon.m_MeterBoderColor);
             }
         }
