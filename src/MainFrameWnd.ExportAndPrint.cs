@@ -32,15 +32,11 @@ namespace MeterManager
 
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    string FilePath = dialog.FileName.ToString();
-                    string strname = "";
-                    int indexsa = 0;
-                    indexsa = FilePath.LastIndexOf("\\");
-                    strname = FilePath.Substring(indexsa + 1);
+                    string FilePath = dialog.FileName;
 
                     int rows = AppCommon.GetShowChannels();
                     //----------------------------------路径没有数据
-                    if (AppCommon.CurFilePath.ToString().Length < 3)
+                    if (AppCommon.CurFilePath.Length < 3)
                     {
                         if (AppCommon.m_Language == 0)
                             MessageBox.Show("请在历史文件里点击分析文件按钮以选择要分析的历史文件或先导入记录后再分析!");
@@ -87,7 +83,7 @@ namespace MeterManager
 
                         // Exports every history record from 0 to hisRecordNums - 1, not just the
                         // page currently shown on screen.
-                        for (int j = 0; j < (int)AppCommon.hisRecordNums; j++)
+                        for (int j = 0; j < AppCommon.hisRecordNums; j++)
                         {
                             UInt64 tim = AppCommon.ReadRecordByPage32((uint)j, data);
                             //--------------------------------------------------date time
@@ -162,15 +158,11 @@ namespace MeterManager
 
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    string FilePath = dialog.FileName.ToString();
-                    string strname = "";
-                    int indexsa = 0;
-                    indexsa = FilePath.LastIndexOf("\\");
-                    strname = FilePath.Substring(indexsa + 1);
+                    string FilePath = dialog.FileName;
 
                     int rows = AppCommon.GetShowChannels();
                     //----------------------------------路径没有数据
-                    if (AppCommon.CurFilePath.ToString().Length < 3)
+                    if (AppCommon.CurFilePath.Length < 3)
                     {
                         if (AppCommon.m_Language == 0)
                             MessageBox.Show("请在历史文件里点击分析文件按钮以选择要分析的历史文件或先导入记录后再分析!");
@@ -208,7 +200,7 @@ namespace MeterManager
 
                         AppCommon.StartRead();
 
-                        for (int j = 0; j < (int)AppCommon.hisRecordNums; j++)
+                        for (int j = 0; j < AppCommon.hisRecordNums; j++)
                         {
                             UInt64 tim = AppCommon.ReadRecordByPage((uint)j, data);
                             //--------------------------------------------------date time
@@ -348,8 +340,8 @@ namespace MeterManager
 
                 // Stretches the columns and rows to fill the whole area exactly; with the example
                 // above, dcw is 820 / 10 = 82 px.
-                float dcw = ((float)width - (float)gridH1) / (float)gridY;
-                float dch = (float)height / (float)gridX;
+                float dcw = ((float)width - gridH1) / gridY;
+                float dch = (float)height / gridX;
 
                 Brush BkColorBrush = new System.Drawing.SolidBrush(Color.FromArgb(AppCommon.m_MeterBackColor));
 
@@ -359,13 +351,13 @@ namespace MeterManager
                 SolidBrush drawBrush0 = new System.Drawing.SolidBrush(Color.FromArgb(228, 232, 195));//浅绿色
                 SolidBrush drawBrush1 = new System.Drawing.SolidBrush(Color.FromArgb(228, 232, 195));//淡蓝色
                 SolidBrush drawBrush2 = new System.Drawing.SolidBrush(Color.FromArgb(50, 50, 50));//表头字体颜色
-                Font drawFont = new System.Drawing.Font("宋体", (float)local_font_size, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
+                Font drawFont = new System.Drawing.Font("宋体", local_font_size, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
                 String drawString = "CH01";
 
                 StringFormat drawFormat = new StringFormat();
                 drawFormat.Alignment = StringAlignment.Center;
                 drawFormat.LineAlignment = StringAlignment.Center;
-                RectangleF drawStringRec = new RectangleF(leftoff, (float)(topOff + dch * i), gridH1, gridH);
+                RectangleF drawStringRec = new RectangleF(leftoff, topOff + dch * i, gridH1, gridH);
 
                 g.FillRectangle(drawBrush, leftoff, topOff, width, height);
                 //--------------------------------------------纵表头
@@ -414,16 +406,16 @@ namespace MeterManager
                         else
                             drawString = "[DateTimes]";
                         g.DrawRectangle(linePen, leftoff, topOff + dch * i, gridH1, dch * 2);
-                        drawStringRec.X = (float)leftoff;
-                        drawStringRec.Y = (float)(topOff + dch * i);
-                        drawStringRec.Width = (float)gridH1;
-                        drawStringRec.Height = (float)(gridH * 2);
+                        drawStringRec.X = leftoff;
+                        drawStringRec.Y = topOff + dch * i;
+                        drawStringRec.Width = gridH1;
+                        drawStringRec.Height = gridH * 2;
                         g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                     }
                     else if (i > 1)
                     {
                         //--------------------------------------------------------------------------------到最后一项，退出
-                        if (AppCommon.m_CurQueryPage * (gridX - 2) + (i - 2) >= (int)AppCommon.hisRecordNums)
+                        if (AppCommon.m_CurQueryPage * (gridX - 2) + (i - 2) >= AppCommon.hisRecordNums)
                         {
                             AppCommon.EndRead();
                             return;
@@ -443,10 +435,10 @@ namespace MeterManager
                         }
                         //------------------------------------
                         g.DrawRectangle(linePen, leftoff, topOff + dch * i, gridH1, dch);
-                        drawStringRec.X = (float)leftoff;
-                        drawStringRec.Y = (float)(topOff + dch * i);
-                        drawStringRec.Width = (float)gridH1;
-                        drawStringRec.Height = (float)(gridH);
+                        drawStringRec.X = leftoff;
+                        drawStringRec.Y = topOff + dch * i;
+                        drawStringRec.Width = gridH1;
+                        drawStringRec.Height = gridH;
                         g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                     }
 
@@ -463,15 +455,15 @@ namespace MeterManager
                                 // Odd columns get a tinted band covering all data rows. It is
                                 // drawn in the header pass, before any data row, so the later
                                 // cells and text sit on top of it.
-                                g.FillRectangle(drawBrush1, (float)((float)leftoff + gridH1) + j * dcw, topOff + dch * (i + 2), dcw, dch * (gridX - 2));
+                                g.FillRectangle(drawBrush1, (float)leftoff + gridH1 + j * dcw, topOff + dch * (i + 2), dcw, dch * (gridX - 2));
                             }
                             //-------------------------------------标记通道名称，通道1名称
                             drawString = AppCommon.GetChannelName(j + AppCommon.m_CurPos * gridY);
                             g.DrawRectangle(linePen, (float)leftoff + gridH1 + j * dcw, topOff + dch * i, dcw, dch * 2);
                             drawStringRec.X = (float)leftoff + gridH1 + j * dcw;
-                            drawStringRec.Y = (float)(topOff + dch * i);
-                            drawStringRec.Width = (float)dcw;
-                            drawStringRec.Height = (float)(dch);
+                            drawStringRec.Y = topOff + dch * i;
+                            drawStringRec.Width = dcw;
+                            drawStringRec.Height = dch;
                             g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                         }
                         //--------------------------------------------------------------标记单位
@@ -479,9 +471,9 @@ namespace MeterManager
                         {
                             drawString = AppCommon.GetChannelUnit(j + AppCommon.m_CurPos * gridY);
                             drawStringRec.X = (float)leftoff + gridH1 + j * dcw;
-                            drawStringRec.Y = (float)(topOff + dch * i);
-                            drawStringRec.Width = (float)dcw;
-                            drawStringRec.Height = (float)(dch);
+                            drawStringRec.Y = topOff + dch * i;
+                            drawStringRec.Width = dcw;
+                            drawStringRec.Height = dch;
                             g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                         }
                         //----------------------数据
@@ -498,9 +490,9 @@ namespace MeterManager
                                 drawString = "";
                             g.DrawRectangle(linePen, (float)leftoff + gridH1 + j * dcw, topOff + dch * i, dcw, dch);
                             drawStringRec.X = (float)leftoff + gridH1 + j * dcw;
-                            drawStringRec.Y = (float)(topOff + dch * i);
-                            drawStringRec.Width = (float)dcw;
-                            drawStringRec.Height = (float)(dch);
+                            drawStringRec.Y = topOff + dch * i;
+                            drawStringRec.Width = dcw;
+                            drawStringRec.Height = dch;
                             g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                         }
                     }
@@ -548,8 +540,8 @@ namespace MeterManager
 
                 int gridX = 42;
 
-                float dcw = ((float)witdh - (float)gridH1) / (float)gridY;
-                float dch = (float)height1 / (float)gridX;
+                float dcw = ((float)witdh - gridH1) / gridY;
+                float dch = (float)height1 / gridX;
 
                 Brush BkColorBrush = new System.Drawing.SolidBrush(Color.FromArgb(AppCommon.m_MeterBackColor));
 
@@ -559,13 +551,13 @@ namespace MeterManager
                 SolidBrush drawBrush0 = new System.Drawing.SolidBrush(Color.FromArgb(228, 232, 195));//浅绿色
                 SolidBrush drawBrush1 = new System.Drawing.SolidBrush(Color.FromArgb(228, 232, 195));//淡蓝色
                 SolidBrush drawBrush2 = new System.Drawing.SolidBrush(Color.FromArgb(50, 50, 50));//表头字体颜色
-                Font drawFont = new System.Drawing.Font("宋体", (float)local_font_size, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
+                Font drawFont = new System.Drawing.Font("宋体", local_font_size, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
                 String drawString = "CH01";
 
                 StringFormat drawFormat = new StringFormat();
                 drawFormat.Alignment = StringAlignment.Center;
                 drawFormat.LineAlignment = StringAlignment.Center;
-                RectangleF drawStringRec = new RectangleF(leftoff, (float)(topOff + dch * i), gridH1, gridH);
+                RectangleF drawStringRec = new RectangleF(leftoff, topOff + dch * i, gridH1, gridH);
 
                 g.FillRectangle(drawBrush, leftoff, topOff, witdh, height1);
                 //--------------------------------------------纵表头
@@ -615,16 +607,16 @@ namespace MeterManager
                         else
                             drawString = "[DateTimes]";
                         g.DrawRectangle(linePen, leftoff, topOff + dch * i, gridH1, dch * 2);
-                        drawStringRec.X = (float)leftoff;
-                        drawStringRec.Y = (float)(topOff + dch * i);
-                        drawStringRec.Width = (float)gridH1;
-                        drawStringRec.Height = (float)(gridH * 2);
+                        drawStringRec.X = leftoff;
+                        drawStringRec.Y = topOff + dch * i;
+                        drawStringRec.Width = gridH1;
+                        drawStringRec.Height = gridH * 2;
                         g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                     }
                     else if (i > 1)
                     {
                         //--------------------------------------------------------------------------------到最后一项，退出
-                        if (AppCommon.m_CurQueryPage * (gridX - 2) + (i - 2) >= (int)AppCommon.hisRecordNums)
+                        if (AppCommon.m_CurQueryPage * (gridX - 2) + (i - 2) >= AppCommon.hisRecordNums)
                         {
                             AppCommon.EndRead();
                             return;
@@ -642,10 +634,10 @@ namespace MeterManager
                         }
                         //------------------------------------
                         g.DrawRectangle(linePen, leftoff, topOff + dch * i, gridH1, dch);
-                        drawStringRec.X = (float)leftoff;
-                        drawStringRec.Y = (float)(topOff + dch * i);
-                        drawStringRec.Width = (float)gridH1;
-                        drawStringRec.Height = (float)(gridH);
+                        drawStringRec.X = leftoff;
+                        drawStringRec.Y = topOff + dch * i;
+                        drawStringRec.Width = gridH1;
+                        drawStringRec.Height = gridH;
                         g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                     }
 
@@ -659,15 +651,15 @@ namespace MeterManager
                             //--------------------------------列单数行颜色
                             if (j % 2 != 0)
                             {
-                                g.FillRectangle(drawBrush1, (float)((float)leftoff + gridH1) + j * dcw, topOff + dch * (i + 2), dcw, dch * (gridX - 2));
+                                g.FillRectangle(drawBrush1, (float)leftoff + gridH1 + j * dcw, topOff + dch * (i + 2), dcw, dch * (gridX - 2));
                             }
                             //-------------------------------------标记通道名称，通道1名称
                             drawString = AppCommon.GetChannelName(j + AppCommon.m_CurPos * gridY);
                             g.DrawRectangle(linePen, (float)leftoff + gridH1 + j * dcw, topOff + dch * i, dcw, dch * 2);
                             drawStringRec.X = (float)leftoff + gridH1 + j * dcw;
-                            drawStringRec.Y = (float)(topOff + dch * i);
-                            drawStringRec.Width = (float)dcw;
-                            drawStringRec.Height = (float)(dch);
+                            drawStringRec.Y = topOff + dch * i;
+                            drawStringRec.Width = dcw;
+                            drawStringRec.Height = dch;
                             if (j < 8)
                                 g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                             else
@@ -683,9 +675,9 @@ namespace MeterManager
                         {
                             drawString = AppCommon.GetChannelUnit(j + AppCommon.m_CurPos * gridY);
                             drawStringRec.X = (float)leftoff + gridH1 + j * dcw;
-                            drawStringRec.Y = (float)(topOff + dch * i);
-                            drawStringRec.Width = (float)dcw;
-                            drawStringRec.Height = (float)(dch);
+                            drawStringRec.Y = topOff + dch * i;
+                            drawStringRec.Width = dcw;
+                            drawStringRec.Height = dch;
                             if (j < 8)
                                 g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                         }
@@ -707,9 +699,9 @@ namespace MeterManager
 
                             g.DrawRectangle(linePen, (float)leftoff + gridH1 + j * dcw, topOff + dch * i, dcw, dch);
                             drawStringRec.X = (float)leftoff + gridH1 + j * dcw;
-                            drawStringRec.Y = (float)(topOff + dch * i);
-                            drawStringRec.Width = (float)dcw;
-                            drawStringRec.Height = (float)(dch);
+                            drawStringRec.Y = topOff + dch * i;
+                            drawStringRec.Width = dcw;
+                            drawStringRec.Height = dch;
                             g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                         }
                     }
@@ -755,8 +747,8 @@ namespace MeterManager
                 // 22 rows = 2 header rows + 20 record rows, and gridH = height / 22 matches this.
                 int gridX = 22;
 
-                float dcw = ((float)witdh - (float)gridH1) / (float)gridY;
-                float dch = (float)height1 / (float)gridX;
+                float dcw = ((float)witdh - gridH1) / gridY;
+                float dch = (float)height1 / gridX;
 
                 Brush BkColorBrush = new System.Drawing.SolidBrush(Color.FromArgb(AppCommon.m_MeterBackColor));
 
@@ -766,13 +758,13 @@ namespace MeterManager
                 SolidBrush drawBrush0 = new System.Drawing.SolidBrush(Color.FromArgb(228, 232, 195));//浅绿色
                 SolidBrush drawBrush1 = new System.Drawing.SolidBrush(Color.FromArgb(228, 232, 195));//淡蓝色
                 SolidBrush drawBrush2 = new System.Drawing.SolidBrush(Color.FromArgb(50, 50, 50));//表头字体颜色
-                Font drawFont = new System.Drawing.Font("宋体", (float)local_font_size, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
+                Font drawFont = new System.Drawing.Font("宋体", local_font_size, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
                 String drawString = "CH01";
 
                 StringFormat drawFormat = new StringFormat();
                 drawFormat.Alignment = StringAlignment.Center;
                 drawFormat.LineAlignment = StringAlignment.Center;
-                RectangleF drawStringRec = new RectangleF(leftoff, (float)(topOff + dch * i), gridH1, gridH);
+                RectangleF drawStringRec = new RectangleF(leftoff, topOff + dch * i, gridH1, gridH);
 
                 g.FillRectangle(drawBrush, leftoff, topOff, witdh, height1);
                 //--------------------------------------------纵表头
@@ -820,16 +812,16 @@ namespace MeterManager
                         else
                             drawString = "[DateTimes]";
                         g.DrawRectangle(linePen, leftoff, topOff + dch * i, gridH1, dch * 2);
-                        drawStringRec.X = (float)leftoff;
-                        drawStringRec.Y = (float)(topOff + dch * i);
-                        drawStringRec.Width = (float)gridH1;
-                        drawStringRec.Height = (float)(gridH * 2);
+                        drawStringRec.X = leftoff;
+                        drawStringRec.Y = topOff + dch * i;
+                        drawStringRec.Width = gridH1;
+                        drawStringRec.Height = gridH * 2;
                         g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                     }
                     else if (i > 1)
                     {
                         //--------------------------------------------------------------------------------到最后一项，退出
-                        if (AppCommon.m_CurQueryPage * (gridX - 2) + (i - 2) >= (int)AppCommon.hisRecordNums)
+                        if (AppCommon.m_CurQueryPage * (gridX - 2) + (i - 2) >= AppCommon.hisRecordNums)
                         {
                             AppCommon.EndRead();
                             return;
@@ -847,10 +839,10 @@ namespace MeterManager
                         }
                         //------------------------------------
                         g.DrawRectangle(linePen, leftoff, topOff + dch * i, gridH1, dch);
-                        drawStringRec.X = (float)leftoff;
-                        drawStringRec.Y = (float)(topOff + dch * i);
-                        drawStringRec.Width = (float)gridH1;
-                        drawStringRec.Height = (float)(gridH);
+                        drawStringRec.X = leftoff;
+                        drawStringRec.Y = topOff + dch * i;
+                        drawStringRec.Width = gridH1;
+                        drawStringRec.Height = gridH;
                         g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                     }
 
@@ -864,15 +856,15 @@ namespace MeterManager
                             //--------------------------------列单数行颜色
                             if (j % 2 != 0)
                             {
-                                g.FillRectangle(drawBrush1, (float)((float)leftoff + gridH1) + j * dcw, topOff + dch * (i + 2), dcw, dch * (gridX - 2));
+                                g.FillRectangle(drawBrush1, (float)leftoff + gridH1 + j * dcw, topOff + dch * (i + 2), dcw, dch * (gridX - 2));
                             }
                             //-------------------------------------标记通道名称，通道1名称
                             drawString = AppCommon.GetChannelName(j + AppCommon.m_CurPos * gridY);
                             g.DrawRectangle(linePen, (float)leftoff + gridH1 + j * dcw, topOff + dch * i, dcw, dch * 2);
                             drawStringRec.X = (float)leftoff + gridH1 + j * dcw;
-                            drawStringRec.Y = (float)(topOff + dch * i);
-                            drawStringRec.Width = (float)dcw;
-                            drawStringRec.Height = (float)(dch);
+                            drawStringRec.Y = topOff + dch * i;
+                            drawStringRec.Width = dcw;
+                            drawStringRec.Height = dch;
                             if (j < 8)
                                 g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                             else
@@ -888,9 +880,9 @@ namespace MeterManager
                         {
                             drawString = AppCommon.GetChannelUnit(j + AppCommon.m_CurPos * gridY);
                             drawStringRec.X = (float)leftoff + gridH1 + j * dcw;
-                            drawStringRec.Y = (float)(topOff + dch * i);
-                            drawStringRec.Width = (float)dcw;
-                            drawStringRec.Height = (float)(dch);
+                            drawStringRec.Y = topOff + dch * i;
+                            drawStringRec.Width = dcw;
+                            drawStringRec.Height = dch;
                             if (j < 8)
                                 g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                         }
@@ -912,9 +904,9 @@ namespace MeterManager
 
                             g.DrawRectangle(linePen, (float)leftoff + gridH1 + j * dcw, topOff + dch * i, dcw, dch);
                             drawStringRec.X = (float)leftoff + gridH1 + j * dcw;
-                            drawStringRec.Y = (float)(topOff + dch * i);
-                            drawStringRec.Width = (float)dcw;
-                            drawStringRec.Height = (float)(dch);
+                            drawStringRec.Y = topOff + dch * i;
+                            drawStringRec.Width = dcw;
+                            drawStringRec.Height = dch;
 
                             g.DrawString(drawString, drawFont, drawBrush2, drawStringRec, drawFormat);
                         }
