@@ -41,9 +41,9 @@ namespace MeterManager
 				RectangleF axisRect = new RectangleF(marginX, marginY + titleHeight, axisWidth, chartHeight - bottomHeight - titleHeight);
 				RectangleF titleRect = new RectangleF(marginX, marginY, chartWidth, titleHeight);
 				RectangleF bottomRect = new RectangleF(marginX, marginY + chartHeight - bottomHeight, chartWidth, bottomHeight);
-				RectangleF gapRect = new RectangleF((float)marginX + plotWidth + (float)axisWidth, marginY + titleHeight, gapWidth, chartHeight - bottomHeight - titleHeight);
+				RectangleF gapRect = new RectangleF(marginX + plotWidth + axisWidth, marginY + titleHeight, gapWidth, chartHeight - bottomHeight - titleHeight);
 				RectangleF plotRect = new RectangleF(marginX + axisWidth, marginY + titleHeight, plotWidth, chartHeight - bottomHeight - titleHeight);
-				RectangleF legendRect = new RectangleF((float)marginX + plotWidth + (float)axisWidth + (float)gapWidth, marginY + titleHeight, legendWidth, chartHeight - bottomHeight - titleHeight);
+				RectangleF legendRect = new RectangleF(marginX + plotWidth + axisWidth + gapWidth, marginY + titleHeight, legendWidth, chartHeight - bottomHeight - titleHeight);
 				Graphics graphics = e.Graphics;
 				Pen borderPen = new Pen(Color.FromArgb(AppCommon.m_MeterBackColor), 2f);
 				Brush gridBrush = new SolidBrush(Color.FromArgb(70, InvertMeAColour(Color.FromArgb(AppCommon.m_MeterFillColor))));
@@ -78,12 +78,12 @@ namespace MeterManager
 				int cursorIndex = 0;
 				// Cursor tracking only runs inside the plot, inset 4 px on the left and 8 px on
 				// the right, so the dot stays clear of the border.
-				if ((float)AppCommon.m_CurPointX > plotRect.X + 4f && (float)AppCommon.m_CurPointX < plotRect.X + plotRect.Width - 8f && (float)AppCommon.m_CurPointY > plotRect.Y && (float)AppCommon.m_CurPointY < plotRect.Y + plotRect.Height)
+				if (AppCommon.m_CurPointX > plotRect.X + 4f && AppCommon.m_CurPointX < plotRect.X + plotRect.Width - 8f && AppCommon.m_CurPointY > plotRect.Y && AppCommon.m_CurPointY < plotRect.Y + plotRect.Height)
 				{
 					graphics.FillEllipse(cursorBrush, AppCommon.m_CurPointX - 4, AppCommon.m_CurPointY - 4, 8, 8);
 					// The cursor X is mapped proportionally onto the shown sample range. With a
 					// 1000 px plot, the mouse 250 px in, and 400 samples, the index is 100.
-					cursorIndex = (int)(((float)AppCommon.m_CurPointX - plotRect.X) * (float)AppCommon.m_HisShowEnd / plotRect.Width);
+					cursorIndex = (int)((AppCommon.m_CurPointX - plotRect.X) * AppCommon.m_HisShowEnd / plotRect.Width);
 					if (cursorIndex < 0)
 					{
 						cursorIndex = 0;
@@ -115,9 +115,9 @@ namespace MeterManager
 				stringFormat.LineAlignment = StringAlignment.Center;
 				graphics.DrawRectangle(borderPen, axisRect.X, axisRect.Y, axisRect.Width, axisRect.Height);
 				graphics.FillRectangle(textBrush, axisRect.X + axisRect.Width - 2f, axisRect.Y, 2f, axisRect.Height);
-				float gridStepY = axisRect.Height / (float)AppCommon.ChartYGrid;
+				float gridStepY = axisRect.Height / AppCommon.ChartYGrid;
 				float tickStepY = gridStepY / 5f;
-				RectangleF labelRect = new RectangleF(axisRect.X, axisRect.Y, axisRect.Width * 0.8f, (float)fontSize + 2f);
+				RectangleF labelRect = new RectangleF(axisRect.X, axisRect.Y, axisRect.Width * 0.8f, fontSize + 2f);
 				RectangleF bigLabelRect = new RectangleF(axisRect.X, axisRect.Y, axisRect.Width * 0.8f, 34f);
 				float maxValue = AppCommon.ChartMax;
 				float minValue = AppCommon.ChartMin;
@@ -132,13 +132,13 @@ namespace MeterManager
 				{
 					maxValue = minValue + 10f;
 				}
-				float labelValue = (maxValue - minValue) / (float)AppCommon.ChartYGrid;
-				float valueStep = (maxValue - minValue) / (float)AppCommon.ChartYGrid;
+				float labelValue = (maxValue - minValue) / AppCommon.ChartYGrid;
+				float valueStep = (maxValue - minValue) / AppCommon.ChartYGrid;
 				for (item = 0; item <= AppCommon.ChartYGrid; item++)
 				{
-					graphics.FillRectangle(textBrush, axisRect.X + axisRect.Width * 0.8f, axisRect.Y + gridStepY * (float)item, axisRect.Width * 0.2f, 2f);
-					labelRect.Y = axisRect.Y + gridStepY * (float)item - (float)fontSize / 2f;
-					labelValue = maxValue - (float)item * valueStep;
+					graphics.FillRectangle(textBrush, axisRect.X + axisRect.Width * 0.8f, axisRect.Y + gridStepY * item, axisRect.Width * 0.2f, 2f);
+					labelRect.Y = axisRect.Y + gridStepY * item - fontSize / 2f;
+					labelValue = maxValue - item * valueStep;
 					switch (AppCommon.ChartPoint)
 					{
 					case 0:
@@ -159,7 +159,7 @@ namespace MeterManager
 					{
 						for (y = 1; y < 5; y++)
 						{
-							graphics.FillRectangle(textBrush, axisRect.X + axisRect.Width * 0.9f, axisRect.Y + gridStepY * (float)item + tickStepY * (float)y, axisRect.Width * 0.1f, 2f);
+							graphics.FillRectangle(textBrush, axisRect.X + axisRect.Width * 0.9f, axisRect.Y + gridStepY * item + tickStepY * y, axisRect.Width * 0.1f, 2f);
 						}
 					}
 				}
@@ -167,12 +167,12 @@ namespace MeterManager
 				{
 					for (item = 0; item <= AppCommon.ChartYGrid; item++)
 					{
-						graphics.FillRectangle(gridBrush, axisRect.X + axisRect.Width, axisRect.Y + gridStepY * (float)item, plotWidth, 2f);
+						graphics.FillRectangle(gridBrush, axisRect.X + axisRect.Width, axisRect.Y + gridStepY * item, plotWidth, 2f);
 						if (item < AppCommon.ChartYGrid)
 						{
 							for (y = 1; y < 5; y++)
 							{
-								graphics.FillRectangle(gridBrush, axisRect.X + axisRect.Width, axisRect.Y + gridStepY * (float)item + tickStepY * (float)y, plotWidth, 1f);
+								graphics.FillRectangle(gridBrush, axisRect.X + axisRect.Width, axisRect.Y + gridStepY * item + tickStepY * y, plotWidth, 1f);
 							}
 						}
 					}
@@ -193,7 +193,7 @@ namespace MeterManager
 				ulong startSeconds = Convert.ToUInt64((AppCommon.m_HisChartStartTime - dateTime).TotalSeconds);
 				ulong endSeconds = Convert.ToUInt64((AppCommon.m_HisChartEndTime - dateTime).TotalSeconds);
 				ulong labelSeconds = 0uL;
-				float gridStepX = plotWidth / (float)AppCommon.ChartXGrid;
+				float gridStepX = plotWidth / AppCommon.ChartXGrid;
 				for (item = 0; item <= AppCommon.ChartXGrid; item++)
 				{
 					if (AppCommon.m_bShowGrid != 0)
@@ -202,32 +202,32 @@ namespace MeterManager
 						{
 							for (y = 1; y < 10; y++)
 							{
-								graphics.FillRectangle(fineGridBrush, plotRect.X + gridStepX * (float)item + gridStepX * (float)y / 10f, plotRect.Y, 2f, plotRect.Height + 2f);
+								graphics.FillRectangle(fineGridBrush, plotRect.X + gridStepX * item + gridStepX * y / 10f, plotRect.Y, 2f, plotRect.Height + 2f);
 							}
 						}
-						graphics.FillRectangle(gridBrush, plotRect.X + gridStepX * (float)item, plotRect.Y, 2f, plotRect.Height + 2f);
+						graphics.FillRectangle(gridBrush, plotRect.X + gridStepX * item, plotRect.Y, 2f, plotRect.Height + 2f);
 					}
-					labelRect.X = plotRect.X + gridStepX * (float)item - (float)(fontSize * 10 / 2);
+					labelRect.X = plotRect.X + gridStepX * item - (fontSize * 10 / 2);
 					labelRect.Y = plotRect.Y + plotRect.Height + 12f;
 					labelRect.Width = fontSize * 10;
 					labelRect.Height = fontSize;
 					stringFormat.Alignment = StringAlignment.Center;
 					// Label times are spread evenly over the range and rounded to the nearest
 					// second. With start 0, end 3600 and 10 grid columns, item 3 gives 1080.
-					labelSeconds = (ulong)((double)startSeconds + ((double)endSeconds - (double)startSeconds) / (double)AppCommon.ChartXGrid * (double)item + 0.5);
+					labelSeconds = (ulong)(startSeconds + ((double)endSeconds - startSeconds) / AppCommon.ChartXGrid * item + 0.5);
 					if (AppCommon.m_TimeType == 0)
 					{
 						itemtext = dateTime.AddSeconds(labelSeconds).ToString((AppCommon.m_Language != 0) ? "MM/dd/yy" : "yy-MM-dd");
 						graphics.DrawString(itemtext, font, textBrush, labelRect, stringFormat);
 						itemtext = dateTime.AddSeconds(labelSeconds).ToString("HH:mm:ss");
-						labelRect.Y = labelRect.Y + (float)fontSize + 2f;
+						labelRect.Y = labelRect.Y + fontSize + 2f;
 						graphics.DrawString(itemtext, font, textBrush, labelRect, stringFormat);
 						continue;
 					}
 					// Relative labels switch from seconds to whole minutes once the range reaches
 					// an hour. With a 5400 s range, a label at 1620 s reads "27m".
 					itemtext = ((endSeconds - startSeconds >= 3600) ? (((labelSeconds - startSeconds) / 60uL).ToString("0") + "m") : ((labelSeconds - startSeconds).ToString("0") + "s"));
-					labelRect.Y = labelRect.Y + (float)fontSize + 2f;
+					labelRect.Y = labelRect.Y + fontSize + 2f;
 					bigLabelRect.X = labelRect.X;
 					bigLabelRect.Width = labelRect.Width;
 					bigLabelRect.Y = labelRect.Y;
@@ -237,33 +237,33 @@ namespace MeterManager
 				{
 					// The ruler is drawn only while its Y lies inside the plot with 10 px to
 					// spare. A right click sets it to 0, which hides it.
-					if (!((float)AppCommon.m_bRulerY > plotRect.Y) || !((float)AppCommon.m_bRulerY < plotRect.Y + plotRect.Height - 10f))
+					if (!(AppCommon.m_bRulerY > plotRect.Y) || !(AppCommon.m_bRulerY < plotRect.Y + plotRect.Height - 10f))
 					{
 						continue;
 					}
 					if (item > 0)
 					{
-						graphics.FillRectangle(textBrush, plotRect.X + gridStepX * (float)item, AppCommon.m_bRulerY, 2f, 10f);
+						graphics.FillRectangle(textBrush, plotRect.X + gridStepX * item, AppCommon.m_bRulerY, 2f, 10f);
 					}
 					if (item < AppCommon.ChartXGrid)
 					{
 						for (y = 0; y < 10; y++)
 						{
-							graphics.FillRectangle(textBrush, plotRect.X + gridStepX * (float)item + gridStepX * (float)y / 10f, AppCommon.m_bRulerY, 2f, 5f);
+							graphics.FillRectangle(textBrush, plotRect.X + gridStepX * item + gridStepX * y / 10f, AppCommon.m_bRulerY, 2f, 5f);
 						}
 					}
 					if (item > 0 && item <= AppCommon.ChartXGrid)
 					{
-						labelRect.X = plotRect.X + gridStepX * (float)item - (float)(fontSize * 10 / 2);
+						labelRect.X = plotRect.X + gridStepX * item - (fontSize * 10 / 2);
 						labelRect.Y = AppCommon.m_bRulerY + 12;
 						labelRect.Width = fontSize * 10;
 						labelRect.Height = fontSize;
 						stringFormat.Alignment = StringAlignment.Center;
-						labelSeconds = (ulong)((double)startSeconds + ((double)endSeconds - (double)startSeconds) / (double)AppCommon.ChartXGrid * (double)item + 0.5);
+						labelSeconds = (ulong)(startSeconds + ((double)endSeconds - startSeconds) / AppCommon.ChartXGrid * item + 0.5);
 						itemtext = ((endSeconds - startSeconds >= 3600) ? (((labelSeconds - startSeconds) / 60uL).ToString("0") + "m") : ((labelSeconds - startSeconds).ToString("0") + "s"));
 						graphics.DrawString(itemtext, font, textBrush, labelRect, stringFormat);
 						itemtext = dateTime.AddSeconds(labelSeconds).ToString("HH:mm:ss");
-						labelRect.Y = labelRect.Y + (float)fontSize;
+						labelRect.Y = labelRect.Y + fontSize;
 						if (item < AppCommon.ChartXGrid)
 						{
 							graphics.DrawString(itemtext, font, textBrush, labelRect, stringFormat);
@@ -288,8 +288,8 @@ namespace MeterManager
 				{
 					channelColors[item] = Color.FromArgb(AppCommon.GetChannelColor(item));
 					SolidBrush channelBrush = new SolidBrush(channelColors[item]);
-					legendItemRect.X = legendRect.X + (float)(item / 48) * legendColumnWidth;
-					legendItemRect.Y = legendRect.Y + (float)(item % 48) * legendItemRect.Height;
+					legendItemRect.X = legendRect.X + (item / 48) * legendColumnWidth;
+					legendItemRect.Y = legendRect.Y + (item % 48) * legendItemRect.Height;
 					graphics.FillRectangle(channelBrush, legendItemRect.X + 4f, legendItemRect.Y + (legendItemRect.Height - 10f) / 2f, 10f, 10f);
 					channelBrush.Dispose();
 					legendItemRect.X = legendItemRect.X + 14f;
@@ -341,9 +341,9 @@ namespace MeterManager
 				int showChannels = AppCommon.GetShowChannels();
 				// This is seconds per horizontal pixel. A 3600 s range over 900 px gives 4 s per
 				// pixel.
-				double secondsPerPixel = (double)endSeconds - (double)startSeconds;
-				secondsPerPixel /= (double)plotRect.Width;
-				float valuePerPixel = ((float)maxValue - (float)minValue) / plotRect.Height;
+				double secondsPerPixel = (double)endSeconds - startSeconds;
+				secondsPerPixel /= plotRect.Width;
+				float valuePerPixel = (maxValue - minValue) / plotRect.Height;
 				float value = 0f;
 				// A zero-length range would divide by zero below. The tiny fallback pushes every
 				// point to the plot's left edge instead.
@@ -377,7 +377,7 @@ namespace MeterManager
 							// The offset is unsigned. It assumes no shown sample is earlier than
 							// the chart start time.
 							offsetSeconds = Convert.ToUInt64((AppCommon.m_HisChartShowTime[y] - dateTime).TotalSeconds) - startSeconds;
-							plotPoint.X = plotRect.X + (float)offsetSeconds / (float)secondsPerPixel;
+							plotPoint.X = plotRect.X + offsetSeconds / (float)secondsPerPixel;
 							value = AppCommon.m_PHistoryShowValue[channelDataIndex][y];
 							if (value > maxValue)
 							{
@@ -421,9 +421,9 @@ namespace MeterManager
 								plotPoint.Y = plotRect.Height - value / valuePerPixel;
 								plotPoint.Y = plotRect.Y + plotPoint.Y;
 								offsetSeconds = Convert.ToUInt64((AppCommon.m_HisChartShowTime[AppCommon.m_IndexList[marker]] - dateTime).TotalSeconds) - startSeconds;
-								plotPoint.X = plotRect.X + (float)offsetSeconds / (float)secondsPerPixel;
+								plotPoint.X = plotRect.X + offsetSeconds / (float)secondsPerPixel;
 								Font markerFont = new Font("微软雅黑", 12f, FontStyle.Bold, GraphicsUnit.Pixel);
-								itemtext = dateTime.AddSeconds((double)offsetSeconds + (double)startSeconds).ToString(" MM-dd HH:mm:ss");
+								itemtext = dateTime.AddSeconds((double)offsetSeconds + startSeconds).ToString(" MM-dd HH:mm:ss");
 								SizeF markerSize = graphics.MeasureString(itemtext, markerFont);
 								// The time label is pinned 10 px below the plot top and centred on
 								// the sample's X. The value label is centred on the sample itself.
@@ -509,8 +509,8 @@ namespace MeterManager
 				graphics.FillRectangle(rangeBrush, m_BarStartX + 20, barY, m_BarEndX - m_BarStartX - 40, 10);
 				// Bar positions are published on a 0–1000 scale of the track width. With a 800 px
 				// track and a start 200 px in, the value is 250.
-				m_StartValue = 1000.0 / (double)barWidth * (double)(m_BarStartX - barX);
-				m_EndValue = 1000.0 / (double)barWidth * (double)(m_BarEndX - barX);
+				m_StartValue = 1000.0 / barWidth * (m_BarStartX - barX);
+				m_EndValue = 1000.0 / barWidth * (m_BarEndX - barX);
 				// The bar's top is stored for mouse hit tests, which use a 20 px tall band
 				// although only 10 px are drawn.
 				m_EndY = barY;
@@ -611,8 +611,7 @@ namespace MeterManager
 		{
 			if (e.Button == MouseButtons.Left)
 			{
-				Point point = default(Point);
-				point = new Point(MousePosition.X, MousePosition.Y);
+				Point point = new Point(MousePosition.X, MousePosition.Y);
 				point = MeterHistoryChart.PointToClient(point);
 				AppCommon.m_bRulerX = point.X;
 				AppCommon.m_bRulerY = point.Y;
@@ -622,8 +621,7 @@ namespace MeterManager
 				AppCommon.m_bRulerX = 0;
 				AppCommon.m_bRulerY = 0;
 			}
-			Point mousePosition = Control.MousePosition;
-			Point clickPoint = new Point(mousePosition.X, Control.MousePosition.Y);
+			Point clickPoint = new Point(Control.MousePosition.X, Control.MousePosition.Y);
 			clickPoint = MeterHistoryChart.PointToClient(clickPoint);
 			// These three hit tests run in order, so a point matching several regions takes the
 			// last match. The middle case records the grab X and both ends for dragging the whole
@@ -661,8 +659,7 @@ namespace MeterManager
 		{
 			if (e.Button == MouseButtons.Left)
 			{
-				Point point = default(Point);
-				point = new Point(MousePosition.X, Control.MousePosition.Y);
+				Point point = new Point(MousePosition.X, Control.MousePosition.Y);
 				point = MeterTrend.PointToClient(point);
 				AppCommon.m_bRulerX = point.X;
 				AppCommon.m_bRulerY = point.Y;
@@ -757,7 +754,7 @@ namespace MeterManager
 				saveFileDialog.RestoreDirectory = true;
 				if (saveFileDialog.ShowDialog() == DialogResult.OK)
 				{
-					string fileName = saveFileDialog.FileName.ToString();
+					string fileName = saveFileDialog.FileName;
 					// Exports are always rendered at a fixed 1920×1080, whatever the window size.
 					Bitmap image = new Bitmap(1920, 1080);
 					Graphics graphics = Graphics.FromImage(image);
