@@ -139,7 +139,7 @@ namespace MeterManager
                         // the first two rows hold headers. For example, page 3 with 20 rows gives
                         // 3 * 18 + 0 = 54 for the first data row. Drawing stops once that index
                         // reaches the stored record count.
-                        if((ulong)(AppCommon.m_CurQueryPage * (iRows - 2L) + (iRow - 2)) >= (ulong)(long)AppCommon.hisRecordNums)
+                        if((ulong)(AppCommon.m_CurQueryPage * (iRows - 2L) + (iRow - 2)) >= (ulong)AppCommon.hisRecordNums)
                         {
                             // The rows end here. EndRead is called on this early exit as well, and
                             // its second call after the loop does nothing.
@@ -621,10 +621,10 @@ namespace MeterManager
                 int iShowPort = AppCommon.GetShowChannels();
                 // This is the number of seconds per plot pixel, used to place each sample
                 // horizontally.
-                double fXSpanTime = ((double)ulEnd - (double)ulStart);
+                double fXSpanTime = ((double)ulEnd - ulStart);
                 fXSpanTime = fXSpanTime / iChartLine.Width;
 
-                float fLen = (float)fMaxValue - (float)fMinValue;
+                float fLen = fMaxValue - fMinValue;
                 // This is the number of value units per pixel. It stays positive because of the
                 // range check above.
                 fLen /= iChartLine.Height;
@@ -663,7 +663,7 @@ namespace MeterManager
                         {
 
                             ulPicTime = Convert.ToUInt64((AppCommon.m_HisChartShowTime[iCol] - lNow).TotalSeconds) - ulStart;
-                            pt.X = (float)iChartLine.X + (float)ulPicTime / (float)fXSpanTime;
+                            pt.X = iChartLine.X + ulPicTime / (float)fXSpanTime;
 
                             ptData = AppCommon.m_PHistoryShowValue[iChannel][iCol];
                             // Values are clamped to the axis range, so a curve never leaves the
@@ -673,7 +673,7 @@ namespace MeterManager
                             ptData = ptData - fMinValue;
                             // Screen Y grows downward, so the value offset is subtracted from the
                             // plot height to put the maximum at the top.
-                            pt.Y = (float)iChartLine.Height - ptData / fLen;
+                            pt.Y = iChartLine.Height - ptData / fLen;
                             pt.Y = iChartLine.Y + pt.Y;
                             aPt[iCol].X = (int)pt.X;
                             aPt[iCol].Y = (int)pt.Y;
