@@ -33,13 +33,13 @@ namespace MeterManager
 				
 				if (saveFileDialog.ShowDialog() == DialogResult.OK)
 				{
-					string localFilePath = saveFileDialog.FileName.ToString(); //获得文件路径 
+					string localFilePath = saveFileDialog.FileName; //获得文件路径 
 					string fileNameExt = localFilePath.Substring(localFilePath.LastIndexOf("\\") + 1); //获取文件名，不带路径
 
 					int nChannels = AppCommon.GetShowChannels();
 					// A CurFilePath shorter than 3 characters is treated as no history file having
 					// been chosen.
-					if (AppCommon.CurFilePath.ToString().Length < 3)
+					if (AppCommon.CurFilePath.Length < 3)
 					{
                         if (AppCommon.m_Language == 0)
                         {
@@ -97,7 +97,7 @@ namespace MeterManager
 							if (recValue[1024] > 0)
 							{
 								recTime = iniTime.AddSeconds(uNums);
-								recTime = recTime.AddSeconds((Double)((recValue[1024]-1)/10f));
+								recTime = recTime.AddSeconds((recValue[1024]-1)/10f);
 								strRecord = recTime.ToString("yyyy-MM-dd HH:mm:ss:f");
 							}
 							else
@@ -116,7 +116,7 @@ namespace MeterManager
 									// The raw short is divided by the channel's
 									// GetChannelDataPoint value: raw 1234 with a divisor of 10
 									// writes 123.4.
-									strTxt = ((Double)(recValue[TxtValue]) / AppCommon.GetChannelDataPoint(i)).ToString();
+									strTxt = (recValue[TxtValue] / AppCommon.GetChannelDataPoint(i)).ToString();
 								}
 								else
 								{
@@ -329,15 +329,12 @@ namespace MeterManager
 
         private void MeterHistoryChart_MouseMove(object sender, MouseEventArgs e)
         {
-            Point pos;
-            pos = new Point();
-            pos = MeterHistoryChart.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+            Point pos = MeterHistoryChart.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
             AppCommon.m_CurPointX = pos.X;
             AppCommon.m_CurPointY = pos.Y;
             if (m_ButtonDown == 1)
             {
-                Point point = new Point();
-                point = MeterHistoryChart.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+                Point point = MeterHistoryChart.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
                 // The start bar follows the pointer only while it stays at least 100 px left of
                 // the end bar.
                 if (pos.X <= m_BarEndX - 100)
@@ -348,8 +345,7 @@ namespace MeterManager
 
             if (m_ButtonDown == 2)
             {
-                Point point = new Point();
-                point = MeterHistoryChart.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+                Point point = MeterHistoryChart.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
                 if (point.X >= m_BarStartX + 100)	//保证两条线之间的间距大于100
                 {
                     m_BarEndX = point.X;
@@ -360,8 +356,7 @@ namespace MeterManager
             // spacing fixed.
             if (m_ButtonDown == 3)	//拖动 
             {
-                Point point = new Point();
-                point = pos;
+                Point point = pos;
                 m_BarStartX = m_SX - (m_DownX - point.X);
                 m_BarEndX = m_EX - (m_DownX - point.X);
 
@@ -369,8 +364,6 @@ namespace MeterManager
             // m_StartValue and m_EndValue are read in thousandths of the query span. With a span
             // of 100000 and m_StartValue 250, the window starts 25000 after hisQueryStartTime.
             double hisTime = (double)(AppCommon.hisQueryEndTime - AppCommon.hisQueryStartTime) / 1000;
-            UInt64 StartTime = (AppCommon.hisQueryStartTime + (UInt64)(m_StartValue * hisTime));
-            UInt64 EndTime = AppCommon.hisQueryStartTime + (UInt64)(m_EndValue * hisTime);
 
             // The record is reopened and the chart buffer reloaded on every mouse move, even when
             // no button is held.
@@ -625,9 +618,7 @@ namespace MeterManager
                 AppCommon.SetDefaultZoom();
                 return;
             }
-            Point pos;
-            pos = new Point();
-            pos = MeterHistoryChart.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+            Point pos = MeterHistoryChart.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
 
             int nXMargin = 5;
             int nYMargin = 5;
@@ -692,9 +683,7 @@ namespace MeterManager
 
         private void MeterTrend_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            Point pos;
-            pos = new Point();
-            pos = MeterTrend.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+            Point pos = MeterTrend.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
 
             int nXMargin = 5;
             int nYMargin = 5;
@@ -830,13 +819,11 @@ namespace MeterManager
             try
             {
                 FileStream file;
-                int nChannels;
-                nChannels = AppCommon.GetMaxChannel();
+                int nChannels = AppCommon.GetMaxChannel();
                 // The header is written as UTF-8 without a byte order mark, with one name+unit
                 // column per channel.
                 file = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite);
-                String strChannel = "";
-                strChannel = "时间\t";
+                String strChannel = "时间\t";
                 if (AppCommon.m_Language == 0)
                 {
                     strChannel = "时间\t";
@@ -874,8 +861,7 @@ namespace MeterManager
                 FileStream file = new FileStream(path, FileMode.Append, FileAccess.Write);
                 System.DateTime currentTime = new System.DateTime(1970, 1, 1, 0, 0, 0);
                 currentTime = currentTime.AddSeconds(AppCommon.GetNowTime());
-                String strChannel;
-                strChannel = currentTime.ToString("yy-MM-dd HH:mm:ss");
+                String strChannel = currentTime.ToString("yy-MM-dd HH:mm:ss");
                 for (nMeter = 0; nMeter < 512; nMeter++)
                 {
                     for (nChannel = 0; nChannel < AppCommon.m_Meters[nMeter].MaxChannel; nChannel++)
